@@ -70,7 +70,7 @@ namespace VeldeTro
 		/// <summary>
 		/// Write one line to log file 
 		/// </summary>
-		public static void Write(string strLine, Form frmCallingForm)
+		public static void Write(string strLine, Form frmCallingForm = null)
 		{
 			try
 			{
@@ -93,7 +93,7 @@ namespace VeldeTro
 		/// <summary>
 		/// Write string 
 		/// </summary>
-		public static void WriteStr(string strLine, Form frmCallingForm)
+		public static void WriteStr(string strLine, Form frmCallingForm = null)
 		{
 			try
 			{
@@ -111,7 +111,7 @@ namespace VeldeTro
 		/// <summary>
 		/// Write line without timestamp
 		/// </summary>
-		public static void WriteLine(string strLine, Form frmCallingForm)
+		public static void WriteLine(string strLine, Form frmCallingForm = null)
 		{
 			try
 			{
@@ -129,7 +129,7 @@ namespace VeldeTro
 		/// <summary>
 		/// Write to debug
 		/// </summary>
-		public static void WriteDebug(string strLine, Form frmCallingForm)
+		public static void WriteDebug(string strLine, Form frmCallingForm = null)
 		{
 			try
 			{
@@ -149,7 +149,7 @@ namespace VeldeTro
 		/// <summary>
 		/// Close log file 
 		/// </summary>
-		public static void Close(Form frmCallingForm)
+		public static void Close(Form frmCallingForm = null)
 		{
 			try
 			{

@@ -167,7 +167,7 @@ namespace VeldeTro
                 load_svg(out MainWindow.top_wave_svg, "VeldeTro.wave_top.svg");
                 load_svg(out MainWindow.bottom_wave_svg, "VeldeTro.wave_bottom.svg");
                 load_svg(out MainWindow.logo_svg, "VeldeTro.QUABEVEL_Logo_Final.svg");
-                MainWindow.main_graphics = this.CreateGraphics();
+                main_graphics = this.CreateGraphics();
 
                 this.BackColor = Quabevel_backcolor;
                 lblClose.ForeColor = Quabevel_color;

@@ -18,12 +18,12 @@ namespace VeldeTro
 		{
 			// Only the configuration menu button stays highlighted while this runs. Every exit
 			// path calls ClearButtons(true) to reset the menu.
-			main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+			main_instance.MainWindow_ClearButtons(check_dashboard: false);
 			main_instance.btMainMenuConf.BackColor = Quabevel_backcolor_light;
 			if (!Settings.Connected)
 			{
 				MessageBox.Show(Language.errTextNoConnection, MenuLevelText, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			// Live measurement is paused while the modal dialog owns the device and resumes only
@@ -31,19 +31,19 @@ namespace VeldeTro
 			main_instance.StopMeasurement();
 			// The device and mode are static fields, assigned before the dialog instance is
 			// created and shown.
-			csfAnalogCfg.device = device;
+			global::VeldeTro.csfAnalogCfg.device = device;
 			// Menu index 5 and above is shifted up by one, so analog mode 5 is never chosen from
 			// this menu. For example, item 4 stays mode 4 and item 5 becomes mode 6.
 			if (item >= 5)
 			{
 				item++;
 			}
-			csfAnalogCfg.analog_mode = item;
+			global::VeldeTro.csfAnalogCfg.analog_mode = item;
 			csfAnalogCfg csfAnalogCfg = new csfAnalogCfg();
 			csfAnalogCfg.StartPosition = FormStartPosition.CenterParent;
 			csfAnalogCfg.ShowDialog();
 			main_instance.RestartMeasurement();
-			main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+			main_instance.MainWindow_ClearButtons(check_dashboard: true);
 		}
 
 		private static void activate_Analog1Config(int item, string MenuLevelText)
@@ -58,27 +58,27 @@ namespace VeldeTro
 
 		private static void activate_DOPulseFrequenyConfig(int pulse_channel, int pulse_mode, string text)
 		{
-			main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+			main_instance.MainWindow_ClearButtons(check_dashboard: false);
 			main_instance.btMainMenuConf.BackColor = Quabevel_backcolor_light;
 			// The checks run in a fixed order: hardware present, then user role, then connection.
 			// The user sees the first failing reason.
 			if (ModbusController.DigOutPresent == 0)
 			{
 				MessageBox.Show(Language.errTextDigitOuts, text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			// A role below 1 may not change digital outputs.
 			if (roleId < 1)
 			{
 				MessageBox.Show(Language.errTextRole, text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			if (!Settings.Connected)
 			{
 				MessageBox.Show(Language.errTextNoConnection, text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			string value = "";
@@ -89,18 +89,18 @@ namespace VeldeTro
 			if (pulse_channel == 2 && ModbusController.SendGetValue(27910, 4, "1", "UINT32", "0", out value, main_instance) == 0 && (value.Equals("3") || value.Equals("4") || value.Equals("15") || value.Equals("16") || value.Equals("17") || value.Equals("18")))
 			{
 				MessageBox.Show(Language.errTextPulse1_2, text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			main_instance.StopMeasurement();
-			csfPulse.pulse_mode = pulse_mode;
-			csfPulse.pulse_channel = pulse_channel;
+			global::VeldeTro.csfPulse.pulse_mode = pulse_mode;
+			global::VeldeTro.csfPulse.pulse_channel = pulse_channel;
 			csfPulse csfPulse = new csfPulse();
 			csfPulse.StartPosition = FormStartPosition.CenterParent;
 			csfPulse.Activate();
 			csfPulse.ShowDialog();
 			main_instance.RestartMeasurement();
-			main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+			main_instance.MainWindow_ClearButtons(check_dashboard: true);
 		}
 
 		/// <summary>
@@ -161,28 +161,28 @@ namespace VeldeTro
 		/// </summary>
 		private static void activate_DOStatusConfig(int output, int digital_mode, string MenuLevelText)
 		{
-			main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+			main_instance.MainWindow_ClearButtons(check_dashboard: false);
 			main_instance.btMainMenuConf.BackColor = Quabevel_backcolor_light;
 			if (roleId < 1)
 			{
 				MessageBox.Show(Language.errTextRole, MenuLevelText, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			if (!Settings.Connected)
 			{
 				MessageBox.Show(Language.errTextNoConnection, MenuLevelText, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 				return;
 			}
 			main_instance.StopMeasurement();
-			csfDigitalCfg.digital_mode = digital_mode;
-			csfDigitalCfg.digital_channel = output;
+			global::VeldeTro.csfDigitalCfg.digital_mode = digital_mode;
+			global::VeldeTro.csfDigitalCfg.digital_channel = output;
 			csfDigitalCfg csfDigitalCfg = new csfDigitalCfg();
 			csfDigitalCfg.StartPosition = FormStartPosition.CenterParent;
 			csfDigitalCfg.ShowDialog();
 			main_instance.RestartMeasurement();
-			main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+			main_instance.MainWindow_ClearButtons(check_dashboard: true);
 		}
 
 		/// <summary>
@@ -318,19 +318,19 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, MenuString, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				main_instance.StopMeasurement();
 				Form form = new csfDensCalAid();
 				form.ShowDialog();
 				main_instance.RestartMeasurement();
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
 			catch (Exception x)
 			{
@@ -344,12 +344,12 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, MenuString, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				main_instance.StopMeasurement();
@@ -359,7 +359,7 @@ namespace VeldeTro
 				csfSimpleDensCal.tbTitle.Text = MenuString;
 				csfSimpleDensCal.ShowDialog();
 				main_instance.RestartMeasurement();
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
 			catch (Exception x)
 			{
@@ -371,12 +371,12 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, MenuString, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				main_instance.StopMeasurement();
@@ -384,7 +384,7 @@ namespace VeldeTro
 				csfSimpleDensCal.tbTitle.Text = MenuString;
 				csfSimpleDensCal.ShowDialog();
 				main_instance.RestartMeasurement();
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
 			catch (Exception x)
 			{
@@ -396,12 +396,12 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, MenuString, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				main_instance.StopMeasurement();
@@ -409,7 +409,7 @@ namespace VeldeTro
 				csfSimpleDensCal.tbTitle.Text = MenuString;
 				csfSimpleDensCal.ShowDialog();
 				main_instance.RestartMeasurement();
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
 			catch (Exception x)
 			{
@@ -421,12 +421,12 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, MenuString, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				main_instance.StopMeasurement();
@@ -434,7 +434,7 @@ namespace VeldeTro
 				form.StartPosition = FormStartPosition.CenterScreen;
 				form.ShowDialog();
 				main_instance.RestartMeasurement();
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
 			catch (Exception x)
 			{
@@ -521,7 +521,7 @@ namespace VeldeTro
 		{
 			try
 			{
-				csfProgressAnimation.progressStart(Language.msgReconnecting, 800, progressBar: true);
+				csfProgressAnimation.progressStart(Language.msgReconnecting, 800, displayCancelButton: true);
 				if (!cscBootloader.bootloaderDisconnect())
 				{
 					ModbusDriver.Close(main_instance);
@@ -539,7 +539,7 @@ namespace VeldeTro
 				// The UI is re-enabled after reconnecting, whether the transfer succeeded or
 				// failed.
 				reenableAllActivities();
-				main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
 			catch (Exception x)
 			{
@@ -552,12 +552,12 @@ namespace VeldeTro
 			try
 			{
 				_ = Settings.MonitoringStarted;
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				// Firmware, logic and memory downloads are refused unless the device reports that
@@ -565,7 +565,7 @@ namespace VeldeTro
 				if (!ModbusController.firmware_update_allowed)
 				{
 					MessageBox.Show(Language.errTextCustody, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -583,7 +583,7 @@ namespace VeldeTro
 					// LastDirectory.
 					Settings.LastFirmwareDir = Path.GetDirectoryName(openFileDialog.FileName);
 					disableAllActivities();
-					csfProgressAnimation.progressStart(menu_text, 50000, progressBar: true);
+					csfProgressAnimation.progressStart(menu_text, 50000, displayCancelButton: true);
 					if (!cscBootloader.bootloaderConnect())
 					{
 						string text2 = Language.errTextBootloadConnect;
@@ -660,7 +660,7 @@ namespace VeldeTro
 					break;
 				}
 				default:
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					break;
 				}
 			}
@@ -674,18 +674,18 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				if (!ModbusController.firmware_update_allowed)
 				{
 					MessageBox.Show(Language.errTextCustody, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -703,7 +703,7 @@ namespace VeldeTro
 					disableAllActivities();
 					// CPLD programming gets a larger progress value than firmware (120000 versus
 					// 50000).
-					csfProgressAnimation.progressStart(menu_text, 120000, progressBar: true);
+					csfProgressAnimation.progressStart(menu_text, 120000, displayCancelButton: true);
 					if (!cscBootloader.bootloaderConnect())
 					{
 						string text2 = Language.errTextBootloadConnect;
@@ -769,7 +769,7 @@ namespace VeldeTro
 					break;
 				}
 				default:
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					break;
 				}
 			}
@@ -783,18 +783,18 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				if (!ModbusController.firmware_update_allowed)
 				{
 					MessageBox.Show(Language.errTextCustody, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -810,7 +810,7 @@ namespace VeldeTro
 				{
 					Settings.LastDirectory = Path.GetDirectoryName(openFileDialog.FileName);
 					disableAllActivities();
-					csfProgressAnimation.progressStart("Download EEPROM to RHE", 3000, progressBar: true);
+					csfProgressAnimation.progressStart("Download EEPROM to RHE", 3000, displayCancelButton: true);
 					if (!cscBootloader.bootloaderConnect())
 					{
 						string text2 = Language.errTextBootloadConnect;
@@ -873,7 +873,7 @@ namespace VeldeTro
 					break;
 				}
 				default:
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					break;
 				}
 			}
@@ -887,12 +887,12 @@ namespace VeldeTro
 		{
 			try
 			{
-				main_instance.MainWindow_ClearButtons(clearAllButtons: false);
+				main_instance.MainWindow_ClearButtons(check_dashboard: false);
 				main_instance.btMainMenuDiag.BackColor = Quabevel_backcolor_light;
 				if (!Settings.Connected)
 				{
 					MessageBox.Show(Language.errTextNoConnection, menu_text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					main_instance.MainWindow_ClearButtons(clearAllButtons: true);
+					main_instance.MainWindow_ClearButtons(check_dashboard: true);
 					return;
 				}
 				// Uploading only reads from the device, so it skips the update-allowed check.
@@ -910,7 +910,7 @@ namespace VeldeTro
 					Settings.LastDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
 					disableAllActivities();
 					// No progress bar is shown here, only the animation, with a value of 5000.
-					csfProgressAnimation.progressStart("Upload EEPROM/Setup from RHE", 5000, progressBar: false);
+					csfProgressAnimation.progressStart("Upload EEPROM/Setup from RHE", 5000, displayCancelButton: false);
 					if (!cscBootloader.bootloaderConnect())
 					{
 						string text2 = Language.errTextBootloadConnect;

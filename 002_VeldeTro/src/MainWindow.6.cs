@@ -234,6 +234,21 @@ namespace VeldeTro
         }
 
 
+        // Window messages and hit-test codes of WndProc (also used by csfRecording).
+        public const int WM_NCHITTEST = 0x84;
+        public const int WM_SIZING = 0x214;
+        public const int HTCAPTION = 2;
+        public const int HTTOPLEFT = 13;
+        public const int HTTOPRIGHT = 14;
+        public const int HTBOTTOMLEFT = 16;
+        public const int HTBOTTOMRIGHT = 17;
+
+        // Tool strip entries (MainToolStripItemClicked); the menu text is not shown by these.
+        public static void activate_DataSelection(int item) { activate_DataSelection(item, ""); }
+        public static void activate_DataView(int item) { activate_DataView(item, ""); }
+        public static void activate_DataChartMain(int item) { activate_DataChartMain(item, ""); }
+        public static void StartStopLogging(int item) { StartStopLogging(item, ""); }
+
         private void lblMinimize_Click(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Minimized;

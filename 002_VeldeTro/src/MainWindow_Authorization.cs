@@ -789,12 +789,12 @@ namespace VeldeTro
                 if (Settings.MonitoringStarted)
                 {
                     StopMeasurement();
-                    Utils.doRHELogin();
+                    Utils.doLORVILIALogin();
                     RestartMeasurement();
                 }
                 else
                 {
-                    Utils.doRHELogin();
+                    Utils.doLORVILIALogin();
                     return;
                 }
             }

@@ -1817,18 +1817,18 @@ namespace VeldeTro
                         unitId = (UInt32)Utils.ConvertToDouble(splitString[0]);
 
                         // Standard-cubic-metre units (1526 to 1530) are listed only when
-                        // ModbusController.is_LORVILIA_208 is set.
-                        if ((!ModbusController.is_LORVILIA_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_DAY_ID)
-                                || (!ModbusController.is_LORVILIA_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_HOUR_ID)
-                                    || (!ModbusController.is_LORVILIA_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_MINUTE_ID)
-                                        || (!ModbusController.is_LORVILIA_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_SECOND_ID)
-                                            || (!ModbusController.is_LORVILIA_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_ID))
+                        // ModbusController.is_RHE_208 is set.
+                        if ((!ModbusController.is_RHE_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_DAY_ID)
+                                || (!ModbusController.is_RHE_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_HOUR_ID)
+                                    || (!ModbusController.is_RHE_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_MINUTE_ID)
+                                        || (!ModbusController.is_RHE_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_PER_SECOND_ID)
+                                            || (!ModbusController.is_RHE_208 && unitId == Units.MODBUS_UNIT_STANDARD_CUBIC_METER_ID))
                         {
                             //"Standard cubic meter" is not supported by 20X firmware so there is no sence
                             //... to show the uit in the list of available units.
                             continue;
                         }
-                        else if (!ModbusController.is_LORVILIA2X && !ModbusController.is_LORVILIA4X &&
+                        else if (!ModbusController.is_RHE2X && !ModbusController.is_RHE4X &&
                                     (unitId == Units.MODBUS_UNIT_DEGREES_BAUME_HV
                                         || unitId == Units.MODBUS_UNIT_DEGREES_BAUME_LT
                                             || unitId == Units.MODBUS_UNIT_DEGREES_API

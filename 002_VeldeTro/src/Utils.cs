@@ -1046,7 +1046,7 @@ namespace VeldeTro
             if ( Program.command == 0x000 )
             {
                 // reload LORVILIA configuration - set flags
-                MainWindow.main_instance.MainAdaptToLORVILIA();
+                MainWindow.main_instance.MainAdaptToRHE();
             }
 
             csfProgressAnimation.progressStop();
@@ -1373,12 +1373,12 @@ namespace VeldeTro
                                 }
 
                                 // old file format without this column
-                                if ( ( strValues.Length > 9 ) && ( strValues[9].ToUpper().Equals( "LORVILIA4X" ) ) && ( !ModbusController.is_LORVILIA4X ) )
+                                if ( ( strValues.Length > 9 ) && ( strValues[9].ToUpper().Equals( "LORVILIA4X" ) ) && ( !ModbusController.is_RHE4X ) )
                                 {
                                     // not valid for this transmitter type
                                     continue;
                                 }
-                                if ( ( strValues.Length > 9 ) && ( strValues[9].ToUpper().Equals( "LORVILIA2X" ) ) && ( !ModbusController.is_LORVILIA2X || ModbusController.is_LORVILIA4X ) )
+                                if ( ( strValues.Length > 9 ) && ( strValues[9].ToUpper().Equals( "LORVILIA2X" ) ) && ( !ModbusController.is_RHE2X || ModbusController.is_RHE4X ) )
                                 {
                                     // not valid for this transmitter type
                                     continue;
@@ -1432,11 +1432,11 @@ namespace VeldeTro
                                     continue;
 
                                 // upload 2x registers only to a 2X transmitter
-                                if ( !( ModbusController.is_LORVILIA2X && !ModbusController.is_LORVILIA4X ) && ( lorvilia_key.StartsWith( "LORVILIA2X" ) ) )
+                                if ( !( ModbusController.is_RHE2X && !ModbusController.is_RHE4X ) && ( lorvilia_key.StartsWith( "LORVILIA2X" ) ) )
                                     continue;
 
                                 // upload 4x registers only to a 4X transmitter
-                                if ( ( !ModbusController.is_LORVILIA4X ) && ( lorvilia_key.StartsWith( "LORVILIA4X" ) ) )
+                                if ( ( !ModbusController.is_RHE4X ) && ( lorvilia_key.StartsWith( "LORVILIA4X" ) ) )
                                     continue;
 
                                 if ( lorvilia_key.StartsWith( "LORVILIA4X" ) || lorvilia_key.StartsWith( "LORVILIA2X" ) )

@@ -250,7 +250,7 @@ namespace VeldeTro
 				cbxFuncSelector.Items.Clear();
 				// Only LORVILIA_206 devices list entries past the first four; others keep Off,
 				// both pressure types and density.
-				if (c > 4 && ModbusController.is_LORVILIA_206 == false)
+				if (c > 4 && ModbusController.is_RHE_206 == false)
 				{
 					c = 4;
 				} //support for text from the previous view before: off, pressure, density
@@ -274,7 +274,7 @@ namespace VeldeTro
 				ModbusController.SendGetValue(26118, 4, "1", "FLOAT", "G7", out strPressMaxVal, this);
 
 				// Temperature bounds are read only where the temperature entry is listed.
-				if (ModbusController.is_LORVILIA_206)
+				if (ModbusController.is_RHE_206)
 				{
 					ModbusController.SendGetValue(26150, 4, "1", "FLOAT", "G7", out strTempMinVal, this);
 					ModbusController.SendGetValue(26152, 4, "1", "FLOAT", "G7", out strTempMaxVal, this);

@@ -104,7 +104,7 @@ namespace VeldeTro
 
                 for (int i = 0; i < 8; i++)
                 {
-                    license.byte_array[i] = (byte)getrandom.Next(0, 255);
+                    (&license.byte_array)[i] = (byte)getrandom.Next(0, 255);
                 }
                 license.flags = 0;
                 license.options = 0;
@@ -112,22 +112,22 @@ namespace VeldeTro
                 if (ckbTime.Checked)
                 {
                     license.date_day = csfLicenseIn.licence_ticks_to_date(this.mcLic.SelectionRange.Start.Date.Ticks);
-                    license.flags |= (byte)csfLicenseIn.licenseflags.Time_Limited;
+                    license.flags |= (byte)csfLicenseIn.licence_flag_limited_time_mask;
                 }
 
                 if (ckbProPlus.Checked)
                 {
-                    license.options |= (byte)csfLicenseIn.licenseOptions.Pro;  //also selected pro
-                    license.options |= (byte)csfLicenseIn.licenseOptions.Basic;
+                    license.options |= (byte)csfLicenseIn.licence_option_pro_plus_mask;  //also selected pro
+                    license.options |= (byte)csfLicenseIn.licence_option_pro_basic_mask;
                 }
                 else
                 {
-                    license.options |= (byte)csfLicenseIn.licenseOptions.Basic;
+                    license.options |= (byte)csfLicenseIn.licence_option_pro_basic_mask;
                 }
 
                 byte[] tmp = new byte[13];
                 for (int i = 0; i < 9; i++)
-                    tmp[i] = license.byte_array[i];
+                    tmp[i] = (&license.byte_array)[i];
 
                 UInt16 crc = ModbusDriver.CRC16(tmp, 10);
 

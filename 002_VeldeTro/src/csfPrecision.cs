@@ -881,7 +881,7 @@ namespace VeldeTro
 
                 MainWindow.MainZoomControls(this, orig_form, 1f, 1f);
 
-                Utils.doRHELogin();
+                Utils.doLORVILIALogin();
 
                 UInt32 startPrecision;
                 // This local hides the static table, so the table is named through the class

@@ -1421,7 +1421,7 @@ namespace VeldeTro
                 cbxScopeSelector.SelectedIndex = 0;
                 cbxScopeSelector.Update();
 
-                Utils.doRHELogin();
+                Utils.doLORVILIALogin();
                 StartTimer();
 
             }

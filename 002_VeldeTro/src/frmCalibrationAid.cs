@@ -361,7 +361,7 @@ namespace VeldeTro {
 				myAddress = System.Convert.ToInt32(modbusMapItems[7]);
 
 				reading = "";
-				RetVal = ModbusController.SendGetValue(KForwardTotalizer, myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
+				RetVal = ModbusController.SendGetValue(KForwardTotalizer, (UInt16)myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
 				// "????" marks a failed read in the box.
 				if (RetVal == enComState.ComFail) {
 					reading = "????";
@@ -399,7 +399,7 @@ namespace VeldeTro {
 
 
 				reading = "";
-				RetVal = ModbusController.SendGetValue(KFactor, myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
+				RetVal = ModbusController.SendGetValue(KFactor, (UInt16)myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
 				if (RetVal == enComState.ComFail) {
 					reading = "????";
 				}
@@ -441,7 +441,7 @@ namespace VeldeTro {
 
 
 				reading = "";
-				RetVal = ModbusController.SendGetValue(s01, myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
+				RetVal = ModbusController.SendGetValue(s01, (UInt16)myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
 				if (RetVal == enComState.ComFail) {
 					reading = "????";
 				}
@@ -450,7 +450,7 @@ namespace VeldeTro {
 
 				// s10 is read with the map entry looked up for s01, so both registers must share
 				// count, type and format.
-				RetVal = ModbusController.SendGetValue(s10, myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
+				RetVal = ModbusController.SendGetValue(s10, (UInt16)myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
 				if (RetVal == enComState.ComFail) {
 					reading = "????";
 				}
@@ -509,7 +509,7 @@ namespace VeldeTro {
 				myAddress = System.Convert.ToInt32(modbusMapItems[7]);
 
 				reading = "";
-				RetVal = ModbusController.SendGetValue(TempKoeff, myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
+				RetVal = ModbusController.SendGetValue(TempKoeff, (UInt16)myAddress, modbuscmd, modbustype, modbustype3, out reading, null);
 				if (RetVal == enComState.ComFail) {
 					reading = "????";
 				}

@@ -652,7 +652,7 @@ namespace VeldeTro
 	                    zeroing_ongoing = 0;
 	                    return;
 					}
-					doIt = Utils.doRHELogin();
+					doIt = Utils.doLORVILIALogin();
 				}
 				if (doIt == true)
 				{
@@ -1313,9 +1313,9 @@ namespace VeldeTro
 				double ypos1 = XUnit.FromMillimeter(65);
 				double ypos_offset = 16;
 
-				XFont font1 = new XFont("Calibri", 16, XFontStyle.Bold);
-				XFont font2 = new XFont("Calibri", 11, XFontStyle.Bold);
-				XFont font3 = new XFont("Calibri", 11, XFontStyle.Regular);
+				XFont font1 = new XFont("Calibri", 16, XFontStyleEx.Bold);
+				XFont font2 = new XFont("Calibri", 11, XFontStyleEx.Bold);
+				XFont font3 = new XFont("Calibri", 11, XFontStyleEx.Regular);
 				XTextFormatter tf = new XTextFormatter(gfx);
 
 				// Identification

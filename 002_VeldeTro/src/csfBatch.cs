@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace VeldeTro
+{
+    public class csfBatch : Form
+    {
+        public Label tbTitle = new Label();
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace VeldeTro
+{
+    public class frmVeldeTroConfig : Form
+    {
+        public Label lblMenuHierachy = new Label();
+    }
+}

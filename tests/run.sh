@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Builds the program, its stand-ins and the tests, then runs the tests under Mono and Xvfb.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/VeldeTro.Tests -v q -nologo -clp:ErrorsOnly
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+export MONO_IOMAP=all
+# Settings, licence and log files of the runs go to a scratch home, never the user's.
+export HOME=$(mktemp -d)
+trap 'rm -rf "$HOME"' EXIT
+xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/VeldeTro.Tests/bin/Debug/net48/VeldeTro.Tests.dll -parallel none -noshadow "$@"
