@@ -43,19 +43,19 @@ namespace VeldeTro
     }
 
     /// <summary>
-    /// One precision flow analysis (histogram) record: up to 50 ADC samples or 32 X, Y, Z
-    /// vibration triples after a 16-byte header.
+    /// One precision flow analysis (histogram) record as the 0x48/0x2A reply brings it, from the
+    /// reply's first byte: up to 50 ADC samples or 32 X, Y, Z vibration triples after the header.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit, Size = 216)]
+    [StructLayout(LayoutKind.Explicit, Size = 218)]
     public unsafe struct histogram_record_layout
     {
-        [FieldOffset(0)] public fixed byte byte_array[216];
-        [FieldOffset(0)] public UInt64 Timestamp;
-        [FieldOffset(8)] public UInt32 TimeIncrement;
-        [FieldOffset(12)] public UInt16 Sample_Count;
-        [FieldOffset(14)] public UInt16 Histogram_Status;
-        [FieldOffset(16)] public float Samples;
-        [FieldOffset(16)] public Int16 Vibration_samples;
+        [FieldOffset(0)] public fixed byte byte_array[218];
+        [FieldOffset(3)] public byte Histogram_Status;
+        [FieldOffset(4)] public UInt64 Timestamp;
+        [FieldOffset(12)] public UInt32 TimeIncrement;
+        [FieldOffset(16)] public UInt16 Sample_Count;
+        [FieldOffset(18)] public float Samples;
+        [FieldOffset(18)] public Int16 Vibration_samples;
     }
 
     /// <summary>
