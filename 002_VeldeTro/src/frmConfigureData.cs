@@ -409,9 +409,10 @@ namespace VeldeTro
 			state = ModbusController.SendGetValue(address, out bytes);
 			if (state != enComState.ComOK)
 				return state;
-			if ((format.Equals("FLOAT") || format.Equals("FLOAT32")) && dec_format.Equals("G7"))
+			if (format.Equals("FLOAT") || format.Equals("FLOAT32"))
 			{
-				// 7 significant digits keep a float's precision (formatValue would shorten long texts)
+				// 7 significant digits keep a float's precision for the setup file (the decimals of
+				// the map and formatValue would round or shorten it)
 				double scale = Utils.ConvertToDouble(scaling);
 				value = (BitConverter.ToSingle(bytes, 0) * (scale == 0 ? 1 : scale)).ToString("G7");
 				return state;
@@ -510,7 +511,11 @@ namespace VeldeTro
 				return false;
 			format = format.ToUpper();
 			if (format.Equals("FLOAT") || format.Equals("FLOAT32"))
-				return Utils.ConvertToFloat(a) == Utils.ConvertToFloat(b);
+			{
+				// unit conversions to and from the standard unit may move the last digit
+				double fa = Utils.ConvertToFloat(a), fb = Utils.ConvertToFloat(b);
+				return Math.Abs(fa - fb) <= 1e-6 * Math.Max(Math.Abs(fa), Math.Abs(fb));
+			}
 			if (format.Equals("UINT32") || format.Equals("INT32"))
 			{
 				UInt32 va, vb;
