@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -21,6 +22,260 @@ namespace VeldeTro
         /// <summary>TCP port the simulation (Constants.FILE_SIM_EXE) is started on and connected to.</summary>
         public static int simulationPort = 5020;
         static Process simulationProcess = null;
+
+        public float zoomfactor_old = 0.9f;
+        public static frmConnection orig_form = new frmConnection();
+
+        public frmConnection()
+        {
+            InitializeComponent();
+        }
+
+        private void frmConnection_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                Instance = this;
+                this.BackColor = MainWindow.Quabevel_backcolor;
+                this.lblMenuHierachy.BackColor = MainWindow.Quabevel_backcolor;
+                this.lblMenuHierachy.ForeColor = MainWindow.Quabevel_color;
+                foreach (Button b in new Button[] { btnClose, btnConnect, btnDisconnect, btnScan })
+                {
+                    b.BackColor = MainWindow.Quabevel_backcolor;
+                    b.FlatAppearance.MouseOverBackColor = MainWindow.Quabevel_backcolor_light;
+                }
+                foreach (GroupBox g in new GroupBox[] { grpConnectionType, grpSerial, grpNetwork, grpHART })
+                    g.BackColor = MainWindow.Quabevel_backcolor;
+
+                Language.LanguageGetControlTexts(this);
+                btnConnect.Text = Language.cmdConnect;
+                btnDisconnect.Text = Language.cmdDisconnect;
+
+                // the serial ports of this PC; a port name (e.g. a device path) can also be typed
+                foreach (string port in SerialPort.GetPortNames())
+                {
+                    cboComPort.Items.Add(port);
+                    cboHARTPort.Items.Add(port);
+                }
+                cboComPort.Text = Settings.ComPort;
+                cboHARTPort.Text = Settings.ComPortHART;
+                cboBaudRate.SelectedItem = Settings.BaudRate;
+                if (cboBaudRate.SelectedIndex < 0) cboBaudRate.SelectedItem = "57600";
+                cboParity.SelectedIndex = (Settings.Parity >= 0 && Settings.Parity <= 2) ? Settings.Parity : 0;
+                cboStopBits.SelectedItem = Settings.StopBits;
+                if (cboStopBits.SelectedIndex < 0) cboStopBits.SelectedIndex = 0;
+                foreach (string address in Settings.ModbusAddresses.Split(new char[] { ',', ';', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                    cboAddress.Items.Add(address);
+                cboAddress.Text = Settings.MBAddress;
+
+                tbIPAddress.Text = Settings.ipaddr;
+                tbPortNo.Text = Settings.portno;
+                tbNetworkAddress.Text = Settings.networkModbusAddress;
+                tbTimeout.Text = Settings.commTimo;
+
+                switch (Settings.network_usage)
+                {
+                    case "1": rbNetwork.Checked = true; break;
+                    case "2": rbSimulation.Checked = true; break;
+                    case "3": rbHART.Checked = true; break;
+                    default: rbSerial.Checked = true; break;
+                }
+                this.frmConnection_SizeChanged(sender, e);
+                updateState();
+            }
+            catch (Exception ex) { new LorsaTro(ex, this); }
+        }
+
+        private void frmConnection_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            cscDisplayControl.DisplayConfigurationClosed(this);
+            Instance = null;
+        }
+
+        private void frmConnection_Paint(object sender, PaintEventArgs e)
+        {
+            MainWindow.MainDecorateSubWindow(this);
+        }
+
+        private void frmConnection_SizeChanged(object sender, EventArgs e)
+        {
+            MainWindow.MainSizeAndDecorateSubWindow(this);
+            if ((this.Width == 0) || (this.Height == 0))
+                return;
+            float xfactor = this.Width / ((float)1142);
+            float yfactor = this.Height / ((float)550);
+            MainWindow.MainZoomForm(this, frmConnection.orig_form, this.zoomfactor_old, xfactor, yfactor);
+            this.zoomfactor_old = xfactor;
+        }
+
+        private void rbConnectionType_CheckedChanged(object sender, EventArgs e)
+        {
+            updateState();
+        }
+
+        /// <summary>Enables the fields of the chosen connection type and shows the connected transmitter.</summary>
+        private void updateState()
+        {
+            bool connected = Settings.Connected;
+            grpConnectionType.Enabled = !connected;
+            grpSerial.Enabled = !connected && rbSerial.Checked;
+            grpNetwork.Enabled = !connected && rbNetwork.Checked;
+            grpHART.Enabled = !connected && rbHART.Checked;
+            btnConnect.Enabled = !connected;
+            btnDisconnect.Enabled = connected;
+            if (!connected)
+                lblStatus.Text = "";
+            else if (ModbusController.isBootLoader)
+                lblStatus.Text = Language.textMessageBootloader;
+            else if (ModbusController.is_HART)
+                lblStatus.Text = ModbusController.TransmitterType + " #" + ModbusController.SerialNo + " (HART)";
+            else
+                lblStatus.Text = ModbusController.TransmitterType + " #" + ModbusController.SerialNoString + "\n" + ModbusController.FWRevision;
+        }
+
+        /// <summary>Checks the fields of the chosen connection type and takes them into Settings and the connection statics.</summary>
+        private bool takeSettings()
+        {
+            int value;
+            byte address;
+            if (rbNetwork.Checked)
+            {
+                string host = tbIPAddress.Text.Trim();
+                if (Uri.CheckHostName(host) == UriHostNameType.Unknown)
+                {
+                    MessageBox.Show(String.Format(Language.textInvalidIPAddress, host), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                if (!Int32.TryParse(tbPortNo.Text.Trim(), out value) || value < 1 || value > 65535)
+                {
+                    MessageBox.Show(String.Format(Language.textInvalidPortNo, tbPortNo.Text), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                if (!Byte.TryParse(tbNetworkAddress.Text.Trim(), out address) || address < 1 || address > 247)
+                {
+                    MessageBox.Show(String.Format(Language.errTextModbusAddress, tbNetworkAddress.Text), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                if (!Int32.TryParse(tbTimeout.Text.Trim(), out value) || value <= 0)
+                {
+                    MessageBox.Show(String.Format(Language.textInvalidTimeout, tbTimeout.Text), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                Settings.ipaddr = host;
+                Settings.portno = tbPortNo.Text.Trim();
+                Settings.networkModbusAddress = address.ToString();
+                Settings.commTimo = value.ToString();
+                Settings.network_usage = "1";
+                useNetwork = 1;
+            }
+            else if (rbSimulation.Checked)
+            {
+                Settings.network_usage = "2";
+                useNetwork = 2;
+            }
+            else if (rbHART.Checked)
+            {
+                if (cboHARTPort.Text.Trim().Equals(""))
+                {
+                    MessageBox.Show(Language.msgNoComPortsFound, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                Settings.ComPortHART = cboHARTPort.Text.Trim();
+                Settings.network_usage = "3";
+                useNetwork = 0;
+            }
+            else
+            {
+                if (!takeSerialSettings())
+                    return false;
+                if (!Byte.TryParse(cboAddress.Text.Trim(), out address) || address < 1 || address > 247)
+                {
+                    MessageBox.Show(String.Format(Language.errTextModbusAddress, cboAddress.Text), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                Settings.MBAddress = address.ToString();
+                ModbusController.Address = address;
+                Settings.network_usage = "0";
+                useNetwork = 0;
+            }
+            return true;
+        }
+
+        private bool takeSerialSettings()
+        {
+            if (cboComPort.Text.Trim().Equals(""))
+            {
+                MessageBox.Show(Language.msgNoComPortsFound, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            Settings.ComPort = cboComPort.Text.Trim();
+            Settings.BaudRate = cboBaudRate.Text;
+            Settings.Parity = cboParity.SelectedIndex;
+            Settings.StopBits = cboStopBits.Text;
+            comPort = Settings.ComPort;
+            baudRate = Int32.Parse(Settings.BaudRate);
+            parity = Settings.Parity;
+            stopbits = Int32.Parse(Settings.StopBits);
+            if (!Int32.TryParse(Settings.DataBits, out bits))
+                bits = 8;
+            return true;
+        }
+
+        private void btnConnect_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!takeSettings())
+                    return;
+                Cursor.Current = Cursors.WaitCursor;
+                if (rbHART.Checked)
+                    doConnectHART(0);
+                else
+                    doConnect();
+                Cursor.Current = Cursors.Default;
+                updateState();
+            }
+            catch (Exception ex) { new LorsaTro(ex, this); }
+        }
+
+        private void btnDisconnect_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Disconnect();
+                updateState();
+            }
+            catch (Exception ex) { new LorsaTro(ex, this); }
+        }
+
+        /// <summary>Looks for transmitters at the Modbus addresses 1..247 of the serial port and lists them in cboAddress.</summary>
+        private void btnScan_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!takeSerialSettings())
+                    return;
+                if (ModbusDriver.Open(comPort, baudRate, bits, stopbits, 100, parity, false, this) != (int)ModbusDriver.ModbusError.OK)
+                {
+                    MessageBox.Show(String.Format(Language.textConnectionFailed, comPort), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                cboAddress.Items.Clear();
+                csfProgressAnimation.progressStart(Language.msgModbusSearching, 247, true);
+                ModbusController.LookupAll(1, 247, csfProgressAnimation.Instance, this);
+                csfProgressAnimation.progressStop();
+                ModbusDriver.Close(this);
+                Settings.ModbusAddresses = String.Join(",", ModbusController.ModbusDevices);
+                if (ModbusController.ModbusDevices.Count == 0)
+                    MessageBox.Show(Language.msgNoModbusDevices, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex) { new LorsaTro(ex, this); }
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
 
         //**************************************************
         // connect to the transmitter with the static settings above (also used without the form,
