@@ -70,6 +70,10 @@ namespace VeldeTro.Tests
             texts.AddRange(AnswerMessageBoxes(() => { main.Close(); Pump(300); }, answer));
             MainWindow.roleId = oldRole;
             MainWindow.main_instance = null;
+            // the size template the main window made on loading: its X window carries the same title
+            MainWindow.orig_form?.Dispose();
+            MainWindow.orig_form = null;
+            Pump(200);
             Settings.Connected = false;
         }
 
