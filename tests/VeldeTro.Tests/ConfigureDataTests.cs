@@ -168,6 +168,47 @@ namespace VeldeTro.Tests
             });
         }
 
+        /// <summary>
+        /// Opening a file marks its values for writing: R/WF items only when forced, the identity and
+        /// option items only after a force line, and an include line reads the file beside it.
+        /// </summary>
+        [Fact]
+        public void OpenedFileMarksRWFOnlyWhenForcedAndIdentityOnlyAfterForceLine()
+        {
+            string file = TempFile(), included = TempFile();
+            const string rest = ";;;1;4;UINT32;Setup;RHEXX";
+            File.WriteAllLines(included, new[] { "0x6C70;Current Output 2 Filter;3;s;;1;4;FLOAT;Setup;RHEXX" });
+            File.WriteAllLines(file, new[] {
+                "Address;Name;Value;Unit;Unit Conversion;Scaling;Byte Size;Format;Functionality;RHE Type",
+                "0x601A;Sensor Type;7" + rest,
+                "0x6084;VolDensPresent;1" + rest,
+                "force",
+                "0x6086;CurrOutPresent;1" + rest,
+                "include;" + Path.GetFileName(included) });
+            try
+            {
+                WithMapAndRole(4, () =>
+                {
+                    foreach (bool forced in new[] { false, true })
+                        using (var form = new frmConfigureData(4))
+                        {
+                            form.frmConfigureData_Load(null, null);
+                            int fw1, fw2, fw3, fw4;
+                            form.ConfigurationOpen(file, false, forced, out fw1, out fw2, out fw3, out fw4);
+                            var marked = form.grdConfig.Rows.Cast<DataGridViewRow>().Where(r => true.Equals(r.Cells[Constants.GRID_COL_UPLOAD].Value))
+                                .Select(r => (string)r.Cells[Constants.GRID_COL_REGISTER_ADDRESS].Value).ToArray();
+                            Assert.Equal(forced ? new[] { "0x601A", "0x6086", "0x6C70" } : new[] { "0x6C70" }, marked);
+                            Assert.Equal("3", Value(form, "0x6C70"));
+                        }
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(included);
+            }
+        }
+
         /// <summary>save writes the stand-in's setup over the pty; load of a changed file sets its register.</summary>
         [Fact]
         public void CommandLineSaveWritesTheFileAndLoadSetsTheRegisters()
