@@ -8,4 +8,6 @@ export MONO_IOMAP=all
 # Settings, licence and log files of the runs go to a scratch home, never the user's.
 export HOME=$(mktemp -d)
 trap 'rm -rf "$HOME"' EXIT
-xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/VeldeTro.Tests/bin/Debug/net48/VeldeTro.Tests.dll -parallel none -noshadow "$@"
+# The pty shim (it acts only where the real ioctl says ENOTTY) lets in-process tests open a pty as a serial port.
+shim=$PWD/tests/VeldeTro.Tests/bin/Debug/net48/ptyshim.so
+xvfb-run -a -s "-screen 0 1600x1200x24" env LD_PRELOAD="$shim" mono "$runner" tests/VeldeTro.Tests/bin/Debug/net48/VeldeTro.Tests.dll -parallel none -noshadow "$@"

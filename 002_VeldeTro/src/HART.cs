@@ -1578,8 +1578,8 @@ namespace VeldeTro
                 // Empty Buffer
                 while (ModbusDriver.comPort.BytesToRead > 0) { somebytes = new byte[1]; ModbusDriver.comPort.Read(somebytes, 0, 1); }
 
-                // No Echo
-                ModbusDriver.comPort.ReadExisting();
+                // No Echo (Mono's ReadExisting waits out ReadTimeout and throws when nothing is there)
+                if (ModbusDriver.comPort.BytesToRead > 0) ModbusDriver.comPort.ReadExisting();
 
                 // A 1-byte address uses the short-frame master-to-slave delimiter (0x02). Any
                 // other size uses the long-frame form (0x82), matching the address length written

@@ -128,7 +128,7 @@ namespace VeldeTro
             else if (ModbusController.isBootLoader)
                 lblStatus.Text = Language.textMessageBootloader;
             else if (ModbusController.is_HART)
-                lblStatus.Text = ModbusController.TransmitterType + " #" + ModbusController.SerialNo + " (HART)";
+                lblStatus.Text = "HART #" + ModbusController.SerialNo;
             else
                 lblStatus.Text = ModbusController.TransmitterType + " #" + ModbusController.SerialNoString + "\n" + ModbusController.FWRevision;
         }

@@ -16,11 +16,13 @@ namespace VeldeTro.Tests
         public readonly int TcpPort, RtuPort, HartPort;
         /// <summary>The pty link the program opens as its serial port (null without serial).</summary>
         public readonly string Pty;
+        /// <summary>The pty link the program opens as its HART modem port, bridged to HartPort (null without hart).</summary>
+        public readonly string HartPty;
         /// <summary>The shim Mono's SerialPort needs on a pty: LD_PRELOAD for the process that opens it.</summary>
         public static readonly string PtyShim = Path.Combine(Harness.ExeDir, "ptyshim.so");
         readonly string dir;
         readonly Process dordeLin;
-        Process socat;
+        Process socat, socatHart;
         string[] saved;
         readonly StringWriterSync output = new StringWriterSync();
 
@@ -36,7 +38,7 @@ namespace VeldeTro.Tests
             return port;
         }
 
-        public Device(bool serial = false, string args = "")
+        public Device(bool serial = false, string args = "", bool hart = false)
         {
             TcpPort = FreePort();
             RtuPort = FreePort();
@@ -72,12 +74,25 @@ namespace VeldeTro.Tests
                     throw new InvalidOperationException("socat made no pty");
                 }
             }
+            if (hart)
+            {
+                HartPty = Path.Combine(dir, "hart");
+                socatHart = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + HartPty + " tcp:127.0.0.1:" + HartPort) { UseShellExecute = false });
+                for (int i = 0; i < 100 && !File.Exists(HartPty); i++) Thread.Sleep(50);
+                if (!File.Exists(HartPty))
+                {
+                    Dispose();
+                    throw new InvalidOperationException("socat made no HART pty");
+                }
+            }
         }
 
         public void Dispose()
         {
             Stop(socat);
             socat = null;
+            Stop(socatHart);
+            socatHart = null;
             Stop(dordeLin);
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VeldeTro.Tests
+{
+    /// <summary>
+    /// The HART modem path (in-process, under Xvfb): the program opens the stand-in's HART pty as
+    /// its modem port (the test process runs with the pty shim, see tests/run.sh).
+    /// </summary>
+    public class HartTests
+    {
+        /// <summary>
+        /// Runs action on this (UI) thread and answers every message box that comes up meanwhile
+        /// with answer; returns the texts of those boxes.
+        /// </summary>
+        static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        {
+            var texts = new List<string>();
+            var field = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm").GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                        {
+                            texts.Add((string)field.GetValue(f));
+                            f.DialogResult = answer;
+                        }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return texts;
+        }
+
+        static void Pump(int ms)
+        {
+            for (int i = 0; i < ms / 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
+        }
+
+        /// <summary>With VELDETRO_SHOTS set to a folder, a screenshot of the X display goes there (for looking at a run).</summary>
+        static void Shot(string name)
+        {
+            string dir = Environment.GetEnvironmentVariable("VELDETRO_SHOTS");
+            if (string.IsNullOrEmpty(dir)) return;
+            Pump(300);
+            using (var p = System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(dir, name + ".png")))
+                p.WaitForExit();
+        }
+
+        static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+        /// <summary>The main window as the program starts it, with the role set by the test.</summary>
+        static MainWindow StartMainWindow(int role, out int oldRole)
+        {
+            Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
+            var main = new MainWindow();
+            Assert.Empty(AnswerMessageBoxes(() => { main.Show(); Pump(500); }));
+            oldRole = MainWindow.roleId;
+            MainWindow.roleId = role;
+            return main;
+        }
+
+        static void CloseMainWindow(MainWindow main, int oldRole, DialogResult answer, List<string> texts)
+        {
+            texts.AddRange(AnswerMessageBoxes(() => { main.Close(); Pump(300); }, answer));
+            MainWindow.roleId = oldRole;
+            MainWindow.main_instance = null;
+            MainWindow.orig_form?.Dispose();
+            MainWindow.orig_form = null;
+            Pump(200);
+            Settings.Connected = false;
+        }
+
+        /// <summary>The connection form's HART choice with the modem port typed in, then Connect.</summary>
+        static List<string> ConnectHart(string port)
+        {
+            MainWindow.activate_Connection(0);
+            Pump(200);
+            var form = frmConnection.Instance;
+            Assert.NotNull(form);
+            Find<RadioButton>(form, "rbHART").Checked = true;
+            Find<ComboBox>(form, "cboHARTPort").Text = port;
+            var texts = AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick());
+            Pump(300);
+            return texts;
+        }
+
+        /// <summary>
+        /// Connect over HART from the connection form: command 0 finds the RHE 4X at polling
+        /// address 0 and the status shows its HART device id; Disconnect closes the modem port.
+        /// </summary>
+        [Fact]
+        public void FormConnectsOverHartAndShowsDeviceId()
+        {
+            using (var dev = new Device(hart: true))
+            {
+                var main = StartMainWindow(2, out int oldRole);
+                var texts = new List<string>();
+                string hartPort = Settings.ComPortHART, usage = Settings.network_usage;
+                try
+                {
+                    texts.AddRange(ConnectHart(dev.HartPty));
+                    Assert.Empty(texts);
+                    Assert.True(Settings.Connected);
+                    Assert.True(ModbusController.is_HART);
+                    Assert.True(ModbusController.is_RHE4X);
+                    Assert.Equal("41394", ModbusController.SerialNo);       // hart_id 0x00A1B2
+                    Assert.Equal("HART #41394", Find<Label>(frmConnection.Instance, "lblStatus").Text);
+                    Assert.Equal(dev.HartPty, Settings.ComPortHART);
+                    Assert.Equal("3", Settings.network_usage);
+                    Shot("hart-connect");
+
+                    Find<Button>(frmConnection.Instance, "btnDisconnect").PerformClick();
+                    Assert.False(Settings.Connected);
+                    Assert.False(ModbusController.is_HART);
+                    Assert.Null(ModbusDriver.comPort);
+                }
+                finally
+                {
+                    if (Settings.Connected) frmConnection.Disconnect();
+                    CloseMainWindow(main, oldRole, DialogResult.No, texts);
+                    Settings.ComPortHART = hartPort; Settings.network_usage = usage;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Dashboard Two over HART reads tag, descriptor, date, message, final assembly number,
+        /// polling address, both outputs' ranges and damping, K-factor and cutoff from the device;
+        /// changed fields go back with "update modified" and read back the same.
+        /// </summary>
+        [Fact]
+        public void DashboardTwoReadsAndWritesHartSettings()
+        {
+            using (var dev = new Device(args: "/log", hart: true))
+            {
+                var main = StartMainWindow(2, out int oldRole);
+                var texts = new List<string>();
+                string hartPort = Settings.ComPortHART, usage = Settings.network_usage;
+                try
+                {
+                    texts.AddRange(ConnectHart(dev.HartPty));
+                    Assert.Empty(texts);
+                    texts.AddRange(AnswerMessageBoxes(() => { MainWindow.activate_DashboardTwoHART(); Pump(1000); }));
+                    var dash = frmDataDashboard_Two_HART.Instance;
+                    Assert.NotNull(dash);
+                    Assert.Empty(texts);
+                    // read from the stand-in's data file (hart_tag, hart_output, 0x6922, ...)
+                    Assert.Equal("RHE-SIM", Find<TextBox>(dash, "tbHARTTag").Text.Trim());
+                    Assert.Equal("MASS FLOW SIM", Find<TextBox>(dash, "tbDescriptor").Text.Trim());
+                    Assert.Equal("DORDELIN HART STAND-IN", Find<TextBox>(dash, "tbHARTMessage").Text.Trim());
+                    Assert.Equal(new DateTime(2024, 5, 7), Find<DateTimePicker>(dash, "HARTdateTime").Value.Date);
+                    Assert.Equal("256", Find<NumericUpDown>(dash, "neHARTFinal").Text);
+                    Assert.Equal("0", Find<NumericUpDown>(dash, "neHARTPollId").Text);
+                    Assert.Equal("0", Find<TextBox>(dash, "tbRangeFromCurr1").Text);
+                    Assert.Equal("30", Find<TextBox>(dash, "tbRangeToCurr1").Text);
+                    Assert.Equal("800", Find<TextBox>(dash, "tbRangeFromCurr2").Text);
+                    Assert.Equal("1200", Find<TextBox>(dash, "tbRangeToCurr2").Text);
+                    Assert.Equal(1m, Find<NumericUpDown>(dash, "neCurrent1").Value);
+                    Assert.Equal("1", Find<TextBox>(dash, "tbKFactor").Text);
+                    Assert.Equal("0.05", Find<TextBox>(dash, "tbCutOffLimit").Text);
+                    Assert.Equal(0, Find<ComboBox>(dash, "cboFunctionCurr1").SelectedIndex);     // mass flow
+                    Assert.Equal(2, Find<ComboBox>(dash, "cboFunctionCurr2").SelectedIndex);     // density
+                    Assert.True(Find<Button>(dash, "btnUpdateModified").Enabled);
+                    Shot("hart-dashboard-two");
+
+                    Find<TextBox>(dash, "tbHARTTag").Text = "ft101";
+                    Find<TextBox>(dash, "tbDescriptor").Text = "Line 2";
+                    Find<DateTimePicker>(dash, "HARTdateTime").Value = new DateTime(2025, 11, 30);
+                    Find<TextBox>(dash, "tbHARTMessage").Text = "Pump 3";
+                    Find<NumericUpDown>(dash, "neHARTFinal").Value = 4711;
+                    Find<NumericUpDown>(dash, "neHARTPollId").Value = 2;
+                    Find<TextBox>(dash, "tbRangeToCurr1").Text = "50";
+                    Find<TextBox>(dash, "tbRangeFromCurr2").Text = "900";
+                    Find<NumericUpDown>(dash, "neCurrent1").Value = 5;
+                    Find<NumericUpDown>(dash, "neCurrent2").Value = 2.5m;
+                    Find<TextBox>(dash, "tbKFactor").Text = "1.5";
+                    Find<TextBox>(dash, "tbCutOffLimit").Text = "0.1";
+                    texts.AddRange(AnswerMessageBoxes(() => { Find<Button>(dash, "btnUpdateModified").PerformClick(); Pump(500); }));
+                    Assert.Empty(texts);
+                    Find<Button>(dash, "cmdZeroSensor").PerformClick();
+                    Assert.Contains("-34-01-00-", dev.Output);                          // command 52, 0 = start zeroing
+
+                    // a new dashboard reads everything from the device again
+                    dash.Close();
+                    Pump(200);
+                    texts.AddRange(AnswerMessageBoxes(() => { MainWindow.activate_DashboardTwoHART(); Pump(1000); }));
+                    dash = frmDataDashboard_Two_HART.Instance;
+                    Assert.Equal("FT101", Find<TextBox>(dash, "tbHARTTag").Text.Trim());
+                    Assert.Equal("LINE 2", Find<TextBox>(dash, "tbDescriptor").Text.Trim());
+                    Assert.Equal(new DateTime(2025, 11, 30), Find<DateTimePicker>(dash, "HARTdateTime").Value.Date);
+                    Assert.Equal("PUMP 3", Find<TextBox>(dash, "tbHARTMessage").Text.Trim());
+                    Assert.Equal("4711", Find<NumericUpDown>(dash, "neHARTFinal").Text);
+                    Assert.Equal("2", Find<NumericUpDown>(dash, "neHARTPollId").Text);
+                    Assert.Equal("0", Find<TextBox>(dash, "tbRangeFromCurr1").Text);
+                    Assert.Equal("50", Find<TextBox>(dash, "tbRangeToCurr1").Text);
+                    Assert.Equal("900", Find<TextBox>(dash, "tbRangeFromCurr2").Text);
+                    Assert.Equal(5m, Find<NumericUpDown>(dash, "neCurrent1").Value);
+                    Assert.Equal(2.5m, Find<NumericUpDown>(dash, "neCurrent2").Value);
+                    Assert.Equal("1.5", Find<TextBox>(dash, "tbKFactor").Text);
+                    Assert.Equal("0.1", Find<TextBox>(dash, "tbCutOffLimit").Text);
+                    Assert.Empty(texts);
+                    Shot("hart-dashboard-two-written");
+                }
+                finally
+                {
+                    if (Settings.Connected) frmConnection.Disconnect();
+                    CloseMainWindow(main, oldRole, DialogResult.No, texts);
+                    Settings.ComPortHART = hartPort; Settings.network_usage = usage;
+                }
+            }
+        }
+    }
+}
