@@ -425,6 +425,8 @@ namespace VeldeTro
             bool adaptMenus = Program.command == 0 && MainWindow.main_instance != null;
             if (ModbusController.is_HART)
             {
+                // the unit tables (the Modbus path fills them in ReadFWUnitConversionRegs)
+                Units.Initialize(null);
                 if (adaptMenus)
                     MainWindow.main_instance.MainAdaptToRHE();
                 return;

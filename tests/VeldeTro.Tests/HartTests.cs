@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -215,6 +216,190 @@ namespace VeldeTro.Tests
                     CloseMainWindow(main, oldRole, DialogResult.No, texts);
                     Settings.ComPortHART = hartPort; Settings.network_usage = usage;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Measuring over HART: each cycle reads status, device variables and both current
+        /// outputs; dashboard Two's current outputs and the values for data view, chart and log
+        /// follow the device. Closing the program with "reset" answered yes sends the reset
+        /// command (42) while it stops measuring.
+        /// </summary>
+        [Fact]
+        public void MeasurementUpdatesValuesAndClosingSendsReset()
+        {
+            using (var dev = new Device(args: "/log", hart: true))
+            {
+                var main = StartMainWindow(2, out int oldRole);
+                var texts = new List<string>();
+                string hartPort = Settings.ComPortHART, usage = Settings.network_usage;
+                try
+                {
+                    texts.AddRange(ConnectHart(dev.HartPty));
+                    texts.AddRange(AnswerMessageBoxes(() => { MainWindow.activate_DashboardTwoHART(); Pump(500); }));
+                    Assert.Empty(texts);
+                    var dash = frmDataDashboard_Two_HART.Instance;
+                    var current = Find<Label>(dash, "lblCurrent");
+                    main.StartMeasurement();
+                    Assert.True(Settings.MonitoringStarted);
+                    string first = null;
+                    for (int i = 0; i < 100 && (first = current.Text) == "void"; i++) Pump(100);
+                    Assert.Matches(@"^1[0-9]\.[0-9]{4}$", first);                      // 0x4C00: 12 mA +- 1
+                    string now = first;
+                    for (int i = 0; i < 100 && (now = current.Text) == first; i++) Pump(100);
+                    Assert.NotEqual(first, now);
+                    Assert.Matches(@"^1[0-9]\.[0-9]{4}$", now);
+                    Assert.Matches(@"^[0-9]+\.[0-9]{4}$", Find<Label>(dash, "lblCurrent2").Text);
+                    // what the cycle read for data view, chart and log (device variables 0, 3, 12)
+                    Assert.InRange(Utils.ConvertToDouble(ModbusController.ValueDic["0x4900"]), 11.6, 13.4);
+                    Assert.InRange(Utils.ConvertToDouble(ModbusController.ValueDic["0x4500"]), 20.9, 21.7);
+                    Assert.InRange(Utils.ConvertToDouble(ModbusController.ValueDic["0x440E"]), 33, 37);
+                    Assert.Equal("0x00000000", ModbusController.ValueDic["0x401A"]);
+                    Shot("hart-measurement");
+                    Assert.DoesNotContain("-2A-00-", dev.Output);
+                }
+                finally
+                {
+                    CloseMainWindow(main, oldRole, DialogResult.Yes, texts);
+                    Settings.ComPortHART = hartPort; Settings.network_usage = usage;
+                }
+                Assert.Equal(new[] { Language.textExitMessage }, texts);
+                Assert.Contains("-2A-00-", dev.Output);                                  // command 42, no data
+                Assert.False(Settings.MonitoringStarted);
+                Assert.False(ModbusController.is_HART);
+            }
+        }
+
+        /// <summary>Runs action and meanwhile gives every new form of type T to handle (e.g. to close a modal dialog).</summary>
+        static void WhileOpen<T>(Action action, Action<T> handle) where T : Form
+        {
+            var seen = new HashSet<Form>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
+                        if (f is T t && f.Visible && seen.Add(f)) handle(t);
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+        }
+
+        static Dictionary<string, Button> Items(menu_config menu) =>
+            menu.menu_form.Controls.OfType<Button>().Where(b => b.Name.StartsWith("btnMenuItem") && b.Visible).ToDictionary(b => b.Text);
+
+        /// <summary>
+        /// Unit selection over HART (shown on HART for role 4 only): the mass flow unit dialog
+        /// preselects the unit the last measurement cycle read, and OK writes the chosen unit with
+        /// command 53; the next cycles read it back.
+        /// </summary>
+        [Fact]
+        public void UnitSelectionWritesMassFlowUnitOverHart()
+        {
+            using (var dev = new Device(args: "/log", hart: true))
+            {
+                var main = StartMainWindow(4, out int oldRole);
+                var texts = new List<string>();
+                string hartPort = Settings.ComPortHART, usage = Settings.network_usage;
+                try
+                {
+                    texts.AddRange(ConnectHart(dev.HartPty));
+                    Assert.Empty(texts);
+                    frmConnection.Instance.Close();
+                    Pump(200);
+                    main.StartMeasurement();
+                    for (int i = 0; i < 50 && !ModbusController.ValueDic.ContainsKey("0x4900"); i++) Pump(100);
+                    Assert.True(Settings.MonitoringStarted);
+                    ((Button)main.Controls.Find("btMainMenuConf", true)[0]).PerformClick();
+                    Pump(200);
+                    Items(MainWindow.cfg_menu)["Unit Selection"].PerformClick();
+                    Pump(200);
+                    string shown = null;
+                    WhileOpen<csfUnits>(() => Items(MainWindow.cfg_unit_menu)["Mass Flow Unit\nConfiguration"].PerformClick(), f =>
+                    {
+                        var box = Find<ComboBox>(f, "cbxUnitSelector");
+                        shown = (string)box.SelectedItem;
+                        Shot("hart-units");
+                        box.SelectedItem = "kg/h";
+                        if (Equals(box.SelectedItem, "kg/h")) f.cmdOK.PerformClick(); else f.cmdCancel.PerformClick();
+                    });
+                    Assert.Equal("kg/min", shown);                                      // hart_unit 0 74
+                    Assert.Contains("-35-02-00-4B-", dev.Output);                       // command 53: variable 0, unit 75
+                    Assert.True(Settings.MonitoringStarted);                            // measuring again
+                    Pump(1500);
+                    WhileOpen<csfUnits>(() => Items(MainWindow.cfg_unit_menu)["Mass Flow Unit\nConfiguration"].PerformClick(), f =>
+                    {
+                        shown = (string)Find<ComboBox>(f, "cbxUnitSelector").SelectedItem;
+                        f.cmdCancel.PerformClick();
+                    });
+                    Assert.Equal("kg/h", shown);
+                    Assert.Empty(texts);
+                }
+                finally
+                {
+                    MainMenu.MainMenuClearStack();
+                    CloseMainWindow(main, oldRole, DialogResult.No, texts);
+                    Settings.ComPortHART = hartPort; Settings.network_usage = usage;
+                }
+                Assert.DoesNotContain("-2A-00-", dev.Output);                          // no reset when answered no
+            }
+        }
+
+        /// <summary>
+        /// A transmitter that does not answer: at the connection, no device at the polling address
+        /// gives the connection form's "not possible" text; when it goes away while measuring,
+        /// the values turn to "????" and HART's "connection lost" message comes up.
+        /// </summary>
+        [Fact]
+        public void SilentDeviceGivesTheProgramsErrorTexts()
+        {
+            string data = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(data, "hart_poll 5\n");                      // answers polling address 5 only
+            var main = StartMainWindow(2, out int oldRole);
+            var texts = new List<string>();
+            string hartPort = Settings.ComPortHART, usage = Settings.network_usage;
+            try
+            {
+                using (var dev = new Device(args: "/data " + data, hart: true))
+                {
+                    texts.AddRange(ConnectHart(dev.HartPty));
+                    Assert.Equal(new[] { string.Format(Language.textConnectionFailed, dev.HartPty) }, texts);
+                    Assert.False(Settings.Connected);
+                    Assert.False(ModbusController.is_HART);
+                    Assert.Null(ModbusDriver.comPort);
+                    frmConnection.Instance.Close();
+                    Pump(200);
+                }
+                texts.Clear();
+                using (var dev = new Device(hart: true))
+                {
+                    texts.AddRange(ConnectHart(dev.HartPty));
+                    Assert.Empty(texts);
+                    texts.AddRange(AnswerMessageBoxes(() => { MainWindow.activate_DashboardTwoHART(); Pump(500); }));
+                    var current = Find<Label>(frmDataDashboard_Two_HART.Instance, "lblCurrent");
+                    main.StartMeasurement();
+                    for (int i = 0; i < 50 && current.Text == "void"; i++) Pump(100);
+                    Assert.Matches(@"^1[0-9]\.[0-9]{4}$", current.Text);
+                    using (var stop = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(Harness.ExeDir, "DordeLin.exe") + "\" /stop /tcp " + dev.TcpPort) { UseShellExecute = false }))
+                        Assert.True(stop.WaitForExit(20000));
+                    texts.AddRange(AnswerMessageBoxes(() => { for (int i = 0; i < 300 && current.Text != "????"; i++) Pump(100); }));
+                    Shot("hart-silent");
+                    Assert.Equal("????", current.Text);
+                    // the bridge to the device went with it: the port fails and HART closes
+                    Assert.Equal(new[] { "HART Communication Error!\nConnection Lost - Disconnected!" }, texts);
+                    Assert.False(Settings.Connected);
+                    Assert.False(ModbusController.is_HART);
+                    main.StopMeasurement();
+                }
+            }
+            finally
+            {
+                if (Settings.Connected) AnswerMessageBoxes(() => frmConnection.Disconnect());
+                CloseMainWindow(main, oldRole, DialogResult.No, texts);
+                Settings.ComPortHART = hartPort; Settings.network_usage = usage;
+                System.IO.File.Delete(data);
             }
         }
     }
