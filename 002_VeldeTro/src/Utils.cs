@@ -860,28 +860,22 @@ namespace VeldeTro
                 enComState enCom;
                 string strLORVILIACode = "";
                 String strSerNo = "";
-                int iLen = 0;
-                UInt32 time_sec, per_sec, user_key;
                 UInt32 dw;
                 int retries = 3;
 
-                // The role picks both the register the code is written to and the multiplier;
-                // roles 0 and below need no login and succeed at once.
-                user_key = 0x00000001;
+                // The role picks the register the code is written to; roles 0 and below need no
+                // login and succeed at once.
                 if ( MainWindow.roleId == 4 )
                 {
                     dw = 0x6002;
-                    user_key = 0xDEAD;
                 }
                 else if ( MainWindow.roleId >= 2 )
                 {
                     dw = 0x6000;
-                    user_key = 0xFFF1;
                 }
                 else if ( MainWindow.roleId == 1 )
                 {
                     dw = 0x6004;
-                    user_key = 0x26F5;
                 }
                 else
                 {
@@ -908,63 +902,7 @@ namespace VeldeTro
                     return false;
                 }
 
-                // Control and non-ASCII characters are replaced by '?', and then every '?' and
-                // space is removed, including any '?' that was in the serial itself.
-                for ( int i = 0; i < strSerNo.Length; i++ )
-                {
-                    if ( ( strSerNo[i] < 0x20 ) || ( strSerNo[i] > 0x7F ) )
-                    {
-                        char[] chars = strSerNo.ToCharArray();
-                        chars[i] = '?';
-                        strSerNo = new string( chars );
-                    }
-                }
-                strSerNo = strSerNo.Replace( "?", "" );
-                strSerNo = strSerNo.Replace( " ", "" );
-
-                iLen = 0;
-                time_sec = 0;
-                per_sec = 1;
-                // Takes up to four digits from the right, skipping zeros only until the first
-                // non-zero digit, and ignoring letters. For "AB12030" the trailing '0' is skipped,
-                // then 3, 0, 2, 1 give 1203.
-                for ( int i = strSerNo.Length - 1; i >= 0; i-- )
-                {
-                    if ( strSerNo[i] >= '0' && strSerNo[i] <= '9' )
-                    {
-                        if ( ( iLen == 0 ) && ( strSerNo[i] == '0' ) )
-                        {
-                        }
-                        else
-                        {
-                            time_sec += ( ( uint )strSerNo[i] - '0' ) * per_sec;
-                            iLen++;
-                            per_sec *= 10;
-                            if ( iLen >= 4 )
-                            {
-                                break;
-                            }
-                        }
-                    }
-                }
-                // Unsigned multiplication; overflow wraps modulo 2^32 because the project does not
-                // use checked arithmetic by default.
-                time_sec *= user_key;
-
-                if ( MainWindow.roleId == 1 )
-                {
-                    // Role 1 sends the low four decimal digits, zero-padded: a product of 123456
-                    // gives "3456".
-                    time_sec = time_sec % 10000;
-                    strLORVILIACode = time_sec.ToString( "D4" );
-                }
-                else
-                {
-                    // The other roles send the low 16 bits as four uppercase hex digits:
-                    // 0x1234ABCD gives "ABCD".
-                    time_sec = time_sec & 0xFFFF;
-                    strLORVILIACode = time_sec.ToString( "X4" );
-                }
+                strLORVILIACode = LORVILIALoginCode( strSerNo, MainWindow.roleId );
 
                 retries = 3;
                 do
@@ -990,6 +928,88 @@ namespace VeldeTro
             {
                 string er_text = er.Message;
                 return false;
+            }
+        }
+
+        //**************************************************
+        // The login code of a role for a serial number: up to four of its digits
+        // times the role's multiplier (also shown by the passcode calculator)
+        //**************************************************
+        public static string LORVILIALoginCode( string strSerNo, int roleId )
+        {
+            int iLen;
+            UInt32 time_sec, per_sec, user_key;
+
+            user_key = 0x00000001;
+            if ( roleId == 4 )
+            {
+                user_key = 0xDEAD;
+            }
+            else if ( roleId >= 2 )
+            {
+                user_key = 0xFFF1;
+            }
+            else if ( roleId == 1 )
+            {
+                user_key = 0x26F5;
+            }
+
+            // Control and non-ASCII characters are replaced by '?', and then every '?' and
+            // space is removed, including any '?' that was in the serial itself.
+            for ( int i = 0; i < strSerNo.Length; i++ )
+            {
+                if ( ( strSerNo[i] < 0x20 ) || ( strSerNo[i] > 0x7F ) )
+                {
+                    char[] chars = strSerNo.ToCharArray();
+                    chars[i] = '?';
+                    strSerNo = new string( chars );
+                }
+            }
+            strSerNo = strSerNo.Replace( "?", "" );
+            strSerNo = strSerNo.Replace( " ", "" );
+
+            iLen = 0;
+            time_sec = 0;
+            per_sec = 1;
+            // Takes up to four digits from the right, skipping zeros only until the first
+            // non-zero digit, and ignoring letters. For "AB12030" the trailing '0' is skipped,
+            // then 3, 0, 2, 1 give 1203.
+            for ( int i = strSerNo.Length - 1; i >= 0; i-- )
+            {
+                if ( strSerNo[i] >= '0' && strSerNo[i] <= '9' )
+                {
+                    if ( ( iLen == 0 ) && ( strSerNo[i] == '0' ) )
+                    {
+                    }
+                    else
+                    {
+                        time_sec += ( ( uint )strSerNo[i] - '0' ) * per_sec;
+                        iLen++;
+                        per_sec *= 10;
+                        if ( iLen >= 4 )
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+            // Unsigned multiplication; overflow wraps modulo 2^32 because the project does not
+            // use checked arithmetic by default.
+            time_sec *= user_key;
+
+            if ( roleId == 1 )
+            {
+                // Role 1 sends the low four decimal digits, zero-padded: a product of 123456
+                // gives "3456".
+                time_sec = time_sec % 10000;
+                return time_sec.ToString( "D4" );
+            }
+            else
+            {
+                // The other roles send the low 16 bits as four uppercase hex digits:
+                // 0x1234ABCD gives "ABCD".
+                time_sec = time_sec & 0xFFFF;
+                return time_sec.ToString( "X4" );
             }
         }
 

@@ -66,7 +66,7 @@ namespace VeldeTro
         public static string textReset = "Reset";
         public static string errTextDigitOuts = "Controlled RHE transmitter does not feature digital outputs!";
         public static string msgReconnecting = "Reconnecting to RHE Firmware";
-        public static string textRoleText = "NONE;USER;SERVICE;FACTORY";
+        public static string textRoleText = "NONE;USER;SERVICE;PARTNER;FACTORY";
         public static string textReadOnly = "Read Only";
         public static string textMergeFailed = "Load/Merge of configuration failed:";
         public static string textSaveFailed = "Save of configuration failed:";
