@@ -622,7 +622,7 @@ namespace VeldeTro
                 var cut_index = text.IndexOf("\n");
                 if (cut_index > 0)
                 {
-                    text = text.Substring(0, cut_index - 1);
+                    text = text.Substring(0, cut_index);
                 }
                 cut_index = text.IndexOf("/");
                 if (cut_index > 0)

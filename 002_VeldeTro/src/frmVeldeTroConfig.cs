@@ -200,6 +200,7 @@ namespace VeldeTro
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "VeldeTro Configuration";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmVeldeTroConfig_FormClosed);
             this.Load += new System.EventHandler(this.frmVeldeTroConfig_Load);
