@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,7 +15,7 @@ namespace VeldeTro.Tests
         /// Runs action on this (UI) thread and answers every message box that comes up meanwhile
         /// with answer; returns the texts of those boxes.
         /// </summary>
-        static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        internal static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             var texts = new List<string>();
             var field = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm").GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -22,7 +23,7 @@ namespace VeldeTro.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                         if (f.GetType().Name == "MessageBoxForm" && f.Visible)
                         {
                             texts.Add((string)field.GetValue(f));
@@ -36,7 +37,31 @@ namespace VeldeTro.Tests
             return texts;
         }
 
-        static void Pump(int ms)
+        /// <summary>Runs open, which shows a T modally, and act on that T once it is up; then closes it.</summary>
+        internal static void OnModal<T>(Action open, Action<T> act) where T : Form
+        {
+            Exception error = null;
+            bool done = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                    if (f == null || done) return;
+                    done = true;
+                    timer.Stop();
+                    try { act(f); } catch (Exception ex) { error = ex; }
+                    f.Close();
+                };
+                timer.Start();
+                open();
+                timer.Stop();
+            }
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            Assert.True(done, typeof(T).Name + " did not come up");
+        }
+
+        internal static void Pump(int ms)
         {
             for (int i = 0; i < ms / 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
         }
@@ -51,44 +76,70 @@ namespace VeldeTro.Tests
                 p.WaitForExit();
         }
 
-        static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+        internal static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
-        /// <summary>The main window as the program starts it, with role 2 (service) set by the test.</summary>
-        static MainWindow StartMainWindow(out int oldRole)
-        {
-            Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-            Constants.FILE_SIM_EXE = System.IO.Path.Combine(Harness.ExeDir, "DordeLin.exe");
-            var main = new MainWindow();
-            Assert.Empty(AnswerMessageBoxes(() => { main.Show(); Pump(500); }));
-            oldRole = MainWindow.roleId;
-            MainWindow.roleId = 2;
-            return main;
-        }
+        static readonly FieldInfo[] settingsFields = new[] { "ipaddr", "portno", "commTimo", "networkModbusAddress", "network_usage", "ComPort",
+            "ComPortHART", "BaudRate", "StopBits", "Parity", "MBAddress", "ModbusAddresses" }.Select(n => typeof(Settings).GetField(n)).ToArray();
 
-        static void CloseMainWindow(MainWindow main, int oldRole, DialogResult answer, List<string> texts)
+        /// <summary>The program's main window as it starts (role 2, service, set by the test) and what the test has to put back.</summary>
+        internal sealed class Session : IDisposable
         {
-            texts.AddRange(AnswerMessageBoxes(() => { main.Close(); Pump(300); }, answer));
-            MainWindow.roleId = oldRole;
-            MainWindow.main_instance = null;
-            // the size template the main window made on loading: its X window carries the same title
-            MainWindow.orig_form?.Dispose();
-            MainWindow.orig_form = null;
-            Pump(200);
-            Settings.Connected = false;
-        }
+            public readonly MainWindow Main;
+            readonly int oldRole;
+            readonly object[] settings;
+            readonly string modbusMap = Constants.FILE_NORVEFEN_MODBUS_MAP, simExe = Constants.FILE_SIM_EXE;
+            public readonly List<string> ClosingTexts = new List<string>();
+            public DialogResult ClosingAnswer = DialogResult.No;
 
-        static frmConnection OpenConnectionForm(Device dev)
-        {
-            MainWindow.activate_Connection(0);
-            Pump(200);
-            var form = frmConnection.Instance;
-            Assert.NotNull(form);
-            Find<RadioButton>(form, "rbNetwork").Checked = true;
-            Find<TextBox>(form, "tbIPAddress").Text = "127.0.0.1";
-            Find<TextBox>(form, "tbPortNo").Text = dev.TcpPort.ToString();
-            Find<TextBox>(form, "tbNetworkAddress").Text = "1";
-            Find<TextBox>(form, "tbTimeout").Text = "1000";
-            return form;
+            public Session()
+            {
+                settings = settingsFields.Select(f => f.GetValue(null)).ToArray();
+                Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
+                Constants.FILE_SIM_EXE = System.IO.Path.Combine(Harness.ExeDir, "DordeLin.exe");
+                Main = new MainWindow();
+                Assert.Empty(AnswerMessageBoxes(() => { Main.Show(); Pump(500); }));
+                oldRole = MainWindow.roleId;
+                MainWindow.roleId = 2;
+            }
+
+            void RestoreSettings()
+            {
+                for (int i = 0; i < settingsFields.Length; i++) settingsFields[i].SetValue(null, settings[i]);
+            }
+
+            /// <summary>Closes the main window (answering its questions with ClosingAnswer) and puts the statics back.</summary>
+            public void Dispose()
+            {
+                RestoreSettings();      // the closing main window writes the settings file
+                if (!Main.IsDisposed)
+                    ClosingTexts.AddRange(AnswerMessageBoxes(() => { Main.Close(); Pump(300); }, ClosingAnswer));
+                if (Settings.Connected) frmConnection.Disconnect();
+                RestoreSettings();
+                MainWindow.roleId = oldRole;
+                MainWindow.main_instance = null;
+                // the size template the main window made on loading: its X window carries the same title
+                MainWindow.orig_form?.Dispose();
+                MainWindow.orig_form = null;
+                Pump(200);
+                frmConnection.useNetwork = 0;
+                Constants.FILE_NORVEFEN_MODBUS_MAP = modbusMap;
+                Constants.FILE_SIM_EXE = simExe;
+            }
+
+            /// <summary>Configuration › Connection, with the network fields pointing at the stand-in.</summary>
+            public frmConnection OpenConnectionForm(Device dev, string unit = "1")
+            {
+                MainWindow.activate_Connection(0);
+                Pump(200);
+                var form = frmConnection.Instance;
+                Assert.NotNull(form);
+                Find<RadioButton>(form, "rbNetwork").Checked = true;
+                Find<TextBox>(form, "tbIPAddress").Text = "127.0.0.1";
+                Find<TextBox>(form, "tbPortNo").Text = dev.TcpPort.ToString();
+                Find<TextBox>(form, "tbNetworkAddress").Text = unit;
+                Find<TextBox>(form, "tbTimeout").Text = "1000";
+                return form;
+            }
         }
 
         /// <summary>
@@ -99,48 +150,144 @@ namespace VeldeTro.Tests
         public void FormConnectsOverNetworkShowsIdentityAndDisconnects()
         {
             using (var dev = new Device())
+            using (var session = new Session())
             {
-                var main = StartMainWindow(out int oldRole);
-                var texts = new List<string>();
-                string ip = Settings.ipaddr, port = Settings.portno;
-                try
+                var form = session.OpenConnectionForm(dev);
+                Assert.True(MainWindow.maint_factory_menu.item_config[0].enabled_flag);
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+                Assert.True(Settings.Connected);
+                string status = Find<Label>(form, "lblStatus").Text;
+                Assert.Contains("SIM0001234", status);
+                Assert.Contains("RHE4X FW REV0362", status);
+                // a 4X on the network: no firmware download
+                Assert.False(MainWindow.maint_factory_menu.item_config[0].enabled_flag);
+                Assert.Equal("1", Settings.network_usage);
+                Assert.Equal("127.0.0.1", Settings.ipaddr);
+                Shot("connection-network");
+
+                Find<Button>(form, "btnDisconnect").PerformClick();
+                Assert.False(Settings.Connected);
+                Assert.Equal("", Find<Label>(form, "lblStatus").Text);
+                Assert.True(Find<Button>(form, "btnConnect").Enabled);
+            }
+        }
+
+        /// <summary>A transmitter that does not answer at the Modbus address: the form says so in the code's words.</summary>
+        [Fact]
+        public void SilentAddressOverNetworkGivesEthernetConnectionError()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                var form = session.OpenConnectionForm(dev, unit: "7");
+                int timeouts = ModbusDriver.Statistic_Timeout;
+                var texts = AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick());
+                Assert.Equal(new[] { string.Format(Language.errTextEthernetConnection, "127.0.0.1:" + dev.TcpPort) }, texts);
+                Assert.False(Settings.Connected);
+                Assert.True(ModbusDriver.Statistic_Timeout > timeouts);
+                Assert.True(Find<Button>(form, "btnConnect").Enabled);
+            }
+        }
+
+        /// <summary>An address outside 1..247 is refused before anything is sent.</summary>
+        [Fact]
+        public void InvalidNetworkAddressIsRefused()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                var form = session.OpenConnectionForm(dev, unit: "248");
+                var texts = AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick());
+                Assert.Equal(new[] { string.Format(Language.errTextModbusAddress, "248") }, texts);
+                Assert.False(Settings.Connected);
+            }
+        }
+
+        /// <summary>Simulation: the form starts the stand-in itself (Constants.FILE_SIM_EXE) and connects to it on 127.0.0.1.</summary>
+        [Fact]
+        public void SimulationStartsTheStandInAndConnects()
+        {
+            int oldPort = frmConnection.simulationPort;
+            frmConnection.simulationPort = Device.FreePort();
+            try
+            {
+                using (var session = new Session())
                 {
-                    var form = OpenConnectionForm(dev);
-                    Assert.True(MainWindow.maint_factory_menu.item_config[0].enabled_flag);
-                    texts.AddRange(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
-                    Pump(300);
-                    Assert.Empty(texts);
+                    MainWindow.activate_Connection(0);
+                    Pump(200);
+                    var form = frmConnection.Instance;
+                    Find<RadioButton>(form, "rbSimulation").Checked = true;
+                    Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
                     Assert.True(Settings.Connected);
-                    string status = Find<Label>(form, "lblStatus").Text;
-                    Assert.Contains("SIM0001234", status);
-                    Assert.Contains("RHE4X FW REV0362", status);
-                    // a 4X on the network: no firmware download
-                    Assert.False(MainWindow.maint_factory_menu.item_config[0].enabled_flag);
-                    Assert.Equal("1", Settings.network_usage);
-                    Assert.Equal("127.0.0.1", Settings.ipaddr);
-                    Shot("connection-network");
+                    Assert.Equal(2, frmConnection.useNetwork);
+                    Assert.True(frmConnection.network_connection);
+                    Assert.Equal("SIM0001234", ModbusController.SerialNoString);
+                    Shot("connection-simulation");
 
                     Find<Button>(form, "btnDisconnect").PerformClick();
                     Assert.False(Settings.Connected);
-                    Assert.Equal("", Find<Label>(form, "lblStatus").Text);
-                    Assert.True(Find<Button>(form, "btnConnect").Enabled);
-                }
-                finally
-                {
-                    if (Settings.Connected) frmConnection.Disconnect();
-                    CloseMainWindow(main, oldRole, DialogResult.No, texts);
-                    Settings.ipaddr = ip; Settings.portno = port;
-                    frmConnection.useNetwork = 0;
+                    // the simulation ended with the connection
+                    using (var c = new System.Net.Sockets.TcpClient())
+                        Assert.ThrowsAny<System.Net.Sockets.SocketException>(() => c.Connect("127.0.0.1", frmConnection.simulationPort));
                 }
             }
+            finally { frmConnection.simulationPort = oldPort; }
         }
-    }
 
-    static class OpenFormsExtension
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
+        /// <summary>Maintenance › Communication Statistic shows the transmitter's counters and the program's, and clears both.</summary>
+        [Fact]
+        public void CommunicationStatisticShowsAndClearsCounters()
         {
-            foreach (Form f in forms) yield return f;
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                var form = session.OpenConnectionForm(dev);
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+                Assert.True(Settings.Connected);
+                ModbusDriver.Statistic_Timeout = 3;
+                ModbusDriver.Statistic_CRC = 2;
+                var activate = typeof(MainWindow).GetMethod("activate_ComStatistic", BindingFlags.NonPublic | BindingFlags.Static);
+                OnModal<csfComStatistic>(() => activate.Invoke(null, new object[] { 1, "Maintenance - Communication Statistic" }), stat =>
+                {
+                    Pump(200);
+                    Assert.Equal("3", Find<TextBox>(stat, "tbNorveFenTimeout").Text);
+                    Assert.Equal("2", Find<TextBox>(stat, "tbNorveFenCRC").Text);
+                    // every request of the connect counted by the transmitter
+                    Assert.True(int.Parse(Find<TextBox>(stat, "tbBusMessageCount").Text) > 20);
+                    Assert.Equal("0", Find<TextBox>(stat, "tbBusCommunicationErrorCount").Text);
+                    Shot("communication-statistic");
+
+                    Assert.Empty(AnswerMessageBoxes(() => Find<Button>(stat, "btClearRHEStatistic").PerformClick()));
+                    Assert.Equal("1", Find<TextBox>(stat, "tbBusMessageCount").Text);       // the read after the clear
+                    Find<Button>(stat, "btClearNorveFenStatistic").PerformClick();
+                    Assert.Equal("0", Find<TextBox>(stat, "tbNorveFenTimeout").Text);
+                    Assert.Equal(0, ModbusDriver.Statistic_CRC);
+                });
+            }
+        }
+
+        /// <summary>Closing the program while connected asks whether to reset the transmitter; Yes writes the reset (0x6008).</summary>
+        [Fact]
+        public void ClosingWhileConnectedAsksAndWritesTheReset()
+        {
+            using (var dev = new Device(args: "/log"))
+            {
+                var session = new Session();
+                try
+                {
+                    var form = session.OpenConnectionForm(dev);
+                    Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+                    Assert.True(Settings.Connected);
+                    Assert.DoesNotContain("-10-60-08-", dev.Output);
+                    session.ClosingAnswer = DialogResult.Yes;
+                }
+                finally { session.Dispose(); }
+                Assert.Equal(new[] { Language.textExitMessage }, session.ClosingTexts);
+                Assert.False(Settings.Connected);
+                Thread.Sleep(300);
+                // MBAP header, unit 1, FC 0x10 to 0x6008
+                Assert.Matches("T rx ..-..-00-00-00-0B-01-10-60-08-00-02-04-00-00-00-00 tx", dev.Output);
+            }
         }
     }
 }
