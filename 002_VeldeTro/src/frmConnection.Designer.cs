@@ -44,6 +44,8 @@ namespace VeldeTro
             this.grpNetwork = new System.Windows.Forms.GroupBox();
             this.lblHARTPort = new System.Windows.Forms.Label();
             this.cboHARTPort = new System.Windows.Forms.ComboBox();
+            this.lblHARTPoll = new System.Windows.Forms.Label();
+            this.cboHARTPoll = new System.Windows.Forms.ComboBox();
             this.grpHART = new System.Windows.Forms.GroupBox();
             this.lblStatus = new System.Windows.Forms.Label();
             this.btnClose = new System.Windows.Forms.Button();
@@ -356,14 +358,35 @@ namespace VeldeTro
             this.cboHARTPort.Name = "cboHARTPort";
             this.cboHARTPort.Size = new System.Drawing.Size(300, 27);
             // 
+            // lblHARTPoll
+            // 
+            this.lblHARTPoll.Font = new System.Drawing.Font("Tahoma", 12F);
+            this.lblHARTPoll.Location = new System.Drawing.Point(16, 72);
+            this.lblHARTPoll.Name = "lblHARTPoll";
+            this.lblHARTPoll.Size = new System.Drawing.Size(200, 24);
+            this.lblHARTPoll.Tag = "lblHARTPoll";
+            this.lblHARTPoll.Text = "Polling Address:";
+            this.lblHARTPoll.UseCompatibleTextRendering = true;
+            // 
+            // cboHARTPoll
+            // 
+            this.cboHARTPoll.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboHARTPoll.Font = new System.Drawing.Font("Tahoma", 12F);
+            this.cboHARTPoll.Location = new System.Drawing.Point(230, 68);
+            this.cboHARTPoll.Name = "cboHARTPoll";
+            this.cboHARTPoll.Size = new System.Drawing.Size(120, 27);
+            this.cboHARTPoll.Items.AddRange(new object[] {"0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15"});
+            // 
             // grpHART
             // 
             this.grpHART.Controls.Add(this.lblHARTPort);
             this.grpHART.Controls.Add(this.cboHARTPort);
+            this.grpHART.Controls.Add(this.lblHARTPoll);
+            this.grpHART.Controls.Add(this.cboHARTPoll);
             this.grpHART.Font = new System.Drawing.Font("Tahoma", 12F);
             this.grpHART.Location = new System.Drawing.Point(580, 312);
             this.grpHART.Name = "grpHART";
-            this.grpHART.Size = new System.Drawing.Size(550, 75);
+            this.grpHART.Size = new System.Drawing.Size(550, 113);
             this.grpHART.TabStop = false;
             this.grpHART.Tag = "grpHART";
             this.grpHART.Text = "HART Modem";
@@ -371,9 +394,9 @@ namespace VeldeTro
             // lblStatus
             // 
             this.lblStatus.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
-            this.lblStatus.Location = new System.Drawing.Point(12, 400);
+            this.lblStatus.Location = new System.Drawing.Point(12, 365);
             this.lblStatus.Name = "lblStatus";
-            this.lblStatus.Size = new System.Drawing.Size(1118, 80);
+            this.lblStatus.Size = new System.Drawing.Size(550, 80);
             this.lblStatus.Text = "";
             this.lblStatus.UseCompatibleTextRendering = true;
             // 
@@ -484,6 +507,8 @@ namespace VeldeTro
         private System.Windows.Forms.GroupBox grpNetwork;
         private System.Windows.Forms.Label lblHARTPort;
         private System.Windows.Forms.ComboBox cboHARTPort;
+        private System.Windows.Forms.Label lblHARTPoll;
+        private System.Windows.Forms.ComboBox cboHARTPoll;
         private System.Windows.Forms.GroupBox grpHART;
         public System.Windows.Forms.Label lblStatus;
         public System.Windows.Forms.Button btnClose;

@@ -59,6 +59,7 @@ namespace VeldeTro
                 }
                 cboComPort.Text = Settings.ComPort;
                 cboHARTPort.Text = Settings.ComPortHART;
+                cboHARTPoll.SelectedIndex = 0;
                 cboBaudRate.SelectedItem = Settings.BaudRate;
                 if (cboBaudRate.SelectedIndex < 0) cboBaudRate.SelectedItem = "57600";
                 cboParity.SelectedIndex = (Settings.Parity >= 0 && Settings.Parity <= 2) ? Settings.Parity : 0;
@@ -229,7 +230,7 @@ namespace VeldeTro
                     return;
                 Cursor.Current = Cursors.WaitCursor;
                 if (rbHART.Checked)
-                    doConnectHART(0);
+                    doConnectHART((byte)cboHARTPoll.SelectedIndex);
                 else
                     doConnect();
                 Cursor.Current = Cursors.Default;

@@ -289,5 +289,76 @@ namespace VeldeTro.Tests
                 Assert.Matches("T rx ..-..-00-00-00-0B-01-10-60-08-00-02-04-00-00-00-00 tx", dev.Output);
             }
         }
+
+        /// <summary>Commit and reset over the network: the transmitter restarts (drops the link) and the program reconnects to it.</summary>
+        [Fact]
+        public void CommitAndResetReconnectsTheSocket()
+        {
+            using (var dev = new Device(args: "/log"))
+            using (var session = new Session())
+            {
+                var form = session.OpenConnectionForm(dev);
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+                Assert.Empty(AnswerMessageBoxes(() => Assert.True(Utils.CommitAndReset())));
+                Assert.True(Settings.Connected);
+                Thread.Sleep(300);
+                string log = dev.Output;
+                int reset = log.IndexOf("-01-10-60-08-");
+                Assert.True(reset > 0);
+                // after the reset: found again, logged in again, identity read again
+                Assert.Contains("-01-48-01 tx", log.Substring(reset));
+                Assert.Contains("-01-03-40-0A-00-08 tx", log.Substring(reset));
+                Assert.Equal("SIM0001234", ModbusController.SerialNoString);
+            }
+        }
+
+        /// <summary>
+        /// Serial from the form: Scan finds the transmitter's address on a pty and Connect reads
+        /// its identity. Mono's SerialPort needs the pty shim preloaded, so the test runs itself
+        /// again in a runner of its own with LD_PRELOAD set (and the pty named in VELDETRO_PTY).
+        /// </summary>
+        [Fact]
+        public void FormScansAndConnectsOverSerialPty()
+        {
+            string pty = Environment.GetEnvironmentVariable("VELDETRO_PTY");
+            if (pty == null)
+            {
+                using (var dev = new Device(serial: true))
+                {
+                    var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + typeof(ConnectionFormTests).Assembly.Location
+                        + "\" -noshadow -method " + typeof(ConnectionFormTests).FullName + "." + nameof(FormScansAndConnectsOverSerialPty))
+                    { UseShellExecute = false, RedirectStandardOutput = true };
+                    psi.EnvironmentVariables["LD_PRELOAD"] = Device.PtyShim;
+                    psi.EnvironmentVariables["VELDETRO_PTY"] = dev.Pty;
+                    using (var p = System.Diagnostics.Process.Start(psi))
+                    {
+                        string output = p.StandardOutput.ReadToEnd();
+                        p.WaitForExit();
+                        Assert.True(p.ExitCode == 0 && output.Contains("Total: 1, Errors: 0, Failed: 0"), output);
+                    }
+                }
+                return;
+            }
+            using (var session = new Session())
+            {
+                MainWindow.activate_Connection(0);
+                Pump(200);
+                var form = frmConnection.Instance;
+                Find<RadioButton>(form, "rbSerial").Checked = true;
+                Find<ComboBox>(form, "cboComPort").Text = pty;
+                Find<ComboBox>(form, "cboBaudRate").SelectedItem = "57600";
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnScan").PerformClick()));
+                Assert.Equal(new object[] { "1" }, form.cboAddress.Items.Cast<object>().ToArray());
+                Assert.Equal("1", Settings.ModbusAddresses);
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+                Assert.True(Settings.Connected);
+                Assert.False(frmConnection.network_connection);
+                Assert.Contains("RHE4X FW REV0362", Find<Label>(form, "lblStatus").Text);
+                Assert.Equal(pty, Settings.ComPort);
+                Shot("connection-serial");
+                Find<Button>(form, "btnDisconnect").PerformClick();
+                Assert.Null(ModbusDriver.comPort);
+            }
+        }
     }
 }
