@@ -65,6 +65,7 @@ namespace DordeLin
         {
             double t = Now;
             foreach (var kv in live) WriteLive(kv.Key, kv.Value, t);
+            SetU32(0x4048, histRunning ? 1u : 0u);     // precision flow analysis running (csfPrecision)
             // Drive (csfMACAddr): mode 0x6416 = 1 stops the oscillation and drives the offset test
             // current 0x6418; the measured current 0x440C is its magnitude plus the drive's offset
             // error. Otherwise the current grows as the drive phase 0x6414 leaves the best phase.
