@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -71,6 +72,9 @@ namespace VeldeTro.Tests
                 Assert.Empty(WhileRunning(() => { main.Show(); Pump(500); }));
                 Assert.Equal(2, MainWindow.roleId);
                 Assert.Empty(WhileRunning(() => Assert.Equal(ResultCode.rcSuccess, dev.ConnectNetwork())));
+                // the licence or connection screen of the start goes, the menus come back
+                cscDisplayControl.ConfigurationForm.Close();
+                Pump(300);
                 body(main);
             }
             finally
@@ -80,6 +84,7 @@ namespace VeldeTro.Tests
                 if (main != null)
                 {
                     // closing asks whether to reset the transmitter: OK answers
+                    MainMenu.MainMenuClearStack();
                     WhileRunning(() => { main.Close(); Pump(300); });
                     MainWindow.main_instance = null;
                     MainWindow.orig_form?.Dispose();
@@ -101,10 +106,23 @@ namespace VeldeTro.Tests
             return value.TrimEnd('\0', ' ');
         }
 
-        static frmVeldeTroConfig OpenConfig()
+        /// <summary>Clicks a main menu button, then the items named (as their buttons read) page by page.</summary>
+        static void Menu(MainWindow main, string mainButton, params string[] items)
         {
-            MainWindow.activate_PHEComProConfig(2, "Info - VeldeTro");
-            Pump(300);
+            ((Button)main.Controls.Find(mainButton, true)[0]).PerformClick();
+            Pump(200);
+            foreach (string item in items)
+            {
+                var page = Application.OpenForms.OfType<MainMenu>().First(m => m.Visible);
+                page.Controls.OfType<Button>().First(b => b.Name.StartsWith("btnMenuItem") && b.Visible && b.Text == item).PerformClick();
+                Pump(200);
+            }
+        }
+
+        static frmVeldeTroConfig OpenConfig(MainWindow main)
+        {
+            Menu(main, "btMainMenuInfo", "VeldeTro\nConfiguration");
+            Pump(100);
             var form = (frmVeldeTroConfig)cscDisplayControl.ConfigurationForm;
             Assert.Equal("Info - VeldeTro", form.lblMenuHierachy.Text);
             return form;
@@ -121,7 +139,7 @@ namespace VeldeTro.Tests
                 WithConnectedMainWindow(dev, main =>
                 {
                     Assert.Equal("B7B2", DeviceString(Constants.MODBUS_SERVICE_PASSCODE_ADDR, 4));
-                    var form = OpenConfig();
+                    var form = OpenConfig(main);
                     Assert.Equal("SERVICE", form.cbRole.Text);
                     Assert.Equal("English", form.cbLanguage.Text);
                     form.cbRole.SelectedIndex = form.role_of_entry.IndexOf(Constants.ROLE_USER);
@@ -143,7 +161,7 @@ namespace VeldeTro.Tests
                 WithConnectedMainWindow(dev, main =>
                 {
                     MainWindow.real_licence_options = 0x40;
-                    var form = OpenConfig();
+                    var form = OpenConfig(main);
                     Assert.False(form.tbPassword.Enabled);
                     form.cbRole.SelectedIndex = form.role_of_entry.IndexOf(Constants.ROLE_FACTORY);
                     Assert.True(form.tbPassword.Enabled);
@@ -165,16 +183,16 @@ namespace VeldeTro.Tests
                 WithConnectedMainWindow(dev, main =>
                 {
                     MainWindow.real_licence_options = 0;
-                    var form = OpenConfig();
+                    var form = OpenConfig(main);
                     Assert.Equal(new[] { 0, 1, 2 }, form.role_of_entry);
                     form.Close();
                     MainWindow.real_licence_options = 0x40;
-                    form = OpenConfig();
+                    form = OpenConfig(main);
                     Assert.Equal(new[] { 0, 1, 2, 4 }, form.role_of_entry);
                     Assert.Equal("FACTORY", form.cbRole.Items[3]);
                     form.Close();
                     MainWindow.real_licence_options = 0x20;
-                    form = OpenConfig();
+                    form = OpenConfig(main);
                     Assert.Equal(new[] { 0, 1, 2, 3 }, form.role_of_entry);
                     Assert.Equal("PARTNER", form.cbRole.Items[3]);
                     form.Close();
@@ -193,8 +211,7 @@ namespace VeldeTro.Tests
                 {
                     string serial = null, role = null, passcode = null;
                     csfPasscode shown = null;
-                    var activate = typeof(MainWindow).GetMethod("activate_Passcode", BindingFlags.NonPublic | BindingFlags.Static);
-                    var texts = WhileRunning(() => activate.Invoke(null, new object[] { 2, "Passcode Calculator" }), f =>
+                    var texts = WhileRunning(() => Menu(main, "btMainMenuDiag", "Standard Maintenance\nActivities", "Passcode\nCalculator"), f =>
                     {
                         if (f is csfPasscode p)
                         {
@@ -224,7 +241,7 @@ namespace VeldeTro.Tests
                 {
                     string date = null, time = null;
                     csfDate shown = null;
-                    var texts = WhileRunning(() => MainWindow.activate_DateSync(6, "Data - Date and Time"), f =>
+                    var texts = WhileRunning(() => Menu(main, "btMainMenuData", "Date and Time\nSynchronisation"), f =>
                     {
                         if (f is csfDate d)
                         {
@@ -262,7 +279,7 @@ namespace VeldeTro.Tests
                     for (int i = 0; i < 100 && !dev.Output.Contains("stopped"); i++) Thread.Sleep(50);
                     bool clicked = false, stayed = false;
                     csfDate shown = null;
-                    var texts = WhileRunning(() => MainWindow.activate_DateSync(6, "Data - Date and Time"), f =>
+                    var texts = WhileRunning(() => Menu(main, "btMainMenuData", "Date and Time\nSynchronisation"), f =>
                     {
                         if (!(f is csfDate d) || clicked) return;
                         clicked = true;
