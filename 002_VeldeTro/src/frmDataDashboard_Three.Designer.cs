@@ -1313,6 +1313,7 @@ namespace VeldeTro
 				double ypos1 = XUnit.FromMillimeter(65);
 				double ypos_offset = 16;
 
+				PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver ??= new PdfSharp.Snippets.Font.FailsafeFontResolver();	// where the machine has no Calibri
 				XFont font1 = new XFont("Calibri", 16, XFontStyleEx.Bold);
 				XFont font2 = new XFont("Calibri", 11, XFontStyleEx.Bold);
 				XFont font3 = new XFont("Calibri", 11, XFontStyleEx.Regular);
