@@ -16,8 +16,8 @@ namespace VeldeTro.Tests
             for (int i = 0; i < ms / 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
         }
 
-        /// <summary>Runs action and answers every message box meanwhile with OK; returns their texts.</summary>
-        static List<string> AnswerMessageBoxes(Action action)
+        /// <summary>Runs action and answers every message box meanwhile with answer; returns their texts.</summary>
+        static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             var texts = new List<string>();
             var field = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm").GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -29,7 +29,7 @@ namespace VeldeTro.Tests
                         if (f.GetType().Name == "MessageBoxForm" && f.Visible)
                         {
                             texts.Add((string)field.GetValue(f));
-                            f.DialogResult = DialogResult.OK;
+                            f.DialogResult = answer;
                         }
                 };
                 timer.Start();
@@ -41,28 +41,157 @@ namespace VeldeTro.Tests
 
         static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
-        /// <summary>The main window as the program starts it; Dispose closes it and puts its statics back.</summary>
+        /// <summary>
+        /// The main window as the program starts it, role 2 (service) set by the test; Dispose
+        /// stops measuring, closes it (no transmitter reset) and puts the statics back.
+        /// </summary>
         sealed class Session : IDisposable
         {
             public readonly MainWindow Main;
+            readonly int oldRole;
             readonly string modbusMap = Constants.FILE_NORVEFEN_MODBUS_MAP;
+            readonly string[] settings = { Settings.ipaddr, Settings.portno, Settings.commTimo, Settings.networkModbusAddress, Settings.network_usage };
 
             public Session()
             {
                 Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
                 Main = new MainWindow();
                 Assert.Empty(AnswerMessageBoxes(() => { Main.Show(); Pump(500); }));
+                oldRole = MainWindow.roleId;
+                MainWindow.roleId = 2;
             }
 
             public void Dispose()
             {
+                if (Settings.MonitoringStarted) Main.StopMeasurement();
                 if (!Main.IsDisposed)
-                    AnswerMessageBoxes(() => { Main.Close(); Pump(300); });
+                    AnswerMessageBoxes(() => { Main.Close(); Pump(300); }, DialogResult.No);
+                if (Settings.Connected) frmConnection.Disconnect();
+                frmConnection.useNetwork = 0;
+                Settings.ipaddr = settings[0]; Settings.portno = settings[1]; Settings.commTimo = settings[2];
+                Settings.networkModbusAddress = settings[3]; Settings.network_usage = settings[4];
+                MainWindow.roleId = oldRole;
                 MainWindow.main_instance = null;
                 MainWindow.orig_form?.Dispose();
                 MainWindow.orig_form = null;
+                // the closed window's forms
+                cscDisplayControl.BackgroundForm = null;
+                cscDisplayControl.ConfigurationForm = null;
+                MainWindow.mdi_client = null;
                 Pump(200);
                 Constants.FILE_NORVEFEN_MODBUS_MAP = modbusMap;
+            }
+        }
+
+        /// <summary>Configuration › Connection to the stand-in, Connect, Close, then Home.</summary>
+        static frmDataDashboard_Main ConnectAndGoHome(Session session, Device dev)
+        {
+            MainWindow.activate_Connection(0);
+            Pump(200);
+            var form = frmConnection.Instance;
+            Find<RadioButton>(form, "rbNetwork").Checked = true;
+            Find<TextBox>(form, "tbIPAddress").Text = "127.0.0.1";
+            Find<TextBox>(form, "tbPortNo").Text = dev.TcpPort.ToString();
+            Find<TextBox>(form, "tbNetworkAddress").Text = "1";
+            Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+            Find<Button>(form, "btnClose").PerformClick();
+            Pump(200);
+            Find<Button>(session.Main, "btMainMenuHome").PerformClick();
+            Pump(300);
+            Assert.NotNull(frmDataDashboard_Main.Instance);
+            return frmDataDashboard_Main.Instance;
+        }
+
+        /// <summary>A click on a toolbar button: the toolbar's ItemClicked (which PerformClick does not raise under Mono).</summary>
+        static void Click(ToolStripItem item)
+        {
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item.Owner, new object[] { new ToolStripItemClickedEventArgs(item) });
+            Pump(100);
+        }
+
+        /// <summary>Clicks the arrow named button on the dashboard on the background and returns the one it brings.</summary>
+        static Form Arrow(string button)
+        {
+            Find<Button>(cscDisplayControl.BackgroundForm, button).PerformClick();
+            Pump(300);
+            return cscDisplayControl.BackgroundForm;
+        }
+
+        /// <summary>Home after connecting: the main dashboard, titled with the transmitter, its toolbar laid out.</summary>
+        [Fact]
+        public void HomeShowsTheMainDashboard()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                var home = ConnectAndGoHome(session, dev);
+                Assert.Same(home, cscDisplayControl.BackgroundForm);
+                Assert.True(home.Visible);
+                Assert.Equal("Dashboard " + ModbusController.TransmitterType + " #" + ModbusController.SerialNo, home.Text);
+                Assert.Equal("mnuMeasurementStart", home.toolStripMain.Items[6].Name);
+                Assert.Equal("kg/min", Find<Label>(home, "lblMassFlowUnit").Text);
+                home.Close();
+                Pump(200);
+                Assert.Null(frmDataDashboard_Main.Instance);
+            }
+        }
+
+        /// <summary>
+        /// The toolbar's start: the main dashboard's values follow the stand-in's registers (read
+        /// with the fast record); stop ends it.
+        /// </summary>
+        [Fact]
+        public void StartMakesTheValuesFollowTheRegistersAndStopEndsIt()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                var home = ConnectAndGoHome(session, dev);
+                var start = home.toolStripMain.Items["mnuMeasurementStart"];
+                Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x4900, 42.5f, false));
+                Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x401A, 0x5u, false));
+                Click(start);
+                Assert.True(Settings.MonitoringStarted);
+                Pump(1500);
+                Assert.Equal("42.5", Find<Label>(home, "lblMassFlow").Text);
+                Assert.Equal("0x00000005", Find<TextBox>(home, "lblHardErrors").Text);
+                Assert.Equal(System.Drawing.Color.Red, Find<TextBox>(home, "lblHardErrors").BackColor);
+                Assert.Equal("", Find<TextBox>(home, "lblSoftErrors").Text);
+
+                Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x4900, 17.25f, false));
+                Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x401A, 0u, false));
+                Pump(1500);
+                Assert.Equal("17.25", Find<Label>(home, "lblMassFlow").Text);
+                Assert.Equal(System.Drawing.Color.PaleGreen, Find<TextBox>(home, "lblHardErrors").BackColor);
+
+                Click(start);
+                Assert.False(Settings.MonitoringStarted);
+                Assert.Equal("\uf03d", start.Text);
+                Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x4900, 3.5f, false));
+                Pump(1500);
+                Assert.Equal("17.25", Find<Label>(home, "lblMassFlow").Text);
+            }
+        }
+
+        /// <summary>The arrows go round the dashboards: ▲ Main, Two, Three, Four, Main; ▼ the other way.</summary>
+        [Fact]
+        public void ArrowsCycleTheDashboards()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                ConnectAndGoHome(session, dev);
+                Assert.IsType<frmDataDashboard_Two>(Arrow("btnNextIO"));
+                Assert.IsType<frmDataDashboard_Three>(Arrow("btnNextFilter"));
+                Assert.IsType<frmDataDashboard_Four>(Arrow("btnNextFilter"));
+                Assert.IsType<frmDataDashboard_Main>(Arrow("btnNextIO"));
+                Assert.IsType<frmDataDashboard_Four>(Arrow("btnPrevDiag"));
+                Assert.IsType<frmDataDashboard_Three>(Arrow("btnPrevDiag"));
+                Assert.IsType<frmDataDashboard_Two>(Arrow("btnPrevMain"));
+                Assert.IsType<frmDataDashboard_Main>(Arrow("btnPrevMain"));
+                Assert.Null(frmDataDashboard_Two.Instance);
+                Assert.Null(frmDataDashboard_Three.Instance);
+                Assert.Null(frmDataDashboard_Four.Instance);
             }
         }
 
