@@ -195,6 +195,84 @@ namespace VeldeTro.Tests
             }
         }
 
+        /// <summary>Answers the next file dialog with path (typed into its name box, then Save).</summary>
+        static void AnswerFileDialog(Action action, string path)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name == "DialogForm" && f.Visible)
+                        {
+                            var dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                            Field<Button>(dialog, "openSaveButton").PerformClick();
+                        }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+        }
+
+        static T Field<T>(object o, string name) => (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        /// <summary>Dashboard Two's Details buttons: the status word the transmitter reports, decoded into its bit texts.</summary>
+        [Fact]
+        public void DashboardTwoDetailsShowTheDecodedStatus()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                Language.LanguageDictionay["textSoftError02"] = new[] { "Density out of range", null, null, null, null, null, null };
+                try
+                {
+                    Language.LanguageChanged();
+                    ConnectAndGoHome(session, dev);
+                    var two = Arrow("btnNextIO");
+                    Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x401C, 0x00010004u, false));
+                    session.Main.StartMeasurement();
+                    Pump(1500);
+                    Assert.Equal("0x00010004", Find<TextBox>(two, "lblSoftErrors").Text);
+                    Find<Button>(two, "cmdShowSoft").PerformClick();
+                    Pump(200);
+                    Assert.Equal("Soft Errors", frmInfo.Instance.tbTitle.Text);
+                    Assert.Equal(new[] { "02: Density out of range", "16: --" }, frmInfo.Instance.txtInfo.Lines);
+                    frmInfo.Instance.Close();
+                }
+                finally
+                {
+                    Language.LanguageDictionay.Remove("textSoftError02");
+                    Language.LanguageChanged();
+                }
+            }
+        }
+
+        /// <summary>Dashboard Four's snapshot: the transmitter's diagnosis values read now, written to the CSV file the user names.</summary>
+        [Fact]
+        public void DashboardFourSnapshotWritesItsCsv()
+        {
+            using (var dev = new Device())
+            using (var session = new Session())
+            {
+                ConnectAndGoHome(session, dev);
+                var four = Arrow("btnPrevDiag");
+                Assert.IsType<frmDataDashboard_Four>(four);
+                string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "veldetro-snapshot-" + Guid.NewGuid().ToString("N") + ".csv");
+                try
+                {
+                    Assert.Empty(AnswerMessageBoxes(() => AnswerFileDialog(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<PictureBox>(four, "btnSnapShot"), new object[] { EventArgs.Empty }), csv)));
+                    var lines = System.IO.File.ReadAllLines(csv, System.Text.Encoding.GetEncoding(1252));
+                    Assert.Equal("RHE: " + ModbusController.SerialNo, lines[1]);
+                    Assert.Contains("Address;Name;Value;Unit", lines);
+                    Assert.Contains("0x401C;Soft Errors;0x00000000;", lines);
+                    Assert.Contains(lines, l => l.StartsWith("0x4026;Assurance Factor;1,01;%"));
+                }
+                finally { System.IO.File.Delete(csv); }
+            }
+        }
+
         /// <summary>
         /// Info › Error Status Decoder with no device: a hex status word turns into the texts of
         /// its set bits (from the language's textHardErrorNN keys), a malformed one into the
