@@ -273,6 +273,90 @@ namespace VeldeTro.Tests
             }
         }
 
+        /// <summary>Home, ▲ ▲: Dashboard Three, with the stand-in's pickup stability good enough for zeroing.</summary>
+        static frmDataDashboard_Three GoToThree(Session session, Device dev)
+        {
+            ConnectAndGoHome(session, dev);
+            Arrow("btnNextIO");
+            var three = (frmDataDashboard_Three)Arrow("btnNextFilter");
+            Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x4412, 100f, false));
+            return three;
+        }
+
+        /// <summary>Dashboard Three's zeroing writes the start command (1 to 0x6718) and starts measuring.</summary>
+        [Fact]
+        public void DashboardThreeZeroingWritesItsCommand()
+        {
+            using (var dev = new Device(args: "/log"))
+            using (var session = new Session())
+            {
+                var three = GoToThree(session, dev);
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(three, "cmdZeroSensor").PerformClick()));
+                Thread.Sleep(300);
+                // MBAP header, unit 1, FC 0x10 to 0x6718, two registers: 1
+                Assert.Matches("T rx ..-..-00-00-00-0B-01-10-67-18-00-02-04-00-00-00-01 tx", dev.Output);
+                Assert.True(Settings.MonitoringStarted);
+                Assert.False(Find<Button>(three, "cmdZeroSensor").Enabled);
+            }
+        }
+
+        /// <summary>
+        /// A form opened before the program's windows: it refuses the close that
+        /// Application.Exit asks of every open form (first of all of it), so the test's process
+        /// survives the program's request to end, which is recorded.
+        /// </summary>
+        sealed class ExitGuard : Form
+        {
+            public bool ExitRequested;
+            public ExitGuard()
+            {
+                ShowInTaskbar = false;
+                Size = new System.Drawing.Size(10, 10);
+                FormClosing += (s, e) => { if (e.CloseReason == CloseReason.ApplicationExitCall) { ExitRequested = true; e.Cancel = true; } };
+                Show();
+            }
+        }
+
+        /// <summary>
+        /// Dashboard Three's zero-point verification: the command (2 to 0x6718), and once the
+        /// transmitter reports the zero point still valid, the report written as PDF from
+        /// template_ZPV.pdf. The program then hands the file to the desktop's viewer: Mono has
+        /// none for a document, so that ends in the program's error message and exit request.
+        /// </summary>
+        [Fact]
+        public void DashboardThreeZeroPointVerificationReportWritesThePdf()
+        {
+            using (var dev = new Device(args: "/log"))
+            using (var guard = new ExitGuard())
+            using (var session = new Session())
+            {
+                var three = GoToThree(session, dev);
+                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(three, "cmdZeropointVerfication").PerformClick()));
+                Thread.Sleep(300);
+                Assert.Matches("T rx ..-..-00-00-00-0B-01-10-67-18-00-02-04-00-00-00-02 tx", dev.Output);
+                // the transmitter's verdict: zero point still valid
+                Assert.Equal(enComState.ComOK, ModbusController.SendSetValue(0x470C, 1u, false));
+                var generate = Find<Button>(three, "cmdGenerateDocument");
+                for (int i = 0; i < 50 && !generate.Enabled; i++) Pump(100);
+                Assert.True(generate.Enabled);
+                session.Main.StopMeasurement();
+
+                string folder = Constants.PATH_WINDOWS_USERDATA.Replace('\\', '/');
+                var before = System.IO.Directory.Exists(folder) ? System.IO.Directory.GetFiles(folder) : new string[0];
+                var texts = AnswerMessageBoxes(() => generate.PerformClick());
+                string pdf = System.IO.Directory.GetFiles(folder, "Zero_Point_Verfication_" + ModbusController.SerialNoString + "_*.pdf").Except(before).Single();
+                try
+                {
+                    var bytes = System.IO.File.ReadAllBytes(pdf);
+                    Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(bytes, 0, 4));
+                    Assert.Single(texts);
+                    Assert.StartsWith("Error:  ", texts[0]);
+                    Assert.True(guard.ExitRequested);
+                }
+                finally { System.IO.File.Delete(pdf); }
+            }
+        }
+
         /// <summary>
         /// Info › Error Status Decoder with no device: a hex status word turns into the texts of
         /// its set bits (from the language's textHardErrorNN keys), a malformed one into the
