@@ -750,6 +750,7 @@ namespace VeldeTro
                 myDashboardAddressList = new List<string>(dashboardAddresses);
                 foreach (Gauge meter in new Gauge[] { meterMassFlow, meterDensity, meterTemperature })
                 {
+                    meter.CaptionBackColor = MainWindow.Quabevel_backcolor_light;
                     string text = meter.Caption;
                     Language.LanguageGetText(meter.Tag.ToString(), ref text);
                     meter.Caption = text;

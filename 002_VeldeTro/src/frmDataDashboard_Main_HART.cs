@@ -432,7 +432,7 @@ namespace VeldeTro
             this.lblHART.Margin = new System.Windows.Forms.Padding(0);
             this.lblHART.Name = "lblHART";
             this.lblHART.Size = new System.Drawing.Size(40, 40);
-            this.lblHART.Text = "HART";
+            this.lblHART.Text = "HA\r\nRT\r\n";
             this.lblHART.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblHART.UseCompatibleTextRendering = true;
             // 
@@ -540,6 +540,7 @@ namespace VeldeTro
             {
                 foreach (Gauge meter in new Gauge[] { meterMassFlow, meterDensity, meterTemperature })
                 {
+                    meter.CaptionBackColor = MainWindow.Quabevel_backcolor_light;
                     string text = meter.Caption;
                     Language.LanguageGetText(meter.Tag.ToString(), ref text);
                     meter.Caption = text;
