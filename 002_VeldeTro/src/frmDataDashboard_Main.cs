@@ -21,7 +21,7 @@ namespace VeldeTro
         /// the fast record brings are nulled by InitFormProperties (never removed), so the timer
         /// does not read them a second time.
         /// </summary>
-        public static readonly string[] dashboardAddresses = {
+        static readonly string[] dashboardAddresses = {
             "0x4900",   // 0 Mass Flow
             "0x4806",   // 1 Density
             "0x4500",   // 2 Tube Temperature

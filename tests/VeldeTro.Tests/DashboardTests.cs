@@ -64,6 +64,7 @@ namespace VeldeTro.Tests
             public void Dispose()
             {
                 if (Settings.MonitoringStarted) Main.StopMeasurement();
+                MainMenu.MainMenuClearStack();
                 if (!Main.IsDisposed)
                     AnswerMessageBoxes(() => { Main.Close(); Pump(300); }, DialogResult.No);
                 if (Settings.Connected) frmConnection.Disconnect();
@@ -372,7 +373,12 @@ namespace VeldeTro.Tests
                 try
                 {
                     Language.LanguageChanged();
-                    MainWindow.info_menu.item_config[7].menu_item_selected(7, "Info - Error Status Decoder");
+                    // the screen the program opened first closed, then Info › Error Status Decoder
+                    cscDisplayControl.ConfigurationForm.Close();
+                    Pump(200);
+                    Find<Button>(session.Main, "btMainMenuInfo").PerformClick();
+                    Pump(200);
+                    MainWindow.info_menu.menu_form.Controls.OfType<Button>().Single(b => b.Visible && b.Text == MainWindow.info_menu.item_config[7].button_text).PerformClick();
                     Pump(200);
                     var decoder = Application.OpenForms.OfType<ErrorDecoder>().Single();
                     Find<ComboBox>(decoder, "cbxFieldSelector").SelectedIndex = 0;        // hard errors
