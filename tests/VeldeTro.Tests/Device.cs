@@ -19,7 +19,7 @@ namespace VeldeTro.Tests
         /// <summary>The shim Mono's SerialPort needs on a pty: LD_PRELOAD for the process that opens it.</summary>
         public static readonly string PtyShim = Path.Combine(Harness.ExeDir, "ptyshim.so");
         readonly string dir;
-        readonly Process dordeLin;
+        Process dordeLin;
         Process socat;
         string[] saved;
         readonly StringWriterSync output = new StringWriterSync();
@@ -79,6 +79,7 @@ namespace VeldeTro.Tests
             Stop(socat);
             socat = null;
             Stop(dordeLin);
+            dordeLin = null;
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
