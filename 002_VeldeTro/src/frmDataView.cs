@@ -338,7 +338,7 @@ namespace VeldeTro
 				{
 					strTmp += "." + split[i];
 				}
-				string strSN = ModbusController.SerialNo.Trim();
+				string strSN = ModbusController.SerialNoString;
 				DateTime date = DateTime.Now;			
 				// The name becomes <base>_<SN>_DDMMYYYY_hhmmss.csv.
 				strLogfile = strTmp + "_" + strSN + "_" + date.Day.ToString("00") + date.Month.ToString("00") + date.Year.ToString("0000");

@@ -12,6 +12,7 @@ namespace VeldeTro.Tests
     public class DataTests : IDisposable
     {
         private readonly List<string>[] saved;
+        private readonly string modbusMap = Constants.FILE_NORVEFEN_MODBUS_MAP;
 
         public DataTests()
         {
@@ -23,8 +24,13 @@ namespace VeldeTro.Tests
 
         public void Dispose()
         {
+            StopCollector();
+            var unexpected = seen.ToList();
+            seen.Clear();
             var lists = Lists();
             for (int i = 0; i < lists.Length; i++) { lists[i].Clear(); lists[i].AddRange(saved[i]); }
+            Constants.FILE_NORVEFEN_MODBUS_MAP = modbusMap;
+            Assert.Empty(unexpected);
         }
 
         private static List<string>[] Lists()
@@ -40,62 +46,307 @@ namespace VeldeTro.Tests
             return f.grdDataSelection.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == address);
         }
 
-        /// <summary>
-        /// Runs act; a message box it shows is read and closed. Returns the box's text, or null when none came.
-        /// </summary>
-        internal static string MessageOf(Action act)
+        /// <summary>Texts of the message boxes answered (OK) by the collector timer while a test runs.</summary>
+        static readonly List<string> seen = new List<string>();
+        static Timer collector;
+
+        static void StartCollector()
         {
-            string text = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            if (collector != null) return;
+            var field = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm").GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            collector = new Timer { Interval = 100 };
+            collector.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    if (f.GetType().Name != "MessageBoxForm") continue;
-                    text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                    f.Close();
-                }
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None)
+                    {
+                        seen.Add((string)field.GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                    }
             };
-            timer.Start();
-            try
-            {
-                act();
-                for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            }
-            finally { timer.Stop(); timer.Dispose(); }
-            return text;
+            collector.Start();
         }
 
-        /// <summary>Items ticked for view, chart and log are the lists' entries after OK, and a reopened form shows them ticked.</summary>
+        static void StopCollector()
+        {
+            collector?.Stop();
+            collector?.Dispose();
+            collector = null;
+        }
+
+        /// <summary>Runs act; returns the texts of the message boxes shown (and answered OK) meanwhile.</summary>
+        internal static List<string> Messages(Action act)
+        {
+            StartCollector();
+            int n = seen.Count;
+            act();
+            Pump(300);
+            var texts = seen.Skip(n).ToList();
+            seen.RemoveRange(n, texts.Count);
+            return texts;
+        }
+
+        static void Pump(int ms)
+        {
+            for (int i = 0; i < ms / 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        /// <summary>
+        /// Runs open (which shows a dialog of type T modally) and, once the dialog is up, act on it;
+        /// a failure in act closes the dialog and is thrown when open returns.
+        /// </summary>
+        static void OnDialog<T>(Action open, Action<T> act) where T : Form
+        {
+            bool done = false;
+            Exception failure = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                    if (done || f == null) return;
+                    done = true;
+                    try { act(f); }
+                    catch (Exception ex) { failure = ex; f.Close(); }
+                };
+                timer.Start();
+                open();
+                timer.Stop();
+            }
+            if (failure != null) throw failure;
+            Assert.True(done);
+        }
+
+        /// <summary>Data › Data Selection through MainWindow: ticks the given addresses per column, then OK.</summary>
+        static void Select(string[] view, string[] chart, string[] log)
+        {
+            OnDialog<frmDataSelection>(() => MainWindow.activate_DataSelection(0, "Data - Data Selection"), f =>
+            {
+                foreach (var a in view) Row(f, a).Cells[VIEW].Value = true;
+                foreach (var a in chart) Row(f, a).Cells[CHART].Value = true;
+                foreach (var a in log) Row(f, a).Cells[LOG].Value = true;
+                f.cmdOK.PerformClick();
+            });
+        }
+
+        static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+        /// <summary>
+        /// The program's main window in this process, connected over the network to the stand-in,
+        /// with the licence option the test gives (0x01 opens chart and logging). Dispose measures
+        /// no more, closes the window and puts the statics back.
+        /// </summary>
+        sealed class Session : IDisposable
+        {
+            public readonly Device Dev = new Device();
+            public readonly MainWindow Main;
+            readonly byte licence = csfLicenseIn.license_options, realLicence = MainWindow.real_licence_options;
+            readonly string logFile = Settings.LogFile, modbusMap = Constants.FILE_NORVEFEN_MODBUS_MAP;
+            readonly bool logDebug = Settings.LogDebug;
+            readonly System.Globalization.CultureInfo csvCulture = Settings.csv_culture;
+            public readonly string Dir = Path.Combine(Path.GetTempPath(), "veldetro-data-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+
+            public Session(byte licenceOptions, bool connect = true)
+            {
+                StartCollector();
+                Directory.CreateDirectory(Dir);
+                Constants.FILE_NORVEFEN_MODBUS_MAP = Path.Combine(Harness.ExeDir, "ModbusMap.csv");
+                Main = new MainWindow();
+                Assert.Empty(Messages(() => Main.Show()));
+                csfLicenseIn.license_options = licenceOptions;
+                Main.MainAdaptToRole();
+                if (connect)
+                    Assert.Equal(ResultCode.rcSuccess, Dev.ConnectNetwork());
+            }
+
+            public void Dispose()
+            {
+                Main.StopMeasurement();
+                MainWindow.StopLogging();
+                Dev.Disconnect();
+                Messages(() => Main.Close());
+                MainWindow.main_instance = null;
+                MainWindow.orig_form?.Dispose();
+                MainWindow.orig_form = null;
+                Pump(200);
+                csfLicenseIn.license_options = licence;
+                MainWindow.real_licence_options = realLicence;
+                Settings.LogFile = logFile;
+                Settings.LogDebug = logDebug;
+                Settings.csv_culture = csvCulture;
+                Constants.FILE_NORVEFEN_MODBUS_MAP = modbusMap;
+                Dev.Dispose();
+                try { Directory.Delete(Dir, true); } catch (IOException) { }
+            }
+        }
+
+        static string[] None = new string[0];
+
+        /// <summary>Data › Data Selection: items ticked for view, chart and log are the lists' entries after OK, and the form shows them again.</summary>
         [Fact]
         public void DataSelection_ChoiceHoldsAfterClose()
         {
-            var f = new frmDataSelection();
-            f.Show();
-            Application.DoEvents();
-            Row(f, "0x4900").Cells[VIEW].Value = true;
-            Row(f, "0x4A00").Cells[VIEW].Value = true;
-            Row(f, "0x4900").Cells[CHART].Value = true;
-            Row(f, "0x4806").Cells[LOG].Value = true;
-            f.cmdOK.PerformClick();
-            Application.DoEvents();
-            Assert.True(f.IsDisposed);
+            using (var s = new Session(0x00))
+            {
+                Assert.Empty(Messages(() => Select(new[] { "0x4900", "0x4A00" }, new[] { "0x4900" }, new[] { "0x4806" })));
+                Assert.Equal(new[] { Settings.ModbusMap["0x4900"], Settings.ModbusMap["0x4A00"] }, Settings.SelectedDataItems);
+                Assert.Equal(new[] { Settings.ModbusMap["0x4900"] }, Settings.SelectedChartItems);
+                Assert.Equal(new[] { Settings.ModbusMap["0x4806"] }, Settings.SelectedLogItems);
 
-            Assert.Equal(new[] { Settings.ModbusMap["0x4900"], Settings.ModbusMap["0x4A00"] }, Settings.SelectedDataItems);
-            Assert.Equal(new[] { Settings.ModbusMap["0x4900"] }, Settings.SelectedChartItems);
-            Assert.Equal(new[] { Settings.ModbusMap["0x4806"] }, Settings.SelectedLogItems);
+                OnDialog<frmDataSelection>(() => MainWindow.activate_DataSelection(0, ""), f =>
+                {
+                    Assert.True((bool)Row(f, "0x4A00").Cells[VIEW].Value);
+                    Assert.False((bool)Row(f, "0x4A00").Cells[CHART].Value);
+                    Assert.True((bool)Row(f, "0x4806").Cells[LOG].Value);
+                    Row(f, "0x4806").Cells[LOG].Value = false;
+                    f.cmdCancel.PerformClick();     // Cancel keeps the lists
+                });
+                Assert.Equal(new[] { Settings.ModbusMap["0x4806"] }, Settings.SelectedLogItems);
+            }
+        }
 
-            f = new frmDataSelection();
-            f.Show();
-            Application.DoEvents();
-            Assert.True((bool)Row(f, "0x4A00").Cells[VIEW].Value);
-            Assert.False((bool)Row(f, "0x4A00").Cells[CHART].Value);
-            Assert.True((bool)Row(f, "0x4806").Cells[LOG].Value);
-            // Cancel keeps the lists as they were
-            Row(f, "0x4806").Cells[LOG].Value = false;
-            f.cmdCancel.PerformClick();
-            Application.DoEvents();
-            Assert.Equal(new[] { Settings.ModbusMap["0x4806"] }, Settings.SelectedLogItems);
+        /// <summary>Without a connection Data Selection says so and opens nothing.</summary>
+        [Fact]
+        public void DataSelection_WithoutConnectionGivesErrorText()
+        {
+            using (var s = new Session(0x00, connect: false))
+            {
+                Assert.Equal(new[] { Language.errTextNoConnection }, Messages(() => MainWindow.activate_DataSelection(0, "")));
+                Assert.Empty(Application.OpenForms.OfType<frmDataSelection>());
+            }
+        }
+
+        /// <summary>Data › Data View: the chosen items' values appear while measuring; the snapshot writes them to a CSV.</summary>
+        [Fact]
+        public void DataView_ShowsValuesWhileMeasuringAndSnapshotWritesCsv()
+        {
+            using (var s = new Session(0x00))
+            {
+                Select(new[] { "0x4900", "0x4806" }, None, None);
+                MainWindow.activate_DataView(0, "");
+                var view = frmDataView.getInstance;
+                Assert.NotNull(view);
+                s.Main.StartMeasurement();
+                Pump(1500);
+                s.Main.StopMeasurement();
+                var rows = view.grdDataView.Rows;
+                Assert.Equal(2, rows.Count);
+                Assert.Equal("Mass Flow", rows[0].Cells[1].Value);
+                Assert.InRange(double.Parse((string)rows[0].Cells[2].Value), 11.7, 13.3);
+                Assert.InRange(double.Parse((string)rows[1].Cells[2].Value), 997.8, 998.6);
+
+                Settings.LogFile = Path.Combine(s.Dir, "view.csv");
+                var texts = Messages(() => Find<Button>(view, "btnSnapShot").PerformClick());
+                string file = Directory.GetFiles(s.Dir, "view_SIM0001234_*.csv").Single();
+                Assert.Equal(new[] { string.Format("Output written to file \"{0}\".", file) }, texts);
+                var lines = File.ReadAllLines(file);
+                Assert.StartsWith("Date: ", lines[0]);
+                Assert.Equal("Address;Name;Value;Unit", lines[1]);
+                Assert.Equal("0x4900;Mass Flow;" + rows[0].Cells[2].Value + ";kg/min", lines[2]);
+                Assert.StartsWith("0x4806;Density;", lines[3]);
+                view.Close();
+            }
+        }
+
+        /// <summary>Data › Data Chart (licence 0x01): the chosen items are plotted point by point while measuring.</summary>
+        [Fact]
+        public void DataChart_PlotsChosenItemsOverTime()
+        {
+            using (var s = new Session(0x01))
+            {
+                Assert.True(MainWindow.data_menu.item_config[2].enabled_flag);
+                Select(None, new[] { "0x4900", "0x4806" }, None);
+                MainWindow.activate_DataChartMain(0, "");
+                var chart = frmDataChart.getInstance;
+                Assert.NotNull(chart);
+                // Show activates the window on Windows; Xvfb has no window manager to do it, so the
+                // activation the chart sets its graphs up on is raised here.
+                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { EventArgs.Empty });
+                Pump(300);
+                s.Main.StartMeasurement();
+                Pump(2000);
+                s.Main.StopMeasurement();
+                var a = Find<NationalInstruments.UI.WindowsForms.WaveformGraph>(chart, "cwGraphicA");
+                var b = Find<NationalInstruments.UI.WindowsForms.WaveformGraph>(chart, "cwGraphicB");
+                var c = Find<NationalInstruments.UI.WindowsForms.WaveformGraph>(chart, "cwGraphicC");
+                double[] x = a.Plots[0].GetXData();
+                Assert.True(x.Length >= 5, "points: " + x.Length);
+                Assert.True(x[x.Length - 1] > x[0]);
+                Assert.True(b.Plots[0].GetXData().Length >= 5);
+                Assert.Empty(c.Plots[0].GetXData());
+                var grid = Find<DataGridView>(chart, "grdValues");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("Mass Flow", grid.Rows[0].Cells[0].Value);
+                Assert.InRange(double.Parse((string)grid.Rows[0].Cells[1].Value), 11.7, 13.3);
+                chart.Close();
+            }
+        }
+
+        /// <summary>
+        /// Data › Data Logging Configuration and On/Off (licence 0x01): the log file gets the
+        /// header and one row per measurement tick.
+        /// </summary>
+        [Fact]
+        public void DataLogging_WritesHeaderAndRowPerTick()
+        {
+            using (var s = new Session(0x01))
+            {
+                Assert.True(MainWindow.data_menu.item_config[3].enabled_flag);
+                Assert.True(MainWindow.data_menu.item_config[4].enabled_flag);
+                string logFile = Path.Combine(s.Dir, "run.csv");
+                OnDialog<frmConfigureLogging>(() => MainWindow.activate_DataLoggingConfig(0, ""), f =>
+                {
+                    Find<TextBox>(f, "txtLoggingFile").Text = logFile;
+                    Find<ComboBox>(f, "cbxCsvSelector").SelectedIndex = 0;
+                    f.cmdOK.PerformClick();
+                });
+                Assert.Equal(logFile, Settings.LogFile);
+                Select(None, None, new[] { "0x4900", "0x4806" });
+                s.Main.StartMeasurement();
+                Assert.Empty(Messages(() => MainWindow.StartStopLogging(0, "")));
+                Assert.True(Settings.LoggingOn);
+                Pump(1500);
+                MainWindow.StartStopLogging(0, "");
+                Assert.False(Settings.LoggingOn);
+                s.Main.StopMeasurement();
+
+                var lines = File.ReadAllLines(Directory.GetFiles(s.Dir, "run_*.CSV").Single());
+                Assert.StartsWith("Date: ", lines[0]);
+                Assert.StartsWith("Time;Mass Flow", lines[1]);
+                Assert.Contains(";Density", lines[1]);
+                var rows = lines.Skip(2).ToArray();
+                Assert.True(rows.Length >= 5, "rows: " + rows.Length);
+                foreach (var row in rows)
+                {
+                    var f = row.Split(';');
+                    Assert.Equal(3, f.Length);
+                    Assert.InRange(double.Parse(f[1].Trim()), 11.7, 13.3);
+                    Assert.InRange(double.Parse(f[2].Trim()), 997.8, 998.6);
+                }
+            }
+        }
+
+        /// <summary>Data Logging On with no item chosen for the log gives the code's own text and stays off.</summary>
+        [Fact]
+        public void DataLogging_NoItemGivesErrorText()
+        {
+            using (var s = new Session(0x01))
+            {
+                Assert.Equal(new[] { Language.errTextLoggingItems }, Messages(() => MainWindow.StartStopLogging(0, "")));
+                Assert.False(Settings.LoggingOn);
+            }
+        }
+
+        /// <summary>Without licence option 0x01 the chart and both logging items are greyed; data selection and view are not.</summary>
+        [Fact]
+        public void WithoutLicence_ChartAndLoggingAreGreyed()
+        {
+            using (var s = new Session(0x00, connect: false))
+            {
+                var items = MainWindow.data_menu.item_config;
+                Assert.True(items[0].enabled_flag && items[1].enabled_flag);
+                Assert.False(items[2].enabled_flag || items[3].enabled_flag || items[4].enabled_flag);
+            }
         }
 
         /// <summary>A fourth chart tick is refused with the code's own text.</summary>
@@ -108,8 +359,8 @@ namespace VeldeTro.Tests
             Row(f, "0x4900").Cells[CHART].Value = true;
             Row(f, "0x4A00").Cells[CHART].Value = true;
             Row(f, "0x4806").Cells[CHART].Value = true;
-            string text = MessageOf(() => Row(f, "0x480A").Cells[CHART].Value = true);
-            Assert.Equal(Language.errDataChartValues, text);
+            var texts = Messages(() => Row(f, "0x480A").Cells[CHART].Value = true);
+            Assert.Equal(new[] { Language.errDataChartValues }, texts);
             Assert.False((bool)Row(f, "0x480A").Cells[CHART].Value);
             f.cmdOK.PerformClick();
             Application.DoEvents();
