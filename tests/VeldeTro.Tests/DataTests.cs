@@ -143,6 +143,8 @@ namespace VeldeTro.Tests
             readonly byte licence = csfLicenseIn.license_options, realLicence = MainWindow.real_licence_options;
             readonly string logFile = Settings.LogFile, modbusMap = Constants.FILE_NORVEFEN_MODBUS_MAP;
             readonly bool logDebug = Settings.LogDebug;
+            readonly Form background = cscDisplayControl.BackgroundForm, configuration = cscDisplayControl.ConfigurationForm;
+            readonly MdiClient mdiClient = MainWindow.mdi_client;
             readonly System.Globalization.CultureInfo csvCulture = Settings.csv_culture;
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "veldetro-data-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
@@ -168,6 +170,10 @@ namespace VeldeTro.Tests
                 MainWindow.main_instance = null;
                 MainWindow.orig_form?.Dispose();
                 MainWindow.orig_form = null;
+                // the forms the closed window displayed (licence screen, configuration) go with it
+                cscDisplayControl.BackgroundForm = background;
+                cscDisplayControl.ConfigurationForm = configuration;
+                MainWindow.mdi_client = mdiClient;
                 Pump(200);
                 csfLicenseIn.license_options = licence;
                 MainWindow.real_licence_options = realLicence;
