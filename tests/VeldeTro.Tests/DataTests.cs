@@ -117,10 +117,21 @@ namespace VeldeTro.Tests
             Assert.True(done);
         }
 
-        /// <summary>Data › Data Selection through MainWindow: ticks the given addresses per column, then OK.</summary>
+        /// <summary>The item of the main window's Data page whose text starts with text.</summary>
+        static Button DataItem(string text)
+        {
+            ((Button)MainWindow.main_instance.Controls.Find("btMainMenuData", true)[0]).PerformClick();
+            Pump(200);
+            return MainWindow.data_menu.menu_form.Controls.OfType<Button>().Single(b => b.Name.StartsWith("btnMenuItem") && b.Visible && b.Text.StartsWith(text));
+        }
+
+        /// <summary>Data › text: clicks the item on the main window's Data page.</summary>
+        static void Data(string text) => DataItem(text).PerformClick();
+
+        /// <summary>Data › Data Selection through the menu: ticks the given addresses per column, then OK.</summary>
         static void Select(string[] view, string[] chart, string[] log)
         {
-            OnDialog<frmDataSelection>(() => MainWindow.activate_DataSelection(0, "Data - Data Selection"), f =>
+            OnDialog<frmDataSelection>(() => Data("Data Selection"), f =>
             {
                 foreach (var a in view) Row(f, a).Cells[VIEW].Value = true;
                 foreach (var a in chart) Row(f, a).Cells[CHART].Value = true;
@@ -159,6 +170,12 @@ namespace VeldeTro.Tests
                 Main.MainAdaptToRole();
                 if (connect)
                     Assert.Equal(ResultCode.rcSuccess, Dev.ConnectNetwork());
+                // the screens the program opens first (licence, then configuration or connection)
+                for (int i = 0; i < 3 && cscDisplayControl.ConfigurationForm != null; i++)
+                {
+                    cscDisplayControl.ConfigurationForm.Close();
+                    Pump(200);
+                }
             }
 
             public void Dispose()
@@ -199,7 +216,7 @@ namespace VeldeTro.Tests
                 Assert.Equal(new[] { Settings.ModbusMap["0x4900"] }, Settings.SelectedChartItems);
                 Assert.Equal(new[] { Settings.ModbusMap["0x4806"] }, Settings.SelectedLogItems);
 
-                OnDialog<frmDataSelection>(() => MainWindow.activate_DataSelection(0, ""), f =>
+                OnDialog<frmDataSelection>(() => Data("Data Selection"), f =>
                 {
                     Assert.True((bool)Row(f, "0x4A00").Cells[VIEW].Value);
                     Assert.False((bool)Row(f, "0x4A00").Cells[CHART].Value);
@@ -217,7 +234,7 @@ namespace VeldeTro.Tests
         {
             using (var s = new Session(0x00, connect: false))
             {
-                Assert.Equal(new[] { Language.errTextNoConnection }, Messages(() => MainWindow.activate_DataSelection(0, "")));
+                Assert.Equal(new[] { Language.errTextNoConnection }, Messages(() => Data("Data Selection")));
                 Assert.Empty(Application.OpenForms.OfType<frmDataSelection>());
             }
         }
@@ -229,7 +246,7 @@ namespace VeldeTro.Tests
             using (var s = new Session(0x00))
             {
                 Select(new[] { "0x4900", "0x4806" }, None, None);
-                MainWindow.activate_DataView(0, "");
+                Data("Data View");
                 var view = frmDataView.getInstance;
                 Assert.NotNull(view);
                 s.Main.StartMeasurement();
@@ -260,9 +277,9 @@ namespace VeldeTro.Tests
         {
             using (var s = new Session(0x01))
             {
-                Assert.True(MainWindow.data_menu.item_config[2].enabled_flag);
+                Assert.True(DataItem("Data Chart").Enabled);
                 Select(None, new[] { "0x4900", "0x4806" }, None);
-                MainWindow.activate_DataChartMain(0, "");
+                Data("Data Chart");
                 var chart = frmDataChart.getInstance;
                 Assert.NotNull(chart);
                 // Show activates the window on Windows; Xvfb has no window manager to do it, so the
@@ -297,10 +314,9 @@ namespace VeldeTro.Tests
         {
             using (var s = new Session(0x01))
             {
-                Assert.True(MainWindow.data_menu.item_config[3].enabled_flag);
-                Assert.True(MainWindow.data_menu.item_config[4].enabled_flag);
+                Assert.True(DataItem("Data Logging\nConfiguration").Enabled && DataItem("Data Logging\nO").Enabled);
                 string logFile = Path.Combine(s.Dir, "run.csv");
-                OnDialog<frmConfigureLogging>(() => MainWindow.activate_DataLoggingConfig(0, ""), f =>
+                OnDialog<frmConfigureLogging>(() => Data("Data Logging\nConfiguration"), f =>
                 {
                     Find<TextBox>(f, "txtLoggingFile").Text = logFile;
                     Find<ComboBox>(f, "cbxCsvSelector").SelectedIndex = 0;
@@ -309,10 +325,10 @@ namespace VeldeTro.Tests
                 Assert.Equal(logFile, Settings.LogFile);
                 Select(None, None, new[] { "0x4900", "0x4806" });
                 s.Main.StartMeasurement();
-                Assert.Empty(Messages(() => MainWindow.StartStopLogging(0, "")));
+                Assert.Empty(Messages(() => Data("Data Logging\nO")));
                 Assert.True(Settings.LoggingOn);
                 Pump(1500);
-                MainWindow.StartStopLogging(0, "");
+                Data("Data Logging\nO");
                 Assert.False(Settings.LoggingOn);
                 s.Main.StopMeasurement();
 
@@ -338,7 +354,7 @@ namespace VeldeTro.Tests
         {
             using (var s = new Session(0x01))
             {
-                Assert.Equal(new[] { Language.errTextLoggingItems }, Messages(() => MainWindow.StartStopLogging(0, "")));
+                Assert.Equal(new[] { Language.errTextLoggingItems }, Messages(() => Data("Data Logging\nO")));
                 Assert.False(Settings.LoggingOn);
             }
         }
@@ -349,9 +365,10 @@ namespace VeldeTro.Tests
         {
             using (var s = new Session(0x00, connect: false))
             {
-                var items = MainWindow.data_menu.item_config;
-                Assert.True(items[0].enabled_flag && items[1].enabled_flag);
-                Assert.False(items[2].enabled_flag || items[3].enabled_flag || items[4].enabled_flag);
+                Assert.True(DataItem("Data Selection").Enabled && DataItem("Data View").Enabled);
+                Assert.False(DataItem("Data Chart").Enabled);
+                Assert.False(DataItem("Data Logging\nConfiguration").Enabled);
+                Assert.False(DataItem("Data Logging\nO").Enabled);
             }
         }
 
