@@ -159,7 +159,7 @@ namespace VeldeTro.Tests
             readonly System.Globalization.CultureInfo csvCulture = Settings.csv_culture;
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "veldetro-data-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
-            public Session(byte licenceOptions, bool connect = true)
+            public Session(byte licenceOptions)
             {
                 StartCollector();
                 Directory.CreateDirectory(Dir);
@@ -168,8 +168,7 @@ namespace VeldeTro.Tests
                 Assert.Empty(Messages(() => Main.Show()));
                 csfLicenseIn.license_options = licenceOptions;
                 Main.MainAdaptToRole();
-                if (connect)
-                    Assert.Equal(ResultCode.rcSuccess, Dev.ConnectNetwork());
+                Assert.Equal(ResultCode.rcSuccess, Dev.ConnectNetwork());
                 // the screens the program opens first (licence, then configuration or connection)
                 for (int i = 0; i < 3 && cscDisplayControl.ConfigurationForm != null; i++)
                 {
@@ -232,8 +231,9 @@ namespace VeldeTro.Tests
         [Fact]
         public void DataSelection_WithoutConnectionGivesErrorText()
         {
-            using (var s = new Session(0x00, connect: false))
+            using (var s = new Session(0x00))
             {
+                s.Dev.Disconnect();
                 Assert.Equal(new[] { Language.errTextNoConnection }, Messages(() => Data("Data Selection")));
                 Assert.Empty(Application.OpenForms.OfType<frmDataSelection>());
             }
@@ -363,7 +363,7 @@ namespace VeldeTro.Tests
         [Fact]
         public void WithoutLicence_ChartAndLoggingAreGreyed()
         {
-            using (var s = new Session(0x00, connect: false))
+            using (var s = new Session(0x00))
             {
                 Assert.True(DataItem("Data Selection").Enabled && DataItem("Data View").Enabled);
                 Assert.False(DataItem("Data Chart").Enabled);
