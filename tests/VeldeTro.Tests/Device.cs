@@ -21,7 +21,7 @@ namespace VeldeTro.Tests
         /// <summary>The shim Mono's SerialPort needs on a pty: LD_PRELOAD for the process that opens it.</summary>
         public static readonly string PtyShim = Path.Combine(Harness.ExeDir, "ptyshim.so");
         readonly string dir;
-        readonly Process dordeLin;
+        Process dordeLin;
         Process socat, socatHart;
         string[] saved;
         readonly StringWriterSync output = new StringWriterSync();
@@ -94,6 +94,7 @@ namespace VeldeTro.Tests
             Stop(socatHart);
             socatHart = null;
             Stop(dordeLin);
+            dordeLin = null;
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 

@@ -26,7 +26,7 @@ namespace VeldeTro.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                    foreach (Form f in Application.OpenForms.OfType<Form>().ToList())
                         if (f.GetType().Name == "MessageBoxForm" && f.Visible)
                         {
                             texts.Add((string)field.GetValue(f));
