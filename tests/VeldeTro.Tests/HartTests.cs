@@ -79,8 +79,11 @@ namespace VeldeTro.Tests
             Settings.Connected = false;
         }
 
-        /// <summary>The connection form's HART choice with the modem port typed in, then Connect.</summary>
-        static List<string> ConnectHart(string port)
+        /// <summary>
+        /// The connection form's HART choice with the modem port typed in and the polling address
+        /// chosen (the stand-in answers at 1), then Connect.
+        /// </summary>
+        static List<string> ConnectHart(string port, int pollAddress = 1)
         {
             MainWindow.activate_Connection(0);
             Pump(200);
@@ -88,6 +91,7 @@ namespace VeldeTro.Tests
             Assert.NotNull(form);
             Find<RadioButton>(form, "rbHART").Checked = true;
             Find<ComboBox>(form, "cboHARTPort").Text = port;
+            Find<ComboBox>(form, "cboHARTPoll").SelectedIndex = pollAddress;
             var texts = AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick());
             Pump(300);
             return texts;
@@ -95,7 +99,7 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// Connect over HART from the connection form: command 0 finds the RHE 4X at polling
-        /// address 0 and the status shows its HART device id; Disconnect closes the modem port.
+        /// address 1 and the status shows its HART device id; Disconnect closes the modem port.
         /// </summary>
         [Fact]
         public void FormConnectsOverHartAndShowsDeviceId()
@@ -112,7 +116,7 @@ namespace VeldeTro.Tests
                     Assert.True(Settings.Connected);
                     Assert.True(ModbusController.is_HART);
                     Assert.True(ModbusController.is_RHE4X);
-                    Assert.Equal("41394", ModbusController.SerialNo);       // hart_id 0x00A1B2
+                    Assert.Equal("41394", ModbusController.SerialNo);       // hart_id 0x00A1B2 at hart_poll 1
                     Assert.Equal("HART #41394", Find<Label>(frmConnection.Instance, "lblStatus").Text);
                     Assert.Equal(dev.HartPty, Settings.ComPortHART);
                     Assert.Equal("3", Settings.network_usage);
@@ -159,7 +163,7 @@ namespace VeldeTro.Tests
                     Assert.Equal("DORDELIN HART STAND-IN", Find<TextBox>(dash, "tbHARTMessage").Text.Trim());
                     Assert.Equal(new DateTime(2024, 5, 7), Find<DateTimePicker>(dash, "HARTdateTime").Value.Date);
                     Assert.Equal("256", Find<NumericUpDown>(dash, "neHARTFinal").Text);
-                    Assert.Equal("0", Find<NumericUpDown>(dash, "neHARTPollId").Text);
+                    Assert.Equal("1", Find<NumericUpDown>(dash, "neHARTPollId").Text);
                     Assert.Equal("0", Find<TextBox>(dash, "tbRangeFromCurr1").Text);
                     Assert.Equal("30", Find<TextBox>(dash, "tbRangeToCurr1").Text);
                     Assert.Equal("800", Find<TextBox>(dash, "tbRangeFromCurr2").Text);
@@ -221,9 +225,9 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// Measuring over HART: each cycle reads status, device variables and both current
-        /// outputs; dashboard Two's current outputs and the values for data view, chart and log
-        /// follow the device. Closing the program with "reset" answered yes sends the reset
-        /// command (42) while it stops measuring.
+        /// outputs; the home dashboard's process values, units and status, dashboard Two's current
+        /// outputs and the values for data view, chart and log follow the device. Closing the
+        /// program with "reset" answered yes sends the reset command (42) while it stops measuring.
         /// </summary>
         [Fact]
         public void MeasurementUpdatesValuesAndClosingSendsReset()
@@ -236,12 +240,34 @@ namespace VeldeTro.Tests
                 try
                 {
                     texts.AddRange(ConnectHart(dev.HartPty));
-                    texts.AddRange(AnswerMessageBoxes(() => { MainWindow.activate_DashboardTwoHART(); Pump(500); }));
-                    Assert.Empty(texts);
-                    var dash = frmDataDashboard_Two_HART.Instance;
-                    var current = Find<Label>(dash, "lblCurrent");
+                    frmConnection.Instance.Close();
+                    Pump(200);
+                    // the home page over HART
+                    ((Button)main.Controls.Find("btMainMenuHome", true)[0]).PerformClick();
+                    Pump(300);
+                    var home = frmDataDashboard_Main_HART.Instance;
+                    Assert.NotNull(home);
                     main.StartMeasurement();
                     Assert.True(Settings.MonitoringStarted);
+                    var massFlow = Find<Label>(home, "lblMassFlow");
+                    string flow = massFlow.Text, flow2 = flow;
+                    for (int i = 0; i < 50 && (flow = massFlow.Text) == flow2; i++) Pump(100);
+                    for (int i = 0; i < 50 && (flow2 = massFlow.Text) == flow; i++) Pump(100);
+                    Assert.NotEqual(flow, flow2);
+                    Assert.InRange(Utils.ConvertToDouble(flow2), 11.6, 13.4);           // 0x4900 12.5 +- 0.8
+                    Assert.InRange(Utils.ConvertToDouble(Find<Label>(home, "lblDensity").Text), 997.7, 998.7);
+                    Assert.InRange(Utils.ConvertToDouble(Find<Label>(home, "lblTemperature").Text), 20.9, 21.7);
+                    Assert.Equal("kg/min", Find<Label>(home, "lblMassFlowUnit").Text);  // hart_unit 0 74
+                    Assert.Equal(System.Drawing.Color.PaleGreen, Find<TextBox>(home, "lblHardErrors").BackColor);   // no errors
+                    Shot("hart-home");
+                    Assert.Empty(texts);
+
+                    // on to dashboard Two, still measuring
+                    ((Button)home.Controls.Find("btnNextFilter", true)[0]).PerformClick();
+                    Pump(500);
+                    var dash = frmDataDashboard_Two_HART.Instance;
+                    Assert.NotNull(dash);
+                    var current = Find<Label>(dash, "lblCurrent");
                     string first = null;
                     for (int i = 0; i < 100 && (first = current.Text) == "void"; i++) Pump(100);
                     Assert.Matches(@"^1[0-9]\.[0-9]{4}$", first);                      // 0x4C00: 12 mA +- 1
@@ -355,16 +381,14 @@ namespace VeldeTro.Tests
         [Fact]
         public void SilentDeviceGivesTheProgramsErrorTexts()
         {
-            string data = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(data, "hart_poll 5\n");                      // answers polling address 5 only
             var main = StartMainWindow(2, out int oldRole);
             var texts = new List<string>();
             string hartPort = Settings.ComPortHART, usage = Settings.network_usage;
             try
             {
-                using (var dev = new Device(args: "/data " + data, hart: true))
+                using (var dev = new Device(hart: true))
                 {
-                    texts.AddRange(ConnectHart(dev.HartPty));
+                    texts.AddRange(ConnectHart(dev.HartPty, 3));                     // no device at polling address 3
                     Assert.Equal(new[] { string.Format(Language.textConnectionFailed, dev.HartPty) }, texts);
                     Assert.False(Settings.Connected);
                     Assert.False(ModbusController.is_HART);
@@ -399,7 +423,6 @@ namespace VeldeTro.Tests
                 if (Settings.Connected) AnswerMessageBoxes(() => frmConnection.Disconnect());
                 CloseMainWindow(main, oldRole, DialogResult.No, texts);
                 Settings.ComPortHART = hartPort; Settings.network_usage = usage;
-                System.IO.File.Delete(data);
             }
         }
     }
