@@ -115,6 +115,66 @@ namespace VeldeTro.Tests
 
         static string Temp(string name) => Path.Combine(Path.GetTempPath(), "veldetro-boot-" + Guid.NewGuid().ToString("N").Substring(0, 6) + "-" + name);
 
+        /// <summary>The buttons a menu page shows, by their text.</summary>
+        internal static Dictionary<string, System.Windows.Forms.Button> Items(menu_config menu) =>
+            menu.menu_form.Controls.OfType<System.Windows.Forms.Button>().Where(b => b.Name.StartsWith("btnMenuItem") && b.Visible).ToDictionary(b => b.Text);
+
+        /// <summary>The main window connected over the network, role set, the first screen closed, the Maintenance page open.</summary>
+        internal static void OpenMaintenance(ConnectionFormTests.Session session, Device dev, int role)
+        {
+            Assert.Equal(ResultCode.rcSuccess, dev.ConnectNetwork());
+            MainWindow.roleId = role;
+            session.Main.MainAdaptToRole();
+            session.Main.MainAdaptToRHE();
+            cscDisplayControl.ConfigurationForm?.Close();
+            ConnectionFormTests.Pump(300);
+            ConnectionFormTests.Find<System.Windows.Forms.Button>(session.Main, "btMainMenuDiag").PerformClick();
+            ConnectionFormTests.Pump(300);
+        }
+
+        /// <summary>With VELDETRO_SHOTS set to a folder, a screenshot of the X display goes there.</summary>
+        internal static void Shot(string name)
+        {
+            string dir = Environment.GetEnvironmentVariable("VELDETRO_SHOTS");
+            if (string.IsNullOrEmpty(dir)) return;
+            ConnectionFormTests.Pump(300);
+            using (var p = Process.Start("import", "-window root " + Path.Combine(dir, name + ".png")))
+                p.WaitForExit();
+        }
+
+        /// <summary>
+        /// The factory jobs sit behind role 3 (which Settings.Read grants only with the licence bit):
+        /// a service user (role 2) sees no Factory Activities under Maintenance; with role 3 they
+        /// appear, the firmware download greyed for a 4X on the network.
+        /// </summary>
+        [Fact]
+        public void FactoryActivitiesNeedRole3()
+        {
+            using (var dev = new Device())
+            using (var session = new ConnectionFormTests.Session())
+            {
+                try
+                {
+                    OpenMaintenance(session, dev, 2);
+                    Assert.True(MainWindow.maint_menu.menu_form.Visible);
+                    Assert.Contains("Standard Maintenance\nActivities", Items(MainWindow.maint_menu).Keys);
+                    Assert.DoesNotContain("Factory\nActivities", Items(MainWindow.maint_menu).Keys);
+                    Shot("maintenance-role2");
+
+                    MainWindow.roleId = 3;
+                    session.Main.MainAdaptToRole();
+                    ConnectionFormTests.Pump(200);
+                    Items(MainWindow.maint_menu)["Factory\nActivities"].PerformClick();
+                    ConnectionFormTests.Pump(300);
+                    var factory = Items(MainWindow.maint_factory_menu);
+                    Assert.False(factory["Download\nFirmware"].Enabled);
+                    Assert.True(factory["RHE4X Factory\nSupport"].Enabled);
+                    Shot("maintenance-factory-role3");
+                }
+                finally { MainMenu.MainMenuClearStack(); }
+            }
+        }
+
         /// <summary>
         /// Download Firmware: a 4X S-record file (S3, 0x08000000 on, over 400000 bytes as srecord_read
         /// wants for a 4X) goes into the flash, the reset-vector record last; the program's flash

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace VeldeTro.Tests
@@ -106,6 +107,65 @@ namespace VeldeTro.Tests
             Assert.DoesNotContain("rx 01-10-64-", log);
             Assert.Equal(0, Run("drive_phase", out log, "status_flags 0x83"));
             Assert.DoesNotContain("rx 01-10-64-", log);
+        }
+
+        /// <summary>
+        /// 4X Factory Support (role 4): the next MAC address comes from the contingent file the
+        /// MAC_CONF_FILE setting points at; OK writes it to 0x60C8/0x60CA, commits and advances the
+        /// file's "next" field in place; the form then shows the address the transmitter holds.
+        /// </summary>
+        [Fact]
+        public void MacAddressComesFromTheContingentFileAndAdvancesIt()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "veldetro-mac-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".csv");
+            File.WriteAllText(file, "start;end;next\n00:1A:2B:3C:4D:00;00:1A:2B:3C:4D:FF;00:1A:2B:3C:4D:10\n");
+            string oldFile = Settings.myMACConfFile, ini = Constants.FILE_NORVEFEN_SETTINGS_FILE;
+            try
+            {
+                using (var dev = new Device(args: "/log"))
+                {
+                    // the setting the main window reads on loading
+                    Utils.SetEntry(ini, "SETTINGS", "MAC_CONF_FILE", file);
+                    var session = new ConnectionFormTests.Session();
+                    try
+                    {
+                        Assert.Equal(file, Settings.myMACConfFile);
+                        BootloaderTests.OpenMaintenance(session, dev, 4);
+                        BootloaderTests.Items(MainWindow.maint_menu)["Factory\nActivities"].PerformClick();
+                        ConnectionFormTests.Pump(300);
+                        var item = BootloaderTests.Items(MainWindow.maint_factory_menu)["RHE4X Factory\nSupport"];
+                        ConnectionFormTests.OnModal<csfMACAddr>(() => item.PerformClick(), form =>
+                        {
+                            ConnectionFormTests.Pump(300);
+                            Assert.Equal("00:1A:2B:3C:4D:10", ConnectionFormTests.Find<Label>(form, "lblConfMACAddress").Text);
+                            Assert.Equal("240", ConnectionFormTests.Find<Label>(form, "lblNumMacAddress").Text);
+                            BootloaderTests.Shot("mac-address-before");
+                            var texts = ConnectionFormTests.AnswerMessageBoxes(() => form.cmdOK.PerformClick());
+                            Assert.Equal(new[] { "MAC Address successfully set." }, texts);
+                            Assert.Equal("00:1A:2B:3C:4D:10", ConnectionFormTests.Find<Label>(form, "lblCurrentMACAddr").Text);
+                            Assert.Equal("00:1A:2B:3C:4D:11", ConnectionFormTests.Find<Label>(form, "lblConfMACAddress").Text);
+                            Assert.Equal("239", ConnectionFormTests.Find<Label>(form, "lblNumMacAddress").Text);
+                            BootloaderTests.Shot("mac-address-after");
+                        });
+                        Thread.Sleep(200);
+                        Assert.Contains("-01-10-60-C8-00-04-08-00-1A-2B-3C-00-00-4D-10 tx", dev.Output);       // MBAP: no CRC
+                        Assert.Contains("-01-10-60-06-", dev.Output.Substring(dev.Output.IndexOf("-01-10-60-C8-")));
+                    }
+                    finally
+                    {
+                        MainMenu.MainMenuClearStack();
+                        Settings.myMACConfFile = oldFile;       // what the closing main window writes back
+                        session.Dispose();
+                    }
+                }
+                Assert.Equal("start;end;next\n00:1A:2B:3C:4D:00;00:1A:2B:3C:4D:FF;00:1A:2B:3C:4D:11\n", File.ReadAllText(file));
+            }
+            finally
+            {
+                Settings.myMACConfFile = oldFile;
+                Utils.SetEntry(ini, "SETTINGS", "MAC_CONF_FILE", oldFile);
+                File.Delete(file);
+            }
         }
     }
 }
