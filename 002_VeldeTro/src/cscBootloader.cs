@@ -831,11 +831,11 @@ namespace VeldeTro
 					{
 						if (fileLength < 300000)
 						{
-							fp.Close(); srecord_space_release(); return -6;
+							fp.Close(); srecord_space_release(); return -7;
 						}
 						if ((ModbusController.is_RHE2X || ModbusController.is_RHE4X) && fileLength < 400000 || !ModbusController.is_RHE2X && !ModbusController.is_RHE4X && fileLength > 400000)
 						{
-							fp.Close(); srecord_space_release(); return -6;
+							fp.Close(); srecord_space_release(); return -7;
 						}
 					}
 					linenumber = 0;

@@ -289,7 +289,7 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// Files of the wrong kind give the codes the activate_* methods turn into their messages:
-        /// a firmware file too small for a 4X -6 (invalid S-records, firmware not modified), an
+        /// a firmware file too small for a 4X -7 (invalid file size for the RHE type, firmware not modified), an
         /// EEPROM file of no S-records -6, an XSVF file with an unknown command -11 (file format
         /// error (-1)) and one cut short -2 (premature end).
         /// </summary>
@@ -308,7 +308,7 @@ namespace VeldeTro.Tests
                     File.WriteAllBytes(bad, new byte[] { 0x12, 0x00, 0x42, 0x00 });
                     File.WriteAllBytes(cut, Xsvf.Take(24).ToArray());
 
-                    Assert.Equal(-6, Job("Download Firmware", () => cscBootloader.control_download(small)));
+                    Assert.Equal(-7, Job("Download Firmware", () => cscBootloader.control_download(small)));
                     Assert.Equal(-6, Job("Download EEPROM to RHE", () => cscBootloader.control_eee_download(text)));
                     Assert.Equal(-11, Job("CPLD Download", () => cscCPLD.cpld_download(bad)));
                     Assert.Equal(-2, Job("CPLD Download", () => cscCPLD.cpld_download(cut)));
