@@ -320,9 +320,9 @@ namespace VeldeTro
                 enComState er_upper = enComState.ComOK;
                 enComState er_lower = enComState.ComOK;
 
-                // Only modes 1..8 carry limits. For other modes er_all stays ComOK, so only the
-                // mode register is written.
-                if (digital_mode > 0 && digital_mode < 9)
+                // Modes 1..8 and 11 carry limits (as Load reads them). For other modes er_all
+                // stays ComOK, so only the mode register is written.
+                if (digital_mode > 0 && digital_mode < 9 || digital_mode > 10)
                 {
                     enStringType typ_lower = Utils.IsNumeric(tbLowerValue.Text);
                     enStringType typ_upper = Utils.IsNumeric(tbUpperValue.Text);
@@ -409,7 +409,7 @@ namespace VeldeTro
         private void cbxFunctionSelector_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Labels are relabelled only for modes with limits; other modes keep their texts.
-            if (digital_mode > 0 && digital_mode < 9)
+            if (digital_mode > 0 && digital_mode < 9 || digital_mode > 10)
             {
                 digital_alarm_mode = cbxFunctionSelector.SelectedIndex;
                 // SelectedIndex is -1 when nothing is selected; this and any other index outside
