@@ -78,6 +78,10 @@ namespace DordeLin
                 double d = (F(0x6414) - driveBestPhase) / 30.0;
                 SetU32(0x440C, BitConverter.ToUInt32(BitConverter.GetBytes((float)(cur.At(t) * (1 + d * d))), 0));
             }
+            // Current outputs 1/2 in test mode 2 (0x6C02/0x6C42) drive their custom current
+            // (0x6C04/0x6C44), which the loop then reads (0x4C00/0x4C02).
+            for (int k = 0; k < 2; k++)
+                if (U32(0x6C02 + 0x40 * k) == 2) SetU32(0x4C00 + 2 * k, U32(0x6C04 + 0x40 * k));
             RecorderTick(t);
         }
 

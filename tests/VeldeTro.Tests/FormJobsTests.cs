@@ -31,7 +31,25 @@ namespace VeldeTro.Tests
                 p.WaitForExit();
         }
 
-        internal static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+        /// <summary>The control of that name on the form (by its Name, else by the form's field).</summary>
+        internal static T Find<T>(Control form, string name) where T : Control
+        {
+            var found = form.Controls.Find(name, true);
+            if (found.Length > 0) return (T)found[0];
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+        }
+
+        static readonly FieldInfo DialogOwner = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>Answers a shown file dialog (Mono's own) with the file name, as a user types it and presses Open/Save.</summary>
+        static bool AnswerFileDialog(Form f, string file)
+        {
+            var dialog = DialogOwner.GetValue(f) as FileDialog;
+            if (dialog == null) return false;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            return true;
+        }
 
         static float Float(ushort address)
         {
@@ -62,6 +80,12 @@ namespace VeldeTro.Tests
         /// </summary>
         static List<string> Drive<T>(Action open, Action<T> script, params DialogResult[] answers) where T : Form
         {
+            return Drive(open, script, null, answers);
+        }
+
+        /// <summary>As Drive, and file dialogs meanwhile are answered with files in turn.</summary>
+        static List<string> Drive<T>(Action open, Action<T> script, Queue<string> files, params DialogResult[] answers) where T : Form
+        {
             var texts = new List<string>();
             Exception error = null;
             T shown = null;
@@ -71,7 +95,9 @@ namespace VeldeTro.Tests
                 boxes.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None)
+                        if (f.GetType().Name == "DialogForm" && f.Visible && files != null && files.Count > 0)
+                            AnswerFileDialog(f, files.Dequeue());
+                        else if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None)
                         {
                             texts.Add((string)MsgText.GetValue(f));
                             f.DialogResult = texts.Count <= answers.Length ? answers[texts.Count - 1] : DialogResult.OK;
@@ -319,6 +345,259 @@ namespace VeldeTro.Tests
                     before.Dispose();
                 }
             });
+        }
+    
+        /// <summary>Runs action (no form of its own) and answers the message boxes and file dialogs that come up.</summary>
+        static List<string> Answer(Action action, Queue<string> files = null, params DialogResult[] answers)
+        {
+            return Drive<Form>(action, null, files, answers);
+        }
+
+        static string TempCsv() => Path.Combine(Path.GetTempPath(), "veldetro-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
+
+        /// <summary>
+        /// Configuration › Expert › Comparison of Setup Files (offline; licence option 0x02 enables
+        /// the item): two files that differ in one value show one pink row, lines in one file only
+        /// are gold; "show differences" hides the equal rows.
+        /// </summary>
+        [Fact]
+        public void SetupCompareShowsTheDifferences()
+        {
+            string a = TempCsv(), b = TempCsv();
+            const string rest = ";s;;1;4;FLOAT;Setup;RHEXX";
+            File.WriteAllLines(a, new[] { "Address;Name;Value;Unit;Unit Conversion;Scaling;Byte Size;Format;Functionality;RHE Type",
+                "0x6C30;Current Output 1 Filter;1" + rest, "0x6C70;Current Output 2 Filter;1" + rest, "force" });
+            File.WriteAllLines(b, new[] { "0x6C30;Current Output 1 Filter;2.5" + rest, "0x6C70;Current Output 2 Filter;1" + rest, "0x630A;Mass Flow Filter;0.5" + rest });
+            byte oldOptions = csfLicenseIn.license_options;
+            try
+            {
+                WithMainWindow(1, 0, false, dev =>
+                {
+                    csfLicenseIn.license_options = 0;
+                    MainWindow.main_instance.MainAdaptToRole();
+                    var item = MainWindow.cfg_sub_menu.item_config[1];
+                    Assert.False(item.enabled_flag);
+                    csfLicenseIn.license_options = 2;
+                    MainWindow.main_instance.MainAdaptToRole();
+                    Assert.True(item.enabled_flag);
+
+                    item.menu_item_selected(1, "Comparison of Setup Files");
+                    var form = csfSetupCompare.Instance;
+                    Assert.NotNull(form);
+                    try
+                    {
+                        Assert.Empty(Answer(() => Find<Button>(form, "btnLoadOriginal").PerformClick(), new Queue<string>(new[] { a })));
+                        Assert.Empty(Answer(() => Find<Button>(form, "btnLoadCompare").PerformClick(), new Queue<string>(new[] { b })));
+                        var grid = Find<DataGridView>(form, "grdCompare");
+                        var rows = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value + "=" + r.DefaultCellStyle.BackColor.Name).ToArray();
+                        Assert.Equal(new[] { "0x630A=Gold", "0x6C30=LightPink", "0x6C70=" + MainWindow.Quabevel_backcolor.Name }, rows);
+                        Assert.Equal(new object[] { "1", "2.5" }, new[] { grid.Rows[1].Cells[2].Value, grid.Rows[1].Cells[3].Value });
+                        Shot("setup-compare");
+                        Find<CheckBox>(form, "ckbShowDifferences").Checked = true;
+                        Assert.Equal(new[] { "0x630A", "0x6C30" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray());
+                    }
+                    finally
+                    {
+                        form.Close();
+                        form.Dispose();
+                    }
+                });
+            }
+            finally
+            {
+                csfLicenseIn.license_options = oldOptions;
+                File.Delete(a);
+                File.Delete(b);
+            }
+        }
+
+        /// <summary>
+        /// Maintenance › Standard › Fast Tests: "CL1 4 mA" sets current output 1 to a custom 4 mA and
+        /// the loop reads 4 mA; the digital inputs are shown; closing clears the tests.
+        /// </summary>
+        [Fact]
+        public void FastTestsDriveTheCurrentLoopAndClearOnClose()
+        {
+            WithMainWindow(2, 0, true, dev =>
+            {
+                var texts = Drive<frmFastTest>(() => MainWindow.maint_std_menu.item_config[0].menu_item_selected(0, "Fast Tests"), form =>
+                {
+                    Find<Button>(form, "btnCurrent1_4mA").PerformClick();
+                    Assert.Equal(2u, UInt(0x6C02));
+                    Assert.Equal(4f, Float(0x4C00));
+                    Pump(1200);
+                    Assert.Equal(new[] { "1", "0" }, new[] { Find<TextBox>(form, "tbDI1").Text, Find<TextBox>(form, "tbDI2").Text });
+                    Shot("fast-tests");
+                    Find<Button>(form, "cmdExit").PerformClick();
+                });
+                Assert.Equal(new[] { "Check 7: Current Output 1 is set to 4mA." }, texts);
+                Assert.Equal(0u, UInt(0x6C02));
+                Assert.NotEqual(4f, Float(0x4C00));
+            }, AllIO.Concat(new[] { "0x4F02 uint32 1" }).ToArray());
+        }
+
+        /// <summary>
+        /// Maintenance › Standard › Read Fatal Error Counters writes the CSV of the 128 counters;
+        /// Clear (confirmed) clears them on the device; not confirmed, nothing is written.
+        /// </summary>
+        [Fact]
+        public void FatalErrorCountersAreReadToCsvAndCleared()
+        {
+            string file = TempCsv(), after = TempCsv();
+            try
+            {
+                WithMainWindow(2, 0, true, dev =>
+                {
+                    var menu = MainWindow.maint_std_menu;
+                    Assert.Empty(Answer(() => menu.item_config[3].menu_item_selected(3, "Read"), new Queue<string>(new[] { file })));
+                    var lines = File.ReadAllLines(file, System.Text.Encoding.GetEncoding(1252));
+                    Assert.Equal(new[] { "RHE Transmitter Fatal Error Counters", "Number;Count;Cause" }, lines.Take(2));
+                    Assert.Equal(130, lines.Length);
+                    Assert.Equal("3;2;" + Constants.FAMErrorCause[3], lines[5]);
+                    Assert.Equal("17;1;" + Constants.FAMErrorCause[17], lines[19]);
+
+                    Assert.Single(Answer(() => menu.item_config[4].menu_item_selected(4, "Clear"), null, DialogResult.No));
+                    Assert.Equal(0u, UInt(0x600A));
+                    var texts = Answer(() => menu.item_config[4].menu_item_selected(4, "Clear"), null, DialogResult.Yes);
+                    Assert.Equal("Fatal Error Counters cleared.", texts[1]);
+                    Answer(() => menu.item_config[3].menu_item_selected(3, "Read"), new Queue<string>(new[] { after }));
+                    Assert.All(File.ReadAllLines(after, System.Text.Encoding.GetEncoding(1252)).Skip(2), l => Assert.Equal("0", l.Split(';')[1]));
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(after);
+            }
+        }
+
+        /// <summary>Maintenance › Standard › Temperature Offset: 100 m of cable gives −14.33 (TempConfig bit 2 clear), written to 0x6512 and 0x6514.</summary>
+        [Fact]
+        public void TemperatureOffsetFromCableLengthIsWritten()
+        {
+            WithMainWindow(2, 0, true, dev =>
+            {
+                Assert.False(MainWindow.maint_std_menu.item_config[6].hide_flag);
+                Assert.Empty(Drive<csfTempOff>(() => MainWindow.maint_std_menu.item_config[6].menu_item_selected(6, "Temperature Offset"), form =>
+                {
+                    Find<TextBox>(form, "tbCableLength").Text = "100";
+                    Find<Button>(form, "cmdRecalc").PerformClick();
+                    Assert.Equal((-14.33f).ToString("F2"), Find<TextBox>(form, "tbTempOffset").Text);
+                    Find<Button>(form, "cmdOK").PerformClick();
+                }));
+                Assert.Equal(-14.33, Float(0x6512), 2);
+                Assert.Equal(Float(0x6512), Float(0x6514));
+            });
+        }
+
+        /// <summary>
+        /// Maintenance › Advanced (licence option 0x01 enables it) › Mass Flow Calibration: K 1.0,
+        /// reference 98.5 and totalizer 100 give 0.985, which Set K-Factor writes to 0x6922.
+        /// Two-Point Density Calibration: frequencies more than 25 Hz apart are refused; 195 Hz
+        /// (air) and the live water frequency are written with the densities.
+        /// </summary>
+        [Fact]
+        public void MassFlowAndDensityCalibrationAreWritten()
+        {
+            byte oldOptions = csfLicenseIn.license_options;
+            try
+            {
+                WithMainWindow(2, 0, true, dev =>
+                {
+                    csfLicenseIn.license_options = 0;
+                    MainWindow.main_instance.MainAdaptToRole();
+                    Assert.False(MainWindow.maint_menu.item_config[1].enabled_flag);
+                    csfLicenseIn.license_options = 1;
+                    MainWindow.main_instance.MainAdaptToRole();
+                    Assert.True(MainWindow.maint_menu.item_config[1].enabled_flag);
+                    var advanced = MainWindow.maint_menu.item_config[1].sub_menu;
+
+                    var texts = Drive<frmCalibrationAid>(() => advanced.item_config[0].menu_item_selected(0, "Mass Flow Calibration"), form =>
+                    {
+                        Assert.Equal(1.0, Utils.ConvertToDouble(Find<TextBox>(form, "tbKFactor").Text));
+                        Find<TextBox>(form, "tbMeasuredResult").Text = "98.5";
+                        Find<TextBox>(form, "tbNetTotalizer").Text = "100";
+                        Find<Button>(form, "buttonRecalculate").PerformClick();
+                        Assert.Equal("0.985", Find<TextBox>(form, "tbKFactorNew").Text.Replace(',', '.'));
+                        Shot("mass-flow-calibration");
+                        Find<Button>(form, "buttonSetKFactorOnly").PerformClick();
+                        Assert.Equal(0.985, Utils.ConvertToDouble(Find<TextBox>(form, "tbKFactor").Text), 6);
+                    });
+                    Assert.Equal(new[] { "K-Factor set successfully!" }, texts);
+                    Assert.Equal(0.985f, Float(0x6922));
+
+                    texts = Drive<csfDensCalAid>(() => advanced.item_config[1].menu_item_selected(1, "Two-Point Density Calibration"), form =>
+                    {
+                        float water = Float(0x4206);
+                        Assert.Equal(water, (float)Utils.ConvertToDouble(Find<TextBox>(form, "tbLowFrequency").Text), 2);
+                        Find<TextBox>(form, "tbHighFrequency").Text = "230";
+                        Find<Button>(form, "btRecalulate").PerformClick();
+                        Find<Button>(form, "btSetDensData").PerformClick();
+                        Find<TextBox>(form, "tbHighFrequency").Text = "195";
+                        Find<Button>(form, "btRecalulate").PerformClick();
+                        Shot("density-calibration");
+                        Find<Button>(form, "btSetDensData").PerformClick();
+                        Assert.Equal(Utils.ConvertToDouble(Find<TextBox>(form, "tbLowRefFrequency").Text), Float(0x682C), 3);
+                        Assert.Equal(Utils.ConvertToDouble(Find<TextBox>(form, "tbHighDensity").Text), Float(0x682A), 3);
+                    });
+                    Assert.Equal(new[] { "Specification of frequencies inconsistent!", "Density Calibration set successfully!" }, texts);
+                    Assert.Equal(195f, Float(0x6828));
+                    Assert.Equal(1.2f, Float(0x6826));
+                    Assert.InRange(Float(0x682A), 997f, 999f);
+                }, "0x6500 uint32 3");       // tube and torsion temperature sensors on
+            }
+            finally
+            {
+                csfLicenseIn.license_options = oldOptions;
+            }
+        }
+
+        /// <summary>
+        /// Info › About without a device shows the program's version and licence only; connected, it
+        /// adds the transmitter's serial number, firmware and options. Info › Help without the help
+        /// PDF says the file cannot be opened.
+        /// </summary>
+        [Fact]
+        public void AboutShowsTheDeviceWhenConnectedAndHelpTellsOfAMissingPdf()
+        {
+            string oldHelp = Constants.FILE_VELDETRO_HELP_PDF;
+            try
+            {
+                WithMainWindow(1, 0, false, dev =>
+                {
+                    var info = MainWindow.info_menu;
+                    Func<string> about = () =>
+                    {
+                        info.item_config[0].menu_item_selected(0, "About");
+                        var form = frmAbout.Instance;
+                        Assert.NotNull(form);
+                        string text = Find<TextBox>(form, "lblVersion").Text;
+                        Shot("about-" + Settings.Connected);
+                        Find<Button>(form, "okButton").PerformClick();
+                        Assert.Null(frmAbout.Instance);
+                        form.Dispose();
+                        return text;
+                    };
+                    string offline = about();
+                    Assert.Contains(frmAbout.AssemblyVersion, offline);
+                    Assert.DoesNotContain("SIM0001234", offline);
+
+                    Assert.Equal(ResultCode.rcSuccess, dev.ConnectNetwork());
+                    string online = about();
+                    Assert.Contains(frmAbout.AssemblyVersion, online);
+                    Assert.Contains("Serialno: SIM0001234", online);
+                    Assert.Contains("FW Version: " + ModbusController.FWRevision, online);
+                    Assert.Contains("Digital Inputs: channels 1+2 available", online);
+
+                    Constants.FILE_VELDETRO_HELP_PDF = Path.Combine(Path.GetTempPath(), "no-such-dir", "VeldeTro.PDF");
+                    var texts = Answer(() => info.item_config[1].menu_item_selected(1, "Help"));
+                    Assert.Equal(new[] { string.Format(Language.errTextFileOpen, Constants.FILE_VELDETRO_HELP_PDF) }, texts);
+                }, AllIO);
+            }
+            finally
+            {
+                Constants.FILE_VELDETRO_HELP_PDF = oldHelp;
+            }
         }
     }
 }
