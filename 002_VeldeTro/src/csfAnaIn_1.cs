@@ -292,10 +292,11 @@ namespace VeldeTro
 				}
 				else
 				{ //PRESSURE SIGNAL
-					// Pressure code n maps to index n − 1 (2 → 1, 6 → 5); codes 0 and 1 show Off.
+					// Pressure code n maps to index n − 1 (2 → 1, 6 → 5); code 4, which OK writes
+					// for the external temperature, maps to its index 4; codes 0 and 1 show Off.
 					if (PressureFunction >= 2)
 					{
-						PressureFunction -= 1;
+						PressureFunction -= (PressureFunction == 4) ? 0u : 1u;
 					}
 					else
 					{

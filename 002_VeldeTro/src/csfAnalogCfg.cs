@@ -381,7 +381,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_MASS_FLOW:
                         {
-                            Language.LanguageGetText("textAnalogTypeMassFlow", ref type);
+                            type = "Mass Flow"; Language.LanguageGetText("textAnalogTypeMassFlow", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = Units.GetUnit("0x" + ((ushort)(modbus_device_addr + 0x10)).ToString("X4")); ;
 
@@ -402,7 +402,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_VOL_FLOW:
                         {
-                            Language.LanguageGetText("textAnalogTypeVolFlow", ref type);
+                            type = "Volumetric Flow"; Language.LanguageGetText("textAnalogTypeVolFlow", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = Units.GetUnit("0x" + ((ushort)(modbus_device_addr + 0x14)).ToString("X4")); ;
 
@@ -423,7 +423,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_DENSITY:
                         {
-                            Language.LanguageGetText("textAnalogTypeDensity", ref type);
+                            type = "Density"; Language.LanguageGetText("textAnalogTypeDensity", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = Units.GetUnit("0x" + ((ushort)(modbus_device_addr + 0x18)).ToString("X4")); ;
 
@@ -444,7 +444,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_TEMP:
                         {
-                            Language.LanguageGetText("textAnalogTypeTemperature", ref type);
+                            type = "Temperature"; Language.LanguageGetText("textAnalogTypeTemperature", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = Units.GetUnit("0x" + ((ushort)(modbus_device_addr + 0x1C)).ToString("X4")); ;
 
@@ -467,7 +467,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_GAIN:
                         {
-                            Language.LanguageGetText("textAnalogTypeDriveGain", ref type);
+                            type = "Drive Gain"; Language.LanguageGetText("textAnalogTypeDriveGain", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = "%";
 
@@ -488,7 +488,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_ASSURANCE:
                         {
-                            Language.LanguageGetText("textAnalogTypeAssurance", ref type);
+                            type = "Assurance Factor"; Language.LanguageGetText("textAnalogTypeAssurance", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = "%";
 
@@ -509,7 +509,7 @@ namespace VeldeTro
 
                     case ANALOG_MODE_PERCENT_MAIN:
                         {
-                            Language.LanguageGetText("textAnalogTypePercentMain", ref type);
+                            type = "Percent Main Substance"; Language.LanguageGetText("textAnalogTypePercentMain", ref type);
 
                             lblMaxUnit.Text = lbMinUnit.Text = "%";
 

@@ -496,11 +496,11 @@ namespace VeldeTro
 												string strSetupFile;
 												// A path with no leading '\' and no drive colon is
 												// relative. It is resolved against the including
-												// file's folder, e.g. "C:\cfg\a.csv" including
-												// "b.csv" -> "C:\cfg\b.csv".
+												// file's folder (up to its last '\' or '/'), e.g.
+												// "C:\cfg\a.csv" including "b.csv" -> "C:\cfg\b.csv".
 												if (parts[1][0] != '\\' && parts[1][1] != ':')
 												{  // relative include path: resolve it against the folder of the including file
-													int idx = strFile.LastIndexOf('\\');
+													int idx = Math.Max(strFile.LastIndexOf('\\'), strFile.LastIndexOf('/'));
 													if (idx < 0)
 													{
 														idx = 1;

@@ -186,6 +186,7 @@ namespace VeldeTro.Tests
             {
                 var texts = Drive<csfAnalogCfg>(() => Activate("Analog1Config", 1, "AO1"), form =>
                 {
+                    Assert.Equal("4-20mA Analog 1 Configuration: Mass Flow", form.Text);
                     Find<TextBox>(form, "tbMinVal").Text = "100";
                     Find<TextBox>(form, "tbMaxVal").Text = "100";
                     Find<Button>(form, "cmdOK").PerformClick();
@@ -313,6 +314,22 @@ namespace VeldeTro.Tests
                 Assert.Equal(new[] { Language.errMinMax }, texts);
                 Assert.Equal(2u, UInt(0x6610));
                 Assert.Equal(new[] { 0f, 10f }, new[] { Float(0x6604), Float(0x6606) });
+
+                // External Temperature Sensor: written, and shown again when the form reopens
+                Assert.Empty(Drive<csfAnaIn>(() => Activate("AIConfiguration", 0, "Analog Input"), form =>
+                {
+                    Find<ComboBox>(form, "cbxFuncSelector").SelectedIndex = 4;
+                    Find<TextBox>(form, "tbMinVal").Text = "-20";
+                    Find<TextBox>(form, "tbMaxVal").Text = "150";
+                    Find<Button>(form, "cmdOK").PerformClick();
+                }));
+                Assert.Equal(new[] { -20f, 150f }, new[] { Float(0x6626), Float(0x6628) });
+                Assert.Empty(Drive<csfAnaIn>(() => Activate("AIConfiguration", 0, "Analog Input"), form =>
+                {
+                    Assert.Equal("External Temperature Sensor", Find<ComboBox>(form, "cbxFuncSelector").Text);
+                    Assert.Equal(new[] { "-20", "150" }, new[] { Find<TextBox>(form, "tbMinVal").Text, Find<TextBox>(form, "tbMaxVal").Text });
+                    Find<Button>(form, "cmdCancel").PerformClick();
+                }));
             }, AllIO);
         }
 
@@ -358,16 +375,17 @@ namespace VeldeTro.Tests
         /// <summary>
         /// Configuration › Expert › Comparison of Setup Files (offline; licence option 0x02 enables
         /// the item): two files that differ in one value show one pink row, lines in one file only
-        /// are gold; "show differences" hides the equal rows.
+        /// (here from an included file) are gold; "show differences" hides the equal rows.
         /// </summary>
         [Fact]
         public void SetupCompareShowsTheDifferences()
         {
-            string a = TempCsv(), b = TempCsv();
+            string a = TempCsv(), b = TempCsv(), c = TempCsv();
             const string rest = ";s;;1;4;FLOAT;Setup;RHEXX";
             File.WriteAllLines(a, new[] { "Address;Name;Value;Unit;Unit Conversion;Scaling;Byte Size;Format;Functionality;RHE Type",
                 "0x6C30;Current Output 1 Filter;1" + rest, "0x6C70;Current Output 2 Filter;1" + rest, "force" });
-            File.WriteAllLines(b, new[] { "0x6C30;Current Output 1 Filter;2.5" + rest, "0x6C70;Current Output 2 Filter;1" + rest, "0x630A;Mass Flow Filter;0.5" + rest });
+            File.WriteAllLines(b, new[] { "0x6C30;Current Output 1 Filter;2.5" + rest, "0x6C70;Current Output 2 Filter;1" + rest, "include;" + Path.GetFileName(c) });
+            File.WriteAllLines(c, new[] { "0x630A;Mass Flow Filter;0.5" + rest });
             byte oldOptions = csfLicenseIn.license_options;
             try
             {
@@ -406,8 +424,7 @@ namespace VeldeTro.Tests
             finally
             {
                 csfLicenseIn.license_options = oldOptions;
-                File.Delete(a);
-                File.Delete(b);
+                foreach (string f in new[] { a, b, c }) File.Delete(f);
             }
         }
 
