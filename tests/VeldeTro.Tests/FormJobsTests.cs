@@ -9,8 +9,8 @@ using Xunit;
 namespace VeldeTro.Tests
 {
     /// <summary>
-    /// The configuration and maintenance forms, opened through MainWindow's activate_* methods (as the
-    /// menus call them) in the main window, connected over the network to the transmitter stand-in.
+    /// The configuration and maintenance forms, opened through their menu items (the activate_* functions
+    /// MainWindow gives them) in the main window, connected over the network to the transmitter stand-in.
     /// </summary>
     public class FormJobsTests
     {
@@ -65,13 +65,11 @@ namespace VeldeTro.Tests
             return value;
         }
 
-        /// <summary>Calls MainWindow's activate_name (as its menu item does).</summary>
-        static void Activate(string name, params object[] args)
+        /// <summary>Chooses a menu page's item: calls the function MainWindow gave it, with its menu path.</summary>
+        static void Menu(menu_config menu, int item)
         {
-            var method = typeof(MainWindow).GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static)
-                .First(m => m.Name == "activate_" + name && m.GetParameters().Length == args.Length);
-            try { method.Invoke(null, args); }
-            catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); }
+            Assert.False(menu.item_config[item].hide_flag);
+            menu.item_config[item].menu_item_selected(item, menu.menu_level_text + " - " + menu.item_config[item].button_text.Replace("\n", " "));
         }
 
         /// <summary>
@@ -184,7 +182,7 @@ namespace VeldeTro.Tests
         {
             WithMainWindow(2, 0, true, dev =>
             {
-                var texts = Drive<csfAnalogCfg>(() => Activate("Analog1Config", 1, "AO1"), form =>
+                var texts = Drive<csfAnalogCfg>(() => Menu(MainWindow.cfg_analog1_menu, 1), form =>
                 {
                     Assert.Equal("4-20mA Analog 1 Configuration: Mass Flow", form.Text);
                     Find<TextBox>(form, "tbMinVal").Text = "100";
@@ -204,7 +202,7 @@ namespace VeldeTro.Tests
                 Assert.Equal(0f, Float(0x6C12));
                 Assert.Equal(1u, UInt(0x6C28));
 
-                texts = Drive<csfAnalogCfg>(() => Activate("Analog2Config", 5, "AO2"), form =>
+                texts = Drive<csfAnalogCfg>(() => Menu(MainWindow.cfg_analog2_menu, 5), form =>
                 {
                     Find<TextBox>(form, "tbMinVal").Text = "0";
                     Find<TextBox>(form, "tbMaxVal").Text = "120";
@@ -229,7 +227,7 @@ namespace VeldeTro.Tests
         {
             WithMainWindow(2, 0, true, dev =>
             {
-                Assert.Empty(Drive<csfPulse>(() => Activate("DO1PulseConfig", 0, "DO1"), form =>
+                Assert.Empty(Drive<csfPulse>(() => Menu(MainWindow.cfg_DO1_pulse_menu, 0), form =>
                 {
                     Find<TextBox>(form, "tbBaseVal").Text = "10";
                     Find<TextBox>(form, "tbUnitVal").Text = "1000";
@@ -240,7 +238,7 @@ namespace VeldeTro.Tests
                 Assert.Equal(1u, UInt(0x6D06));
                 Assert.Equal(0.01f, Float(0x6D08));
 
-                var texts = Drive<csfPulse>(() => Activate("DO1FrequencyConfig", 0, "DO1"), form =>
+                var texts = Drive<csfPulse>(() => Menu(MainWindow.cfg_DO1_frequency_menu, 0), form =>
                 {
                     Find<TextBox>(form, "tbBaseVal").Text = "100";
                     Find<TextBox>(form, "tbUnitVal").Text = "20000";
@@ -250,7 +248,7 @@ namespace VeldeTro.Tests
                 Assert.Equal(new[] { "Frequency is limited to 10000 Hz!" }, texts);
                 Assert.Equal(1u, UInt(0x6D06));
 
-                texts = Drive<csfDigitalCfg>(() => Activate("DO3StatusConfig", 4, "DO3"), form =>
+                texts = Drive<csfDigitalCfg>(() => Menu(MainWindow.cfg_DO3_status_menu, 4), form =>
                 {
                     Find<TextBox>(form, "tbLowerValue").Text = "80";
                     Find<TextBox>(form, "tbUpperValue").Text = "10";
@@ -267,7 +265,7 @@ namespace VeldeTro.Tests
                 Assert.Equal(new[] { 4u, 1u }, new[] { UInt(0x6E1C), UInt(0x6E1E) });
                 Assert.Equal(new[] { 10f, 80f }, new[] { Float(0x6E20), Float(0x6E22) });
 
-                Assert.Empty(Drive<csfDigitalCfg>(() => Activate("DO1StatusConfig2", 4, "DO1"), form =>
+                Assert.Empty(Drive<csfDigitalCfg>(() => Menu(MainWindow.cfg_DO1_status_2_menu, 4), form =>
                 {
                     Find<TextBox>(form, "tbLowerValue").Text = "90";
                     Find<TextBox>(form, "tbUpperValue").Text = "100";
@@ -287,7 +285,7 @@ namespace VeldeTro.Tests
         {
             WithMainWindow(1, 0, true, dev =>
             {
-                Assert.Empty(Drive<csfDigIn>(() => Activate("DIConfiguration", 0, "DI1"), form =>
+                Assert.Empty(Drive<csfDigIn>(() => Menu(MainWindow.cfg_digin_menu, 0), form =>
                 {
                     var box = Find<ComboBox>(form, "cbxFuncSelector");
                     Assert.Equal(13, box.Items.Count);
@@ -297,7 +295,7 @@ namespace VeldeTro.Tests
                 }));
                 Assert.Equal(1u, UInt(0x6F0A));
 
-                var texts = Drive<csfAnaIn>(() => Activate("AIConfiguration", 0, "Analog Input"), form =>
+                var texts = Drive<csfAnaIn>(() => Menu(MainWindow.cfg_menu, 3), form =>
                 {
                     var box = Find<ComboBox>(form, "cbxFuncSelector");
                     box.SelectedIndex = 1;
@@ -316,7 +314,7 @@ namespace VeldeTro.Tests
                 Assert.Equal(new[] { 0f, 10f }, new[] { Float(0x6604), Float(0x6606) });
 
                 // External Temperature Sensor: written, and shown again when the form reopens
-                Assert.Empty(Drive<csfAnaIn>(() => Activate("AIConfiguration", 0, "Analog Input"), form =>
+                Assert.Empty(Drive<csfAnaIn>(() => Menu(MainWindow.cfg_menu, 3), form =>
                 {
                     Find<ComboBox>(form, "cbxFuncSelector").SelectedIndex = 4;
                     Find<TextBox>(form, "tbMinVal").Text = "-20";
@@ -324,7 +322,7 @@ namespace VeldeTro.Tests
                     Find<Button>(form, "cmdOK").PerformClick();
                 }));
                 Assert.Equal(new[] { -20f, 150f }, new[] { Float(0x6626), Float(0x6628) });
-                Assert.Empty(Drive<csfAnaIn>(() => Activate("AIConfiguration", 0, "Analog Input"), form =>
+                Assert.Empty(Drive<csfAnaIn>(() => Menu(MainWindow.cfg_menu, 3), form =>
                 {
                     Assert.Equal("External Temperature Sensor", Find<ComboBox>(form, "cbxFuncSelector").Text);
                     Assert.Equal(new[] { "-20", "150" }, new[] { Find<TextBox>(form, "tbMinVal").Text, Find<TextBox>(form, "tbMaxVal").Text });
@@ -345,7 +343,7 @@ namespace VeldeTro.Tests
                 Assert.NotNull(before);
                 try
                 {
-                    Assert.Empty(Drive<csfUnits>(() => Activate("UnitConfiguration", 1, "Mass"), form =>
+                    Assert.Empty(Drive<csfUnits>(() => Menu(MainWindow.cfg_unit_menu, 1), form =>
                     {
                         var box = Find<ComboBox>(form, "cbxUnitSelector");
                         Assert.Equal("kg", box.Text);
@@ -399,7 +397,7 @@ namespace VeldeTro.Tests
                     MainWindow.main_instance.MainAdaptToRole();
                     Assert.True(item.enabled_flag);
 
-                    item.menu_item_selected(1, "Comparison of Setup Files");
+                    Menu(MainWindow.cfg_sub_menu, 1);
                     var form = csfSetupCompare.Instance;
                     Assert.NotNull(form);
                     try
@@ -437,7 +435,7 @@ namespace VeldeTro.Tests
         {
             WithMainWindow(2, 0, true, dev =>
             {
-                var texts = Drive<frmFastTest>(() => MainWindow.maint_std_menu.item_config[0].menu_item_selected(0, "Fast Tests"), form =>
+                var texts = Drive<frmFastTest>(() => Menu(MainWindow.maint_std_menu, 0), form =>
                 {
                     Find<Button>(form, "btnCurrent1_4mA").PerformClick();
                     Assert.Equal(2u, UInt(0x6C02));
@@ -466,18 +464,18 @@ namespace VeldeTro.Tests
                 WithMainWindow(2, 0, true, dev =>
                 {
                     var menu = MainWindow.maint_std_menu;
-                    Assert.Empty(Answer(() => menu.item_config[3].menu_item_selected(3, "Read"), new Queue<string>(new[] { file })));
+                    Assert.Empty(Answer(() => Menu(menu, 3), new Queue<string>(new[] { file })));
                     var lines = File.ReadAllLines(file, System.Text.Encoding.GetEncoding(1252));
                     Assert.Equal(new[] { "RHE Transmitter Fatal Error Counters", "Number;Count;Cause" }, lines.Take(2));
                     Assert.Equal(130, lines.Length);
                     Assert.Equal("3;2;" + Constants.FAMErrorCause[3], lines[5]);
                     Assert.Equal("17;1;" + Constants.FAMErrorCause[17], lines[19]);
 
-                    Assert.Single(Answer(() => menu.item_config[4].menu_item_selected(4, "Clear"), null, DialogResult.No));
+                    Assert.Single(Answer(() => Menu(menu, 4), null, DialogResult.No));
                     Assert.Equal(0u, UInt(0x600A));
-                    var texts = Answer(() => menu.item_config[4].menu_item_selected(4, "Clear"), null, DialogResult.Yes);
+                    var texts = Answer(() => Menu(menu, 4), null, DialogResult.Yes);
                     Assert.Equal("Fatal Error Counters cleared.", texts[1]);
-                    Answer(() => menu.item_config[3].menu_item_selected(3, "Read"), new Queue<string>(new[] { after }));
+                    Answer(() => Menu(menu, 3), new Queue<string>(new[] { after }));
                     Assert.All(File.ReadAllLines(after, System.Text.Encoding.GetEncoding(1252)).Skip(2), l => Assert.Equal("0", l.Split(';')[1]));
                 });
             }
@@ -494,8 +492,7 @@ namespace VeldeTro.Tests
         {
             WithMainWindow(2, 0, true, dev =>
             {
-                Assert.False(MainWindow.maint_std_menu.item_config[6].hide_flag);
-                Assert.Empty(Drive<csfTempOff>(() => MainWindow.maint_std_menu.item_config[6].menu_item_selected(6, "Temperature Offset"), form =>
+                Assert.Empty(Drive<csfTempOff>(() => Menu(MainWindow.maint_std_menu, 6), form =>
                 {
                     Find<TextBox>(form, "tbCableLength").Text = "100";
                     Find<Button>(form, "cmdRecalc").PerformClick();
@@ -529,7 +526,7 @@ namespace VeldeTro.Tests
                     Assert.True(MainWindow.maint_menu.item_config[1].enabled_flag);
                     var advanced = MainWindow.maint_menu.item_config[1].sub_menu;
 
-                    var texts = Drive<frmCalibrationAid>(() => advanced.item_config[0].menu_item_selected(0, "Mass Flow Calibration"), form =>
+                    var texts = Drive<frmCalibrationAid>(() => Menu(advanced, 0), form =>
                     {
                         Assert.Equal(1.0, Utils.ConvertToDouble(Find<TextBox>(form, "tbKFactor").Text));
                         Find<TextBox>(form, "tbMeasuredResult").Text = "98.5";
@@ -543,7 +540,7 @@ namespace VeldeTro.Tests
                     Assert.Equal(new[] { "K-Factor set successfully!" }, texts);
                     Assert.Equal(0.985f, Float(0x6922));
 
-                    texts = Drive<csfDensCalAid>(() => advanced.item_config[1].menu_item_selected(1, "Two-Point Density Calibration"), form =>
+                    texts = Drive<csfDensCalAid>(() => Menu(advanced, 1), form =>
                     {
                         float water = Float(0x4206);
                         Assert.Equal(water, (float)Utils.ConvertToDouble(Find<TextBox>(form, "tbLowFrequency").Text), 2);
@@ -585,7 +582,7 @@ namespace VeldeTro.Tests
                     var info = MainWindow.info_menu;
                     Func<string> about = () =>
                     {
-                        info.item_config[0].menu_item_selected(0, "About");
+                        Menu(info, 0);
                         var form = frmAbout.Instance;
                         Assert.NotNull(form);
                         string text = Find<TextBox>(form, "lblVersion").Text;
@@ -607,7 +604,7 @@ namespace VeldeTro.Tests
                     Assert.Contains("Digital Inputs: channels 1+2 available", online);
 
                     Constants.FILE_VELDETRO_HELP_PDF = Path.Combine(Path.GetTempPath(), "no-such-dir", "VeldeTro.PDF");
-                    var texts = Answer(() => info.item_config[1].menu_item_selected(1, "Help"));
+                    var texts = Answer(() => Menu(info, 1));
                     Assert.Equal(new[] { string.Format(Language.errTextFileOpen, Constants.FILE_VELDETRO_HELP_PDF) }, texts);
                 }, AllIO);
             }
