@@ -219,7 +219,7 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// Digital Output 1 › Pulse › Mass: 10 kg = 1000 pulses writes 0.01 kg a pulse; a frequency
-        /// over 10000 Hz is refused; DO3 › Temperature Alarm writes its limits, upper ≤ lower refused;
+        /// over 10000 Hz is refused; DO2 is refused while DO1+DO2 run a 90° mode; DO3 › Temperature Alarm writes its limits, upper ≤ lower refused;
         /// DO1 › Status A › Assurance Factor writes its limits too.
         /// </summary>
         [Fact]
@@ -247,6 +247,11 @@ namespace VeldeTro.Tests
                 });
                 Assert.Equal(new[] { "Frequency is limited to 10000 Hz!" }, texts);
                 Assert.Equal(1u, UInt(0x6D06));
+
+                // DO1+DO2 › Mass 90° takes both channels: DO2 is then refused
+                Assert.Empty(Drive<csfPulse>(() => Menu(MainWindow.cfg_DO1_2_menu, 0), form => Find<Button>(form, "cmdOK").PerformClick()));
+                Assert.Equal(3u, UInt(0x6D06));
+                Assert.Equal(new[] { Language.errTextPulse1_2 }, Answer(() => Menu(MainWindow.cfg_DO2_pulse_menu, 0)));
 
                 texts = Drive<csfDigitalCfg>(() => Menu(MainWindow.cfg_DO3_status_menu, 4), form =>
                 {
