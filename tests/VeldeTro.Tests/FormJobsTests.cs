@@ -511,7 +511,8 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// Maintenance › Advanced (licence option 0x01 enables it) › Mass Flow Calibration: K 1.0,
-        /// reference 98.5 and totalizer 100 give 0.985, which Set K-Factor writes to 0x6922.
+        /// reference 98.5 and totalizer 100 give 0.985, which Set K-Factor writes to 0x6922 (and with
+        /// the reference temperatures, the current tube and torsion temperatures to 0x690A/0x690C).
         /// Two-Point Density Calibration: frequencies more than 25 Hz apart are refused; 195 Hz
         /// (air) and the live water frequency are written with the densities.
         /// </summary>
@@ -541,9 +542,15 @@ namespace VeldeTro.Tests
                         Shot("mass-flow-calibration");
                         Find<Button>(form, "buttonSetKFactorOnly").PerformClick();
                         Assert.Equal(0.985, Utils.ConvertToDouble(Find<TextBox>(form, "tbKFactor").Text), 6);
+                        Assert.Equal(0f, Float(0x690A));
+                        Find<TextBox>(form, "tbKFactorNew").Text = "0.99";
+                        Find<Button>(form, "buttonSetKFactor").PerformClick();
                     });
-                    Assert.Equal(new[] { "K-Factor set successfully!" }, texts);
-                    Assert.Equal(0.985f, Float(0x6922));
+                    Assert.Equal(new[] { "K-Factor set successfully!", "K-Factor set successfully!" }, texts);
+                    Assert.Equal(0.99f, Float(0x6922));
+                    // with the reference temperatures: the tube and torsion temperatures of that moment
+                    Assert.InRange(Float(0x690A), 20.9f, 21.7f);
+                    Assert.InRange(Float(0x690C), 20.7f, 21.5f);
 
                     texts = Drive<csfDensCalAid>(() => Menu(advanced, 1), form =>
                     {
