@@ -175,13 +175,14 @@ namespace VeldeTro
                     return;
                 csfDigitalCfg.digital_channel = channels[i];
                 csfDigitalCfg.digital_mode = cbxQuantity.SelectedIndex == 1 ? BatchModeVolume : BatchModeMass;
-                csfDigitalCfg form = new csfDigitalCfg();
-                form.StartPosition = FormStartPosition.CenterParent;
-                if (form.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                using (csfDigitalCfg form = new csfDigitalCfg())
                 {
-                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
-                    Close();
+                    form.StartPosition = FormStartPosition.CenterParent;
+                    if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
+                        return;
                 }
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                Close();
             }
             catch (Exception ex)
             {
