@@ -172,8 +172,10 @@ public class Gauge : Control, ISupportInitialize
             PointF side1 = OnCircle(centre, half, angle + 90f);
             PointF side2 = OnCircle(centre, half, angle - 90f);
             PointF[] needle = { tip, side1, tail, side2 };
-            using (SolidBrush brush = new SolidBrush(pointerColor))
-            using (Pen edge = new Pen(ControlPaint.Dark(pointerColor)))
+            // A disabled gauge shows its needle greyed.
+            Color needleColor = Enabled ? pointerColor : SystemColors.ControlDark;
+            using (SolidBrush brush = new SolidBrush(needleColor))
+            using (Pen edge = new Pen(ControlPaint.Dark(needleColor)))
             {
                 g.FillPolygon(brush, needle);
                 g.DrawPolygon(edge, needle);

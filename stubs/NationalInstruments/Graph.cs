@@ -251,7 +251,7 @@ public class XYCursor : Component, ISupportInitialize
     }
 
     /// <summary>
-    /// ToPlot keeps x and reads y on the trace; NearestPoint moves to the nearest data point.
+    /// ToPlot keeps x (held within the trace) and reads y on it; NearestPoint moves to the nearest data point.
     /// Without a snappable plot with data, x is kept and the cursor is on no point.
     /// </summary>
     internal void SetX(double x)
@@ -271,7 +271,9 @@ public class XYCursor : Component, ISupportInitialize
             }
             else
             {
-                yPosition = plot.YAt(x);
+                // on the line: held between its first and last point
+                xPosition = Math.Max(plot.X[0], Math.Min(plot.X[plot.X.Count - 1], x));
+                yPosition = plot.YAt(xPosition);
             }
         }
         Graph?.Invalidate();

@@ -174,7 +174,8 @@ public class Slide : Control, ISupportInitialize
                 new PointF(x, track.Bottom + 7f), new PointF(x - 6f, track.Bottom + 1f)
             };
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            using (SolidBrush brush = new SolidBrush(pointerColor))
+            // A disabled slide shows its pointer greyed.
+            using (SolidBrush brush = new SolidBrush(Enabled ? pointerColor : SystemColors.ControlDark))
             {
                 g.FillPolygon(brush, shape);
                 g.DrawPolygon(Pens.DimGray, shape);
