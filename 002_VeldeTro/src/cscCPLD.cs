@@ -43,8 +43,9 @@ namespace VeldeTro
             {
                 if (csfProgressAnimation.cancelButtonClicked)
                     return 0;
-                csfProgressAnimation.progressIncrement((int)((long)pos * 120000 / Math.Max(file.Length, 1)) - done);
-                done = (int)((long)pos * 120000 / Math.Max(file.Length, 1));
+                int progress = (int)((long)pos * 120000 / Math.Max(file.Length, 1));
+                csfProgressAnimation.progressIncrement(progress - done);
+                done = progress;
                 if (pos >= file.Length)
                     return -2;
 
