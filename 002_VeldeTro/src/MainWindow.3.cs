@@ -469,6 +469,7 @@ namespace VeldeTro {
                 frmConfigureData form = new frmConfigureData(level);
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ShowDialog();
+                form.Dispose();
 
                 MainWindow.main_instance.RestartMeasurement();
                 MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -519,6 +520,7 @@ namespace VeldeTro {
                 csfUnits form = new csfUnits();
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ShowDialog();
+                form.Dispose();
 
                 MainWindow.main_instance.RestartMeasurement();
                 MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -555,6 +557,7 @@ namespace VeldeTro {
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.tbTitle.Text = menu_tree;
                 form.ShowDialog();
+                form.Dispose();
 
                 MainWindow.main_instance.RestartMeasurement();
                 MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -590,6 +593,7 @@ namespace VeldeTro {
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.tbTitle.Text = menu_tree;
                 form.ShowDialog();
+                form.Dispose();
 
                 MainWindow.main_instance.RestartMeasurement();
                 MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -627,6 +631,7 @@ namespace VeldeTro {
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.tbTitle.Text = menu_tree;
                 form.ShowDialog();
+                form.Dispose();
 
                 MainWindow.main_instance.RestartMeasurement();
                 MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -655,6 +660,7 @@ namespace VeldeTro {
             Form form = new csfRecording();
             form.StartPosition = FormStartPosition.CenterScreen;
             form.ShowDialog();
+            form.Dispose();
 
             MainWindow.main_instance.RestartMeasurement();
             MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -676,6 +682,7 @@ namespace VeldeTro {
             csfPrecision form = new csfPrecision();
             form.StartPosition = FormStartPosition.CenterParent;
             form.ShowDialog();
+            form.Dispose();
 
             MainWindow.main_instance.RestartMeasurement();
             MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -697,6 +704,7 @@ namespace VeldeTro {
 
             Form form = new csfDate();
             form.ShowDialog();
+            form.Dispose();
 
             MainWindow.main_instance.RestartMeasurement();
             MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -723,6 +731,7 @@ namespace VeldeTro {
 
             Form form = new csfZeroPointHistory();
             form.ShowDialog();
+            form.Dispose();
 
             MainWindow.main_instance.RestartMeasurement();
             MainWindow.main_instance.MainWindow_ClearButtons(true);
@@ -738,6 +747,7 @@ namespace VeldeTro {
 
             Form form = new frmConfigureLogging();
             form.ShowDialog();
+            form.Dispose();
 
             MainWindow.main_instance.MainWindow_ClearButtons(true);
         }
@@ -1000,6 +1010,7 @@ namespace VeldeTro {
                 Form form = new frmDataSelection();
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ShowDialog();
+                form.Dispose();
 
                 MainWindow.main_instance.RestartMeasurement();
                 MainWindow.main_instance.MainWindow_ClearButtons(true);

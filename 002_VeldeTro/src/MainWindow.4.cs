@@ -42,6 +42,7 @@ namespace VeldeTro
 			csfAnalogCfg csfAnalogCfg = new csfAnalogCfg();
 			csfAnalogCfg.StartPosition = FormStartPosition.CenterParent;
 			csfAnalogCfg.ShowDialog();
+			csfAnalogCfg.Dispose();
 			main_instance.RestartMeasurement();
 			main_instance.MainWindow_ClearButtons(check_dashboard: true);
 		}
@@ -99,6 +100,7 @@ namespace VeldeTro
 			csfPulse.StartPosition = FormStartPosition.CenterParent;
 			csfPulse.Activate();
 			csfPulse.ShowDialog();
+			csfPulse.Dispose();
 			main_instance.RestartMeasurement();
 			main_instance.MainWindow_ClearButtons(check_dashboard: true);
 		}
@@ -181,6 +183,7 @@ namespace VeldeTro
 			csfDigitalCfg csfDigitalCfg = new csfDigitalCfg();
 			csfDigitalCfg.StartPosition = FormStartPosition.CenterParent;
 			csfDigitalCfg.ShowDialog();
+			csfDigitalCfg.Dispose();
 			main_instance.RestartMeasurement();
 			main_instance.MainWindow_ClearButtons(check_dashboard: true);
 		}
@@ -329,6 +332,7 @@ namespace VeldeTro
 				main_instance.StopMeasurement();
 				Form form = new csfDensCalAid();
 				form.ShowDialog();
+				form.Dispose();
 				main_instance.RestartMeasurement();
 				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
@@ -358,6 +362,7 @@ namespace VeldeTro
 				csfSimpleDensCal csfSimpleDensCal = new csfSimpleDensCal(factory: false, rhe_type_six: false);
 				csfSimpleDensCal.tbTitle.Text = MenuString;
 				csfSimpleDensCal.ShowDialog();
+				csfSimpleDensCal.Dispose();
 				main_instance.RestartMeasurement();
 				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
@@ -383,6 +388,7 @@ namespace VeldeTro
 				csfSimpleDensCal csfSimpleDensCal = new csfSimpleDensCal(factory: true, rhe_type_six: false);
 				csfSimpleDensCal.tbTitle.Text = MenuString;
 				csfSimpleDensCal.ShowDialog();
+				csfSimpleDensCal.Dispose();
 				main_instance.RestartMeasurement();
 				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
@@ -408,6 +414,7 @@ namespace VeldeTro
 				csfSimpleDensCal2 csfSimpleDensCal = new csfSimpleDensCal2();
 				csfSimpleDensCal.tbTitle.Text = MenuString;
 				csfSimpleDensCal.ShowDialog();
+				csfSimpleDensCal.Dispose();
 				main_instance.RestartMeasurement();
 				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}
@@ -433,6 +440,7 @@ namespace VeldeTro
 				Form form = new frmCalibrationAid();
 				form.StartPosition = FormStartPosition.CenterScreen;
 				form.ShowDialog();
+				form.Dispose();
 				main_instance.RestartMeasurement();
 				main_instance.MainWindow_ClearButtons(check_dashboard: true);
 			}

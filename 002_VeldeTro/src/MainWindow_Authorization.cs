@@ -320,6 +320,7 @@ namespace VeldeTro
                 csfIOCalibrate ioCalib = new csfIOCalibrate();
                 ioCalib.StartPosition = FormStartPosition.CenterParent;
                 ioCalib.ShowDialog();
+                ioCalib.Dispose();
                 main_instance.RestartMeasurement();
                 main_instance.MainWindow_ClearButtons(true);
             }
@@ -375,6 +376,7 @@ namespace VeldeTro
                 main_instance.StopMeasurement();
                 Form macAddr = new csfMACAddr();
                 macAddr.ShowDialog();
+                macAddr.Dispose();
                 main_instance.RestartMeasurement();
                 main_instance.MainWindow_ClearButtons(true);
             }
@@ -402,6 +404,7 @@ namespace VeldeTro
                 main_instance.StopMeasurement();
                 csfTempOff tOff = new csfTempOff();
                 tOff.ShowDialog();
+                tOff.Dispose();
                 main_instance.RestartMeasurement();
                 main_instance.MainWindow_ClearButtons(true);
             }
@@ -446,6 +449,7 @@ namespace VeldeTro
                 main_instance.StopMeasurement();
                 csfComStatistic comStat = new csfComStatistic();
                 comStat.ShowDialog();
+                comStat.Dispose();
                 main_instance.RestartMeasurement();
                 main_instance.MainWindow_ClearButtons(true);
             }
@@ -477,6 +481,7 @@ namespace VeldeTro
                 csfPcode.Text = MenuLevelText;
                 csfPcode.Activate();
                 csfPcode.ShowDialog();
+                csfPcode.Dispose();
                 main_instance.MainWindow_ClearButtons(true);
             }
             catch (Exception ex)
@@ -503,6 +508,7 @@ namespace VeldeTro
                 Form frmFastTest = new frmFastTest();
                 frmFastTest.StartPosition = FormStartPosition.CenterScreen;
                 frmFastTest.ShowDialog();
+                frmFastTest.Dispose();
                 main_instance.RestartMeasurement();
                 main_instance.MainWindow_ClearButtons(true);
             }
@@ -532,6 +538,7 @@ namespace VeldeTro
                 csfIOtest.StartPosition = FormStartPosition.CenterScreen;
                 csfIOtest.tbTitle.Text = MenuLevelText;
                 csfIOtest.ShowDialog();
+                csfIOtest.Dispose();
                 main_instance.RestartMeasurement();
                 main_instance.MainWindow_ClearButtons(true);
             }

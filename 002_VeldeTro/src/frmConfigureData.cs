@@ -697,9 +697,9 @@ namespace VeldeTro
 				return;
 			if (!quiet)
 			{
-				frmUpload confirm = new frmUpload();
-				if (confirm.ShowDialog(this) != DialogResult.OK)
-					return;
+				using (frmUpload confirm = new frmUpload())
+					if (confirm.ShowDialog(this) != DialogResult.OK)
+						return;
 			}
 
 			bool switch_state = false, show_switch_error = false, com_fail = false, sim_alarm_set = false;

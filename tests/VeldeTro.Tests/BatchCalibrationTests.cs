@@ -112,7 +112,6 @@ namespace VeldeTro.Tests
         {
             var pending = new Queue<(Type form, Action<Form> act)>(steps);
             Exception failure = null;
-            var shown = new List<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -130,7 +129,6 @@ namespace VeldeTro.Tests
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType() == step.form && f.Visible);
                 if (form == null) return;
                 pending.Dequeue();
-                shown.Add(form);
                 // later, so this tick returns before a click opens the next modal loop
                 form.BeginInvoke(new Action(() =>
                 {
@@ -144,9 +142,6 @@ namespace VeldeTro.Tests
             {
                 timer.Stop();
                 timer.Dispose();
-                // the callers leave their dialogs undisposed; disposed here, not by the finalizer
-                foreach (Form f in shown)
-                    f.Dispose();
             }
             if (failure != null)
                 throw new Exception("a step failed", failure);

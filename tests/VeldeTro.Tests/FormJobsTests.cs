@@ -116,8 +116,6 @@ namespace VeldeTro.Tests
                 open();
                 Pump(200);
             }
-            // the program leaves its closed dialogs to the finalizer, which under Mono fails once their owner is gone
-            shown?.Dispose();
             if (error != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             Assert.True(script == null || shown != null, typeof(T).Name + " was not shown; messages: " + string.Join(" | ", texts));

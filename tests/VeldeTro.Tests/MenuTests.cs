@@ -39,6 +39,10 @@ namespace VeldeTro.Tests
         static Dictionary<string, Button> Items(menu_config menu) =>
             menu.menu_form.Controls.OfType<Button>().Where(b => b.Name.StartsWith("btnMenuItem") && b.Visible).ToDictionary(b => b.Text);
 
+        /// <summary>Asserts the control lies whole in the main window's page area, where the user sees it without scrolling.</summary>
+        static void InView(Control c) =>
+            Assert.True(MainWindow.mdi_client.RectangleToScreen(MainWindow.mdi_client.ClientRectangle).Contains(c.RectangleToScreen(c.ClientRectangle)), c.Name + " lies out of view");
+
         /// <summary>
         /// Starts the main window as the program does, connects it to the device stand-in, sets the
         /// role and the licence options and closes the screen the program opened first.
@@ -80,7 +84,7 @@ namespace VeldeTro.Tests
         /// <summary>
         /// Role 1 without licence: Configuration › Unit Selection › Mass flow opens csfUnits for
         /// the mass flow group, Back returns to Configuration; Info › About opens frmAbout with the
-        /// menu path as its title; Info › Licence Generator is hidden and Data › Data Chart greyed.
+        /// menu path as its title, whole in view; Info › Licence Generator is hidden and Data › Data Chart greyed.
         /// </summary>
         [Fact]
         public void MainButtonsAndItemsOpenTheirPagesAndForms()
@@ -123,6 +127,7 @@ namespace VeldeTro.Tests
                     Assert.NotNull(frmAbout.Instance);
                     Assert.Same(frmAbout.Instance, cscDisplayControl.ConfigurationForm);
                     Assert.Equal("Info - About", frmAbout.Instance.lblMenuHierachy.Text);
+                    InView(FormJobsTests.Find<Button>(frmAbout.Instance, "okButton"));
                     Assert.False(MainWindow.info_menu.menu_form.Visible);
                     frmAbout.Instance.Close();
                     Pump(200);
@@ -142,7 +147,7 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// The pages already laid out follow a role change: with role 4 MainAdaptToRole shows the
-        /// Licence Generator on the open Info page and enables the Data Chart.
+        /// Licence Generator on the open Info page (it opens whole in view) and enables the Data Chart.
         /// </summary>
         [Fact]
         public void PagesFollowRoleAndLicenceChanges()
@@ -159,6 +164,12 @@ namespace VeldeTro.Tests
                     main.MainAdaptToRole();
                     Pump(200);
                     Assert.Contains("Licence\nGenerator", Items(MainWindow.info_menu).Keys);
+                    Items(MainWindow.info_menu)["Licence\nGenerator"].PerformClick();
+                    Pump(300);
+                    var generator = (csfLicenseOut)cscDisplayControl.ConfigurationForm;
+                    InView(generator.btnGenerate);
+                    generator.Close();
+                    Pump(200);
                     Click(main, "btMainMenuData");
                     Pump(200);
                     Assert.True(Items(MainWindow.data_menu)["Data Chart"].Enabled);
