@@ -185,6 +185,7 @@ namespace VeldeTro.Tests
             Set(0x6E1C, 8u);        // DO3: forward volume batch signal
             Set(0x6D1C, 0u);
             csfBatch batch = null;
+            System.Drawing.Rectangle limits = default;
             Run(() => Menu("btMainMenuConf", (MainWindow.cfg_menu, "Batching\nConfiguration")),
                 (typeof(csfBatch), f =>
                 {
@@ -200,11 +201,13 @@ namespace VeldeTro.Tests
                 }),
                 (typeof(csfDigitalCfg), f =>
                 {
+                    limits = f.Bounds;
                     Find<TextBox>(f, "tbLowerValue").Text = "0";
                     Find<TextBox>(f, "tbUpperValue").Text = "250";
                     ((csfDigitalCfg)f).cmdOK.PerformClick();
                 }));
             Assert.Equal(DialogResult.OK, batch.DialogResult);
+            Assert.True(Screen.PrimaryScreen.Bounds.Contains(limits), limits.ToString());   // the limits dialog whole on screen
             Assert.Equal(7u, U32(0x6D1C));
             Assert.Equal(250f, F32(0x6D22));
             Assert.Equal(0f, F32(0x6D20));
