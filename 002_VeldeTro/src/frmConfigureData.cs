@@ -313,8 +313,7 @@ namespace VeldeTro
 
 			Language.LanguageGetControlTexts(this);
 			string[] roles = Language.textRoleText.Split(';');
-			int role_index = (role_level >= 4) ? 3 : role_level;
-			tbTitle.Text = this.Text + ((role_index < roles.Length) ? " - " + roles[role_index] : "");
+			tbTitle.Text = this.Text + ((role_level < roles.Length) ? " - " + roles[role_level] : "");
 			if (read_only)
 			{
 				tbTitle.Text += " (" + Language.textReadOnly + ")";

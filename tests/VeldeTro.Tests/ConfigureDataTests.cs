@@ -151,6 +151,7 @@ namespace VeldeTro.Tests
                 using (var form = new frmConfigureData(4))
                 {
                     form.frmConfigureData_Load(null, null);
+                    Assert.Equal("Setup Parameters - FACTORY (Read Only)", form.tbTitle.Text);
                     Assert.NotNull(Row(form, "0x6910"));
                     Assert.True(form.grdConfig.Rows.Cast<DataGridViewRow>().All(r => r.Cells[Constants.GRID_COL_VALUE].ReadOnly));
                     Assert.False(form.cmdUpload.Enabled);
