@@ -56,7 +56,7 @@ namespace VeldeTro
 			column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
 			column.HeaderText = header;
 			column.Name = name;
-			column.ReadOnly = true;
+			column.ReadOnly = !name.Equals("txtValue");     // rows that may not be edited set their value cell read only
 			column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 			column.Visible = visible;
 			return column;

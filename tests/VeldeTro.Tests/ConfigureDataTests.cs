@@ -105,12 +105,17 @@ namespace VeldeTro.Tests
                                 int fw1, fw2, fw3, fw4;
                                 form.ConfigurationOpen(file, false, false, out fw1, out fw2, out fw3, out fw4);
                                 Assert.Equal(new[] { 0, 3, 6, 2 }, new[] { fw1, fw2, fw3, fw4 });
+                                form.grdConfig.CurrentCell = Row(form, "0x6366").Cells[Constants.GRID_COL_VALUE];
+                                Assert.True(form.grdConfig.BeginEdit(true));                // a value typed into the grid
+                                form.grdConfig.EditingControl.Text = "1.5";
 
                                 ok.Start();
                                 form.cmdUpload_Do(false);
-                                Assert.Single(confirmed);
-                                Assert.StartsWith("0x6C30;Current Output 1 Filter;1;1;2.5;", confirmed[0]);
+                                Assert.Equal(2, confirmed.Length);
+                                Assert.StartsWith("0x6366;Flow Filter Display;0;0;1.5;", confirmed[0]);
+                                Assert.StartsWith("0x6C30;Current Output 1 Filter;1;1;2.5;", confirmed[1]);
                                 Assert.Equal(2.5f, Register(0x6C30));
+                                Assert.Equal("1.5", Value(form, "0x6366"));
                                 Assert.Equal("2.5", Value(form, "0x6C30"));             // read again after commit and reset
                             }
                             catch (Exception ex) { error = ex; }
