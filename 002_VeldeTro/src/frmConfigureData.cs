@@ -56,7 +56,7 @@ namespace VeldeTro
 			column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
 			column.HeaderText = header;
 			column.Name = name;
-			column.ReadOnly = true;
+			column.ReadOnly = !name.Equals("txtValue");     // rows that may not be edited set their value cell read only
 			column.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 			column.Visible = visible;
 			return column;
@@ -313,8 +313,7 @@ namespace VeldeTro
 
 			Language.LanguageGetControlTexts(this);
 			string[] roles = Language.textRoleText.Split(';');
-			int role_index = (role_level >= 4) ? 3 : role_level;
-			tbTitle.Text = this.Text + ((role_index < roles.Length) ? " - " + roles[role_index] : "");
+			tbTitle.Text = this.Text + ((role_level < roles.Length) ? " - " + roles[role_level] : "");
 			if (read_only)
 			{
 				tbTitle.Text += " (" + Language.textReadOnly + ")";
