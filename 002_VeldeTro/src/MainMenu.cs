@@ -241,6 +241,7 @@ namespace VeldeTro
             form.btnBack.Visible = form.menu_level > 0;
             form.MdiParent = MainWindow.main_instance;
             form.Show();
+            form.SendToBack();
             form.BringToFront();
             MainWindow.MainSizeAndDecorateSubWindow(form);
         }

@@ -80,7 +80,8 @@ namespace VeldeTro.Tests
         /// <summary>
         /// Role 1 without licence: Configuration › Unit Selection › Mass flow opens csfUnits for
         /// the mass flow group, Back returns to Configuration; Info › About opens frmAbout with the
-        /// menu path as its title; Info › Licence Generator is hidden and Data › Data Chart greyed.
+        /// menu path as its title; Info › Licence Generator is hidden and Data › Data Chart greyed;
+        /// after Home, Configuration comes in front of the dashboard again and takes a click.
         /// </summary>
         [Fact]
         public void MainButtonsAndItemsOpenTheirPagesAndForms()
@@ -132,6 +133,18 @@ namespace VeldeTro.Tests
                     var data = Items(MainWindow.data_menu);
                     Assert.False(data["Data Chart"].Enabled);
                     Assert.True(data["Data View"].Enabled);
+
+                    // a page shown again after Home comes in front of the dashboard: a real click reaches its item
+                    Click(main, "btMainMenuHome");
+                    Pump(300);
+                    Click(main, "btMainMenuConf");
+                    Pump(300);
+                    var item = Items(MainWindow.cfg_menu)["Connection\nto an RHE Transmitter"];
+                    var at = item.PointToScreen(new System.Drawing.Point(item.Width / 2, item.Height / 2));
+                    Harness.Xdotool("mousemove " + at.X + " " + at.Y + " click 1");
+                    Pump(500);
+                    Assert.IsType<frmConnection>(cscDisplayControl.ConfigurationForm);
+                    cscDisplayControl.ConfigurationForm.Close();
                 }
                 finally
                 {
