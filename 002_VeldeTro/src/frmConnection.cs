@@ -327,11 +327,13 @@ namespace VeldeTro
                     }
                     if (result != (int)ModbusDriver.ModbusError.OK)
                     {
+                        stopSimulation();
                         showError(String.Format(Language.errTextEthernetConnection, target));
                         return ResultCode.rcFail;
                     }
                     network_connection = true;
-                    ModbusController.Address = Byte.Parse(Settings.networkModbusAddress);
+                    // the simulation's stand-in answers at unit 1 (startSimulation gives it no other)
+                    ModbusController.Address = useNetwork == 2 ? (byte)1 : Byte.Parse(Settings.networkModbusAddress);
                 }
 
                 enComState comState = ModbusController.LookupOne(ModbusController.Address, null, out bootloader);
@@ -339,6 +341,7 @@ namespace VeldeTro
                 {
                     ModbusDriver.Close(null);
                     network_connection = false;
+                    stopSimulation();
                     if (bootloader)
                         showError(Language.textMessageBootloader);
                     else if (useNetwork != 0)
@@ -366,6 +369,7 @@ namespace VeldeTro
                 ModbusDriver.Close(null);
                 network_connection = false;
                 Settings.Connected = false;
+                stopSimulation();
                 showError(String.Format(Language.textConnectionFailed, target));
                 return ResultCode.rcFail;
             }

@@ -203,7 +203,10 @@ namespace VeldeTro.Tests
             }
         }
 
-        /// <summary>Simulation: the form starts the stand-in itself (Constants.FILE_SIM_EXE) and connects to it on 127.0.0.1.</summary>
+        /// <summary>
+        /// Simulation: the form starts the stand-in itself (Constants.FILE_SIM_EXE) and connects to it on 127.0.0.1
+        /// at its unit 1, whatever the network address; a failed connect stops it.
+        /// </summary>
         [Fact]
         public void SimulationStartsTheStandInAndConnects()
         {
@@ -217,6 +220,14 @@ namespace VeldeTro.Tests
                     Pump(200);
                     var form = frmConnection.Instance;
                     Find<RadioButton>(form, "rbSimulation").Checked = true;
+                    // a timeout no reply can meet: the connect fails and takes its stand-in down
+                    Settings.commTimo = "-1";
+                    Assert.Single(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
+                    using (var c = new System.Net.Sockets.TcpClient())
+                        Assert.ThrowsAny<System.Net.Sockets.SocketException>(() => c.Connect("127.0.0.1", frmConnection.simulationPort));
+                    // after a network try at another address
+                    Settings.commTimo = "1000";
+                    Settings.networkModbusAddress = "5";
                     Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
                     Assert.True(Settings.Connected);
                     Assert.Equal(2, frmConnection.useNetwork);
