@@ -216,6 +216,9 @@ namespace VeldeTro
                     }
                     if (sw.ElapsedMilliseconds > timeout)
                         break;
+                    // as cscBootloader.sleep: a shown progress window is drawn and its Cancel taken
+                    if (Thread.CurrentThread == MainWindow.mainThread && csfProgressAnimation.Instance != null && csfProgressAnimation.Instance.Visible)
+                        Application.DoEvents();
                     Thread.Sleep(1);
                 }
 

@@ -324,7 +324,7 @@ namespace VeldeTro.Tests
         }
 
         /// <summary>
-        /// Serial from the form: Scan finds the transmitter's address on a pty and Connect reads
+        /// Serial from the form: Scan finds the transmitter's address on a pty (Cancel stops it) and Connect reads
         /// its identity. Mono's SerialPort needs the pty shim preloaded, so the test runs itself
         /// again in a runner of its own with LD_PRELOAD set (and the pty named in VELDETRO_PTY).
         /// </summary>
@@ -358,7 +358,21 @@ namespace VeldeTro.Tests
                 Find<RadioButton>(form, "rbSerial").Checked = true;
                 Find<ComboBox>(form, "cboComPort").Text = pty;
                 Find<ComboBox>(form, "cboBaudRate").SelectedItem = "57600";
-                Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnScan").PerformClick()));
+                // Cancel once the scan is past address 50: it stops at the next address
+                int cancelledAt = 0;
+                Func<int> address = () => int.TryParse(csfProgressAnimation.Instance.actionDescription.Text.Split(' ').Last(), out int a) ? a : 0;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        if (cancelledAt > 0 || csfProgressAnimation.Instance?.Visible != true || address() < 50) return;
+                        cancelledAt = address();
+                        Find<Button>(csfProgressAnimation.Instance, "cancelButton").PerformClick();
+                    };
+                    timer.Start();
+                    Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnScan").PerformClick()));
+                }
+                Assert.Equal(cancelledAt + 1, address());
                 Assert.Equal(new object[] { "1" }, form.cboAddress.Items.Cast<object>().ToArray());
                 Assert.Equal("1", Settings.ModbusAddresses);
                 Assert.Empty(AnswerMessageBoxes(() => Find<Button>(form, "btnConnect").PerformClick()));
