@@ -385,6 +385,7 @@ namespace VeldeTro
             this.gridRecordings.Name = "gridRecordings";
             this.gridRecordings.ReadOnly = true;
             this.gridRecordings.RowHeadersVisible = false;
+            this.gridRecordings.RowTemplate.Height = 24;
             this.gridRecordings.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.gridRecordings.Size = new System.Drawing.Size(843, 265);
             this.gridRecordings.TabIndex = 15;

@@ -616,6 +616,7 @@ namespace VeldeTro
          this.gridHistory.Name = "gridHistory";
          this.gridHistory.ReadOnly = true;
          this.gridHistory.RowHeadersVisible = false;
+         this.gridHistory.RowTemplate.Height = 24;
          this.gridHistory.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
          this.gridHistory.Size = new System.Drawing.Size(935, 407);
          this.gridHistory.TabIndex = 15;

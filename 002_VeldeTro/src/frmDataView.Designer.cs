@@ -63,7 +63,7 @@ namespace VeldeTro
 			this.grdDataView.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.AutoSizeToDisplayedHeaders;
 			dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.Blue;
 			this.grdDataView.RowsDefaultCellStyle = dataGridViewCellStyle2;
-			this.grdDataView.RowTemplate.Height = 18;
+			this.grdDataView.RowTemplate.Height = 24;
 			this.grdDataView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
 			this.grdDataView.Size = new System.Drawing.Size(460, 308);
 			this.grdDataView.TabIndex = 3;
