@@ -33,9 +33,8 @@ namespace VeldeTro.Tests
                 Settings.SelectedChartItems.Add(Settings.ModbusMap["0x4900"]);
                 Settings.SelectedChartItems.Add(Settings.ModbusMap["0x4806"]);
                 chart.Show();
-                Application.DoEvents();
-                // the activation the chart sets its graphs up on (no window manager under Xvfb)
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { EventArgs.Empty });
+                // the window manager activates the shown chart, which sets its graphs up on that
+                for (int i = 0; i < 25; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 for (int k = 1; k <= 10; k++)
                 {
                     ModbusController.Time = 100 * k;

@@ -282,9 +282,6 @@ namespace VeldeTro.Tests
                 Data("Data Chart");
                 var chart = frmDataChart.getInstance;
                 Assert.NotNull(chart);
-                // Show activates the window on Windows; Xvfb has no window manager to do it, so the
-                // activation the chart sets its graphs up on is raised here.
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { EventArgs.Empty });
                 Pump(300);
                 s.Main.StartMeasurement();
                 Pump(2000);
