@@ -263,6 +263,8 @@ namespace VeldeTro
 				if (iRow < grdDataView.Rows.Count)
 				{
 					grdDataView.Rows[iRow].Cells[VALUE_COL].Value = strValue;
+					// Mono sizes the column to its cells only as rows are added, when the values are empty.
+					grdDataView.AutoResizeColumn(VALUE_COL, DataGridViewAutoSizeColumnMode.DisplayedCells);
 				}
 			}
 			catch (Exception exc)
