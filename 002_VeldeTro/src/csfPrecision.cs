@@ -802,7 +802,7 @@ namespace VeldeTro
                 // Each position in this list is the data-source number sent to the device, so
                 // translations must keep the same order and ';' separators. Entries can only be
                 // cut from the end or masked with "---".
-                String def = "Mass Increments;Phasedifferences;Left Pickup Unfiltered;Right Pickup Unfiltered;Left Pickup Filtered;Right Pickup Filtered;DFT Left Pickup;DFT Right Pickup;DFT Mean Pickup;Vibration Data;Filtered Vibration Data;Test23 Right;Test23 Left;Test23 Scan;Test24 Scan;Left&Right Pickup 12kHz";
+                String def = "Mass Increments;Phasedifferences;Left Pickup Unfiltered;Right Pickup Unfiltered;Left Pickup Filtered;Right Pickup Filtered;Mass Increments with Filtered Pickups;DFT Left Pickup;DFT Right Pickup;DFT Mean Pickup;Vibration Data;Filtered Vibration Data;Test23 Right;Test23 Left;Test23 Scan;Test24 Scan;Left&Right Pickup 12kHz";
                 Language.LanguageGetText("cbxDataSelector_text", ref def);
                 var split_text = def.Split(';');
 

@@ -474,6 +474,34 @@ namespace VeldeTro.Tests
             }
         }
 
+        /// <summary>Each entry records the source it names: the last one a service user sees (6) the mass increments with the filtered pickups.</summary>
+        [Fact]
+        public void EntryRecordsTheSourceItNames()
+        {
+            using (var app = new MainApp(connect: true))
+            {
+                string oldLog = Settings.LogFile;
+                Settings.LogFile = Path.Combine(app.Home, "pfa.csv");
+                try
+                {
+                    string name = null;
+                    MainApp.Modal<csfPrecision>(() => MainWindow.activate_Histogram(1, "Data - RHE4X - Precision Flow Analysis"), form =>
+                    {
+                        var sources = (ComboBox)MainApp.Find(form, "cbxDataSelector");
+                        sources.SelectedIndex = sources.Items.Count - 1;
+                        name = sources.Text;
+                        form.btnStartStop.PerformClick();
+                        form.btnStartStop.PerformClick();
+                    });
+                    Assert.Equal("Mass Increments with Filtered Pickups", name);
+                    string d = Settings.csv_delimiter;
+                    Assert.EndsWith("Massincrement [kg]" + d + "Filtered Left Pickup [mV]" + d + "Filtered Right Pickup [mV]",
+                        File.ReadAllLines(Assert.Single(Directory.GetFiles(app.Home, "pfa_P6_*.csv")))[1]);
+                }
+                finally { Settings.LogFile = oldLog; }
+            }
+        }
+
         /// <summary>A run the device reports as going on (0x4048) is taken up on opening, without a new start.</summary>
         [Fact]
         public void RunningAnalysisIsResumedOnOpening()
