@@ -353,6 +353,7 @@ namespace VeldeTro.Tests
                     Assert.False(d.factory);
                     Assert.EndsWith(" - Density", d.tbTitle.Text);
                     float indicated = float.Parse(Find<TextBox>(d, "tbRefRHE").Text);
+                    Assert.Equal(new[] { "Use K-Factor for correction", "Use offset for correction" }, d.cboDen2Usage.Items.Cast<string>());
                     Find<TextBox>(d, "tbRefMeasured").Text = "1050";
                     d.cboDen2Usage.SelectedIndex = 0;
                     d.btRecalc.PerformClick();

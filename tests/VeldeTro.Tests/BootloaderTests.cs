@@ -211,7 +211,7 @@ namespace VeldeTro.Tests
 
         /// <summary>
         /// EEPROM Download writes a 4X image (0..0x2000) into the EEPROM, EEPROM Upload writes it to
-        /// a file as S3 records, EEPROM Clear empties it (the program then talks to address 1).
+        /// a file as S3 records, EEPROM Clear asks, then empties it (the program then talks to address 1).
         /// </summary>
         [Fact]
         public void EepromDownloadUploadAndClear()
@@ -231,8 +231,11 @@ namespace VeldeTro.Tests
                     Assert.Equal(1, Job("Upload EEPROM/Setup from RHE", () => cscBootloader.control_eee_upload(up)));
                     Assert.Equal(image, ReadS3(up, 0, image.Length));
 
-                    Assert.True(Job("EEPROM Clear", () => cscBootloader.eraseEEPROM()));
-                    ModbusController.Address = 1;
+                    // EEPROM Clear as its menu item runs it: asked (Yes), erased, told
+                    var texts = ConnectionFormTests.AnswerMessageBoxes(() => typeof(MainWindow).GetMethod("activate_eraseEEPROM",
+                        BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 4, "EEPROM Clear" }), System.Windows.Forms.DialogResult.Yes);
+                    Assert.Equal(new[] { "Do you really want to erase the RHE transmitter EEPROM?" + Environment.NewLine + "All setup parameters are reset.",
+                        "EEPROM successfully erased." + Environment.NewLine + "Modbus address now reset to 1." }, texts);
                     Assert.Equal(1, Job("Upload EEPROM/Setup from RHE", () => cscBootloader.control_eee_upload(up)));
                     Assert.All(ReadS3(up, 0, image.Length), b => Assert.Equal(0xFF, b));
                 }

@@ -67,7 +67,7 @@ namespace VeldeTro.Tests
                 {
                     MainWindow main = null;
                     Exception error = null;
-                    string[] confirmed = null;
+                    string[] confirmed = null, columns = null;
                     var ok = new Timer { Interval = 100 };
                     var script = new Timer { Interval = 200 };
                     try
@@ -84,6 +84,7 @@ namespace VeldeTro.Tests
                             var upload = Application.OpenForms.OfType<frmUpload>().FirstOrDefault(f => f.Visible);
                             if (upload == null) return;
                             confirmed = Settings.SelectedUploadItems.ToArray();
+                            columns = upload.Controls.OfType<ListView>().Single().Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray();
                             upload.cmdOK.PerformClick();
                         };
                         script.Tick += (s, e) =>
@@ -110,6 +111,7 @@ namespace VeldeTro.Tests
                                 form.cmdUpload_Do(false);
                                 Assert.Single(confirmed);
                                 Assert.StartsWith("0x6C30;Current Output 1 Filter;1;1;2.5;", confirmed[0]);
+                                Assert.Equal(new[] { "Name", "Current Value", "Old Value", "New Value" }, columns);
                                 Assert.Equal(2.5f, Register(0x6C30));
                                 Assert.Equal("2.5", Value(form, "0x6C30"));             // read again after commit and reset
                             }

@@ -240,6 +240,8 @@ namespace VeldeTro.Tests
 
                 var texts = Drive<csfPulse>(() => Menu(MainWindow.cfg_DO1_frequency_menu, 0), form =>
                 {
+                    Assert.Equal("A mass flow of", Find<Label>(form, "lblBaseText").Text);
+                    Assert.Equal("Configured maximum frequency is 10000 Hz.", Find<Label>(form, "lblConfig").Text);
                     Find<TextBox>(form, "tbBaseVal").Text = "100";
                     Find<TextBox>(form, "tbUnitVal").Text = "20000";
                     Find<Button>(form, "cmdOK").PerformClick();
