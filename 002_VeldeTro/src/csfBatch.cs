@@ -178,7 +178,7 @@ namespace VeldeTro
                 using (csfDigitalCfg form = new csfDigitalCfg())
                 {
                     form.StartPosition = FormStartPosition.CenterParent;
-                    if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    if (form.ShowDialog(MainWindow.main_instance) != System.Windows.Forms.DialogResult.OK)
                         return;
                 }
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
