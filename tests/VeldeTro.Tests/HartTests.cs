@@ -408,7 +408,7 @@ namespace VeldeTro.Tests
                     Assert.Matches(@"^1[0-9]\.[0-9]{4}$", current.Text);
                     using (var stop = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(Harness.ExeDir, "DordeLin.exe") + "\" /stop /tcp " + dev.TcpPort) { UseShellExecute = false }))
                         Assert.True(stop.WaitForExit(20000));
-                    texts.AddRange(AnswerMessageBoxes(() => { for (int i = 0; i < 300 && current.Text != "????"; i++) Pump(100); }));
+                    texts.AddRange(AnswerMessageBoxes(() => { for (int i = 0; i < 300 && (current.Text != "????" || Settings.Connected); i++) Pump(100); }));
                     Shot("hart-silent");
                     Assert.Equal("????", current.Text);
                     // the bridge to the device went with it: the port fails and HART closes
