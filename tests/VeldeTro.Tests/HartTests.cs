@@ -282,7 +282,7 @@ namespace VeldeTro.Tests
                     Assert.InRange(Utils.ConvertToDouble(ModbusController.ValueDic["0x440E"]), 33, 37);
                     Assert.Equal("0x00000000", ModbusController.ValueDic["0x401A"]);
                     Shot("hart-measurement");
-                    Assert.DoesNotContain("-2A-00-", dev.Output);
+                    Assert.DoesNotMatch(Command42, dev.Output);
                 }
                 finally
                 {
@@ -290,11 +290,14 @@ namespace VeldeTro.Tests
                     Settings.ComPortHART = hartPort; Settings.network_usage = usage;
                 }
                 Assert.Equal(new[] { Language.textExitMessage }, texts);
-                Assert.Contains("-2A-00-", dev.Output);                                  // command 42, no data
+                Assert.Matches(Command42, dev.Output);
                 Assert.False(Settings.MonitoringStarted);
                 Assert.False(ModbusController.is_HART);
             }
         }
+
+        // a request (short or long frame) for command 42 with no data, not the same bytes in a reply's values
+        const string Command42 = "rx (FF-)*(02-[0-9A-F]{2}|82(-[0-9A-F]{2}){5})-2A-00-";
 
         /// <summary>Runs action and meanwhile gives every new form of type T to handle (e.g. to close a modal dialog).</summary>
         static void WhileOpen<T>(Action action, Action<T> handle) where T : Form
