@@ -429,6 +429,15 @@ namespace VeldeTro.Tests
         /// <summary>The precision CSV files written into the test's folder (Settings.LogFile there).</summary>
         static string[] Files(MainApp app) => Directory.GetFiles(app.Home, "pfa_P0_*.csv");
 
+        /// <summary>Opens Data › 4X › Precision Flow Analysis, writing its CSV files into the test's folder, and acts on it.</summary>
+        static void OpenPrecision(MainApp app, Action<csfPrecision> act)
+        {
+            string oldLog = Settings.LogFile;
+            Settings.LogFile = Path.Combine(app.Home, "pfa.csv");
+            try { MainApp.Modal<csfPrecision>(() => MainWindow.activate_Histogram(1, "Data - RHE4X - Precision Flow Analysis"), act); }
+            finally { Settings.LogFile = oldLog; }
+        }
+
         /// <summary>
         /// Data › 4X › Precision Flow Analysis: start, let the device collect, stop; the CSV holds the
         /// mass-flow samples with their times (days since 1899-12-30), one sample per 10 ms.
@@ -438,39 +447,33 @@ namespace VeldeTro.Tests
         {
             using (var app = new MainApp(connect: true))
             {
-                string oldLog = Settings.LogFile;
-                Settings.LogFile = Path.Combine(app.Home, "pfa.csv");
-                try
+                string running = null, done = null;
+                OpenPrecision(app, form =>
                 {
-                    string running = null, done = null;
-                    MainApp.Modal<csfPrecision>(() => MainWindow.activate_Histogram(1, "Data - RHE4X - Precision Flow Analysis"), form =>
-                    {
-                        form.btnStartStop.PerformClick();
-                        running = form.btnStartStop.Text;
-                        MainApp.Wait(1500);
-                        form.btnStartStop.PerformClick();
-                        for (int i = 0; i < 100 && form.precision_running; i++)
-                            MainApp.Wait(50);
-                        done = form.btnStartStop.Text;
-                    });
-                    Assert.Empty(app.Messages);
-                    Assert.Equal(StopText, running);
-                    Assert.Equal(StartText, done);
+                    form.btnStartStop.PerformClick();
+                    running = form.btnStartStop.Text;
+                    MainApp.Wait(1500);
+                    form.btnStartStop.PerformClick();
+                    for (int i = 0; i < 100 && form.precision_running; i++)
+                        MainApp.Wait(50);
+                    done = form.btnStartStop.Text;
+                });
+                Assert.Empty(app.Messages);
+                Assert.Equal(StopText, running);
+                Assert.Equal(StartText, done);
 
-                    string[] csv = File.ReadAllLines(Assert.Single(Files(app)), System.Text.Encoding.GetEncoding(1252));
-                    Assert.StartsWith("Date: ", csv[0]);
-                    Assert.Equal("date/time [d]" + Settings.csv_delimiter + "Unfiltered Massincrement [kg]", csv[1]);
-                    var rows = csv.Skip(2).Select(l => l.Split(new[] { Settings.csv_delimiter }, StringSplitOptions.None)
-                        .Select(v => double.Parse(v, Settings.csv_culture)).ToArray()).ToArray();
-                    // 100 samples a second for about 1.5 s
-                    Assert.InRange(rows.Length, 100, 250);
-                    Assert.InRange(rows[0][0], DateTime.Now.AddMinutes(-1).ToOADate(), DateTime.Now.ToOADate());
-                    // (written with 10 decimals, from 100 ns ticks held in a double)
-                    for (int i = 1; i < rows.Length; i++)
-                        Assert.InRange(rows[i][0] - rows[i - 1][0], 0.01 / 86400 - 5e-10, 0.01 / 86400 + 5e-10);
-                    Assert.All(rows, r => Assert.InRange(r[1], 11.6, 13.4));
-                }
-                finally { Settings.LogFile = oldLog; }
+                string[] csv = File.ReadAllLines(Assert.Single(Files(app)), System.Text.Encoding.GetEncoding(1252));
+                Assert.StartsWith("Date: ", csv[0]);
+                Assert.Equal("date/time [d]" + Settings.csv_delimiter + "Unfiltered Massincrement [kg]", csv[1]);
+                var rows = csv.Skip(2).Select(l => l.Split(new[] { Settings.csv_delimiter }, StringSplitOptions.None)
+                    .Select(v => double.Parse(v, Settings.csv_culture)).ToArray()).ToArray();
+                // 100 samples a second for about 1.5 s
+                Assert.InRange(rows.Length, 100, 250);
+                Assert.InRange(rows[0][0], DateTime.Now.AddMinutes(-1).ToOADate(), DateTime.Now.ToOADate());
+                // (written with 10 decimals, from 100 ns ticks held in a double)
+                for (int i = 1; i < rows.Length; i++)
+                    Assert.InRange(rows[i][0] - rows[i - 1][0], 0.01 / 86400 - 5e-10, 0.01 / 86400 + 5e-10);
+                Assert.All(rows, r => Assert.InRange(r[1], 11.6, 13.4));
             }
         }
 
@@ -480,25 +483,19 @@ namespace VeldeTro.Tests
         {
             using (var app = new MainApp(connect: true))
             {
-                string oldLog = Settings.LogFile;
-                Settings.LogFile = Path.Combine(app.Home, "pfa.csv");
-                try
+                string name = null;
+                OpenPrecision(app, form =>
                 {
-                    string name = null;
-                    MainApp.Modal<csfPrecision>(() => MainWindow.activate_Histogram(1, "Data - RHE4X - Precision Flow Analysis"), form =>
-                    {
-                        var sources = (ComboBox)MainApp.Find(form, "cbxDataSelector");
-                        sources.SelectedIndex = sources.Items.Count - 1;
-                        name = sources.Text;
-                        form.btnStartStop.PerformClick();
-                        form.btnStartStop.PerformClick();
-                    });
-                    Assert.Equal("Mass Increments with Filtered Pickups", name);
-                    string d = Settings.csv_delimiter;
-                    Assert.EndsWith("Massincrement [kg]" + d + "Filtered Left Pickup [mV]" + d + "Filtered Right Pickup [mV]",
-                        File.ReadAllLines(Assert.Single(Directory.GetFiles(app.Home, "pfa_P6_*.csv")))[1]);
-                }
-                finally { Settings.LogFile = oldLog; }
+                    var sources = (ComboBox)MainApp.Find(form, "cbxDataSelector");
+                    sources.SelectedIndex = sources.Items.Count - 1;
+                    name = sources.Text;
+                    form.btnStartStop.PerformClick();
+                    form.btnStartStop.PerformClick();
+                });
+                Assert.Equal("Mass Increments with Filtered Pickups", name);
+                string d = Settings.csv_delimiter;
+                Assert.EndsWith("Massincrement [kg]" + d + "Filtered Left Pickup [mV]" + d + "Filtered Right Pickup [mV]",
+                    File.ReadAllLines(Assert.Single(Directory.GetFiles(app.Home, "pfa_P6_*.csv")))[1]);
             }
         }
 
@@ -508,27 +505,21 @@ namespace VeldeTro.Tests
         {
             using (var app = new MainApp(connect: true))
             {
-                string oldLog = Settings.LogFile;
-                Settings.LogFile = Path.Combine(app.Home, "pfa.csv");
-                try
+                Assert.Equal(enComState.ComOK, csfPrecision.precision_send_start_func());
+                ulong started = csfPrecision.start_time;
+                string text = null;
+                OpenPrecision(app, form =>
                 {
-                    Assert.Equal(enComState.ComOK, csfPrecision.precision_send_start_func());
-                    ulong started = csfPrecision.start_time;
-                    string text = null;
-                    MainApp.Modal<csfPrecision>(() => MainWindow.activate_Histogram(1, "Data - RHE4X - Precision Flow Analysis"), form =>
-                    {
-                        text = form.btnStartStop.Text;
-                        MainApp.Wait(500);
-                    });
-                    Assert.Empty(app.Messages);
-                    Assert.Equal(StopText, text);
-                    Assert.Equal(started, csfPrecision.start_time);
-                    Assert.True(File.ReadAllLines(Assert.Single(Files(app))).Length > 2);
-                    // closing the form stopped the device's run
-                    ModbusController.SendGetValue(0x4048, out uint run);
-                    Assert.Equal(0u, run);
-                }
-                finally { Settings.LogFile = oldLog; }
+                    text = form.btnStartStop.Text;
+                    MainApp.Wait(500);
+                });
+                Assert.Empty(app.Messages);
+                Assert.Equal(StopText, text);
+                Assert.Equal(started, csfPrecision.start_time);
+                Assert.True(File.ReadAllLines(Assert.Single(Files(app))).Length > 2);
+                // closing the form stopped the device's run
+                ModbusController.SendGetValue(0x4048, out uint run);
+                Assert.Equal(0u, run);
             }
         }
     }
