@@ -40,26 +40,32 @@ namespace VeldeTro.Tests
 
         public Device(bool serial = false, string args = "", bool hart = false)
         {
-            TcpPort = FreePort();
-            RtuPort = FreePort();
-            HartPort = FreePort();
             dir = Path.Combine(Path.GetTempPath(), "veldetro-dev-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Harness.ExeDir, "DordeLin.exe") + "\" /tcp " + TcpPort + " /rtu " + RtuPort + " /hart " + HartPort + " " + args)
+            // a port found free can be taken by another connection before the stand-in listens on it: pick again
+            for (int attempt = 1; ; attempt++)
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                WorkingDirectory = Harness.ExeDir,
-            };
-            var listening = new ManualResetEvent(false);
-            dordeLin = Process.Start(psi);
-            dordeLin.OutputDataReceived += (s, e) => { if (e.Data == null) return; output.WriteLine(e.Data); if (e.Data.Contains("listening")) listening.Set(); };
-            dordeLin.ErrorDataReceived += (s, e) => { if (e.Data != null) output.WriteLine(e.Data); };
-            dordeLin.BeginOutputReadLine();
-            dordeLin.BeginErrorReadLine();
-            if (!listening.WaitOne(20000))
-            {
+                TcpPort = FreePort();
+                RtuPort = FreePort();
+                HartPort = FreePort();
+                var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Harness.ExeDir, "DordeLin.exe") + "\" /tcp " + TcpPort + " /rtu " + RtuPort + " /hart " + HartPort + " " + args)
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                    WorkingDirectory = Harness.ExeDir,
+                };
+                var listening = new ManualResetEvent(false);
+                bool refused = false;
+                dordeLin = Process.Start(psi);
+                dordeLin.OutputDataReceived += (s, e) => { if (e.Data == null) return; output.WriteLine(e.Data); if (e.Data.Contains("listening")) listening.Set(); };
+                dordeLin.ErrorDataReceived += (s, e) => { if (e.Data == null) return; output.WriteLine(e.Data); if (e.Data.Contains("cannot listen")) { refused = true; listening.Set(); } };
+                dordeLin.BeginOutputReadLine();
+                dordeLin.BeginErrorReadLine();
+                if (listening.WaitOne(20000) && !refused)
+                    break;
+                if (refused && attempt < 3 && dordeLin.WaitForExit(5000))
+                    continue;
                 Dispose();
                 throw new InvalidOperationException("DordeLin did not start: " + Output);
             }
