@@ -1999,7 +1999,7 @@ namespace VeldeTro
                 case HART.HART_LEVEL7_UNIT_CUBIC_FEET_PER_SECOND: modbus_unit = 1356; break;
                 case HART.HART_LEVEL7_UNIT_CUBIC_FEET_PER_DAY: modbus_unit = 1359; break;
                 case HART.HART_LEVEL7_UNIT_CUBIC_METER_PER_SECOND: modbus_unit = 1347; break;
-                case HART.HART_LEVEL7_UNIT_CUBIC_METER_PER_DAY: modbus_unit = 1354; break;
+                case HART.HART_LEVEL7_UNIT_CUBIC_METER_PER_DAY: modbus_unit = 1350; break;
                 case HART.HART_LEVEL7_UNIT_CUBIC_FEET_PER_HOUR: modbus_unit = 1358; break;
                 case HART.HART_LEVEL7_UNIT_STD_CUBIC_FEET_PER_MIN: modbus_unit = 1360; break;
                 case HART.HART_LEVEL7_UNIT_CUBIC_METER_PER_MIN: modbus_unit = 1348; break;
@@ -2313,7 +2313,7 @@ namespace VeldeTro
                 {
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4900", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4A00", s);
-                    frmDataDashboard_Main_HART.Instance.DisplayValue("0x4806", s);
+                    frmDataDashboard_Main_HART.Instance.DisplayValue("0x480A", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4500", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4B04", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4B00", s);
@@ -2323,7 +2323,7 @@ namespace VeldeTro
                 
                 VeldeTro.ModbusController.ValueDic.Add("0x4900", s);
                 VeldeTro.ModbusController.ValueDic.Add("0x4A00", s);
-                VeldeTro.ModbusController.ValueDic.Add("0x4806", s);
+                VeldeTro.ModbusController.ValueDic.Add("0x480A", s);
                 VeldeTro.ModbusController.ValueDic.Add("0x4500", s);
                 VeldeTro.ModbusController.ValueDic.Add("0x4B04", s);
                 VeldeTro.ModbusController.ValueDic.Add("0x4B00", s);
@@ -2451,16 +2451,18 @@ namespace VeldeTro
                 {
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4B02", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4B0A", s);
-                    frmDataDashboard_Main_HART.Instance.DisplayValue("0x4806", s);
+                    frmDataDashboard_Main_HART.Instance.DisplayValue("0x4502", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x4504", s);
                     frmDataDashboard_Main_HART.Instance.DisplayValue("0x440E", s);
+                    if (ModbusController.is_RHE_208) frmDataDashboard_Main_HART.Instance.DisplayValue("0x4026", s);
                 }
 
                 try { VeldeTro.ModbusController.ValueDic.Add("0x4B02", s); } catch { }
                 try { VeldeTro.ModbusController.ValueDic.Add("0x4B0A", s); } catch { }
-                try { VeldeTro.ModbusController.ValueDic.Add("0x4806", s); } catch { }
+                try { VeldeTro.ModbusController.ValueDic.Add("0x4502", s); } catch { }
                 try { VeldeTro.ModbusController.ValueDic.Add("0x4504", s); } catch { }
                 try { VeldeTro.ModbusController.ValueDic.Add("0x440E", s); } catch { }
+                if (ModbusController.is_RHE_208) try { VeldeTro.ModbusController.ValueDic.Add("0x4026", s); } catch { }
             }
 
             if (ModbusController.myStopImmediately)
