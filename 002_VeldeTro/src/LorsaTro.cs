@@ -39,9 +39,9 @@ namespace VeldeTro
       string _errorMessage = String.Format(Language.errTextExceptionParams, ex.Message, _callingFormName, _methodName, _methodFileName, _methodErrorLine.ToString());
 
       // Logging is activated - writes the error in the log file 
-      Logger.Write(_errorMessage);
+      Logger.Write(_errorMessage, frmCallingForm);
       // The logger is closed here, so later writes depend on its reopening behaviour.
-      Logger.Close();
+      Logger.Close(frmCallingForm);
 
       // This needs MainWindow.main_instance to be set already for its title.
       MessageBox.Show(_errorMessage, MainWindow.main_instance.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
