@@ -413,7 +413,7 @@ namespace VeldeTro
                 m.Msg == 0x0200l)        // WM_MOUSEMOVE + WM_NCHITTEST
             {
                 // Get the mouse position.
-                Point pos = new Point(m.LParam.ToInt32());
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = PointToClient(pos);
 
                 // Checks if the mouse at one of the corners.
