@@ -9,6 +9,7 @@ namespace VeldeTro
     {
         private static void activate_eraseEEPROM(int item, string menu_text)
         {
+            bool bootloader_started = false;
             try
             {
                 main_instance.MainWindow_ClearButtons(false);
@@ -52,6 +53,7 @@ namespace VeldeTro
                 // From here on the device is being taken into the bootloader. Every path after
                 // this point, success or failure, reaches restartAfterBootloader below.
                 disableAllActivities();
+                bootloader_started = true;
 
                 // The progress animation runs with a 5000 timeout value and a cancel button. Its
                 // cancelButtonClicked flag is read afterwards to tell a user cancel apart from a
@@ -114,8 +116,8 @@ namespace VeldeTro
             }
             catch (Exception ex)
             {
-                // The exception path only tears down the progress window and the cursor.
-                // restartAfterBootloader is skipped here.
+                // The exception path tears down the progress window and the cursor, and leaves
+                // bootloader mode if it was entered.
                 Cursor.Current = Cursors.Default;
                 if (csfProgressAnimation.Instance != null)
                 {
@@ -124,6 +126,10 @@ namespace VeldeTro
                 }
 
                 new LorsaTro(ex, main_instance);
+                if (bootloader_started)
+                {
+                    restartAfterBootloader();
+                }
             }
         }
         private static void activate_ReadFAM(int item, string menu_text)
@@ -237,6 +243,7 @@ namespace VeldeTro
         }
         private static void activate_ClearFAM(int item, string menu_text)
         {
+            bool activities_disabled = false;
             try
             {
                 main_instance.MainWindow_ClearButtons(false);
@@ -263,6 +270,7 @@ namespace VeldeTro
                 }
 
                 disableAllActivities();
+                activities_disabled = true;
 
                 // This initial value is always overwritten by the call on the next line.
                 enComState res_send = enComState.ComFail;
@@ -285,13 +293,18 @@ namespace VeldeTro
                         MessageBoxIcon.Warning);
                 }
                 // Activities are re-enabled on both the OK and the failure path. An exception
-                // skips this step and leaves them disabled.
+                // re-enables them in the catch block.
                 reenableAllActivities();
                 main_instance.MainWindow_ClearButtons(true);
             }
             catch (Exception ex)
             {
                 new LorsaTro(ex, main_instance);
+                if (activities_disabled)
+                {
+                    reenableAllActivities();
+                    main_instance.MainWindow_ClearButtons(true);
+                }
             }
         }
         /// <summary>
