@@ -817,8 +817,7 @@ namespace VeldeTro
 				{
 					byte[] rxBuf = ModbusDriver.com_rx_buf;
 					// Address, function and byte count must echo the request. A mismatch is
-					// counted as a CRC error and the bytes stay zero while ComOK is still
-					// returned.
+					// counted as a CRC error, the bytes stay zero and ComFail is returned.
 					if (ModbusDriver.com_crc_ok &&
 						rxBuf[0] == txBuf[0] &&
 						rxBuf[1] == txBuf[1] &&
@@ -831,6 +830,7 @@ namespace VeldeTro
 					{
 						ModbusDriver.Statistic_CRC++;
 						s = "CRC Error";
+						comState = enComState.ComFail;
 					}
 				}
 				else if (comState == enComState.ComFailError)
