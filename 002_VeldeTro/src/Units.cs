@@ -878,6 +878,7 @@ namespace VeldeTro
                         floatValue = floatValue * UNIT_CONV_CUBIC_FEET_HOUR;
                         break;
 
+                    case MODBUS_UNIT_CUBIC_FEET_PER_DAY_ID:
                     case MODBUS_UNIT_STANDARD_CUBIC_FEET_PER_DAY_ID:
                         standardUnitStr = "m3/min";
                         floatValue = floatValue * UNIT_CONV_CUBIC_FEET_DAY;
