@@ -1350,11 +1350,12 @@ namespace VeldeTro
                                         string new_file;
                                         include_level++;
                                         // More than 5 nested includes skip the include line with a
-                                        // message. The level is then not decremented, so the count
-                                        // stays raised for later includes.
+                                        // message. The level is then decremented again before the
+                                        // line is skipped.
                                         if ( include_level > 5 )
                                         {
                                             MessageBox.Show( "Include level exceeded during configuration merge!", "Merge of Configurations", MessageBoxButtons.OK, MessageBoxIcon.Information );
+                                            include_level--;
                                             continue;
                                         }
                                         // A path starting with '\' or with ':' as second character
@@ -1381,13 +1382,13 @@ namespace VeldeTro
                                         // not_forced cleared; a failed include stops this file as
                                         // well.
                                         enCom = LoadCSVDirectly( new_file, forced, out include_found, out include_missing );
+                                        include_level--;
                                         if ( enCom != enComState.ComOK )
                                         {
                                             break;
                                         }
                                         items_found += include_found;
                                         items_missing += include_missing;
-                                        include_level--;
                                     }
                                     continue;
                                 }
@@ -1496,7 +1497,7 @@ namespace VeldeTro
                                 {
                                     // don't upload IDNT-protected items 
                                     if ( map_values[16].Equals( "R/WF" ) )
-                                        break;
+                                        continue;
                                 }
 
                                 String type;
