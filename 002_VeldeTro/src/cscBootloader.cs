@@ -1276,11 +1276,11 @@ namespace VeldeTro
 					srecord_space_release();
 					return ret;
 				}
-				// The return value of the dump is ignored here, so a failed file write still
-				// returns 1.
+				// The return value of the dump is passed on, so a failed file write is
+				// reported.
 				ret = srecord_dump(filename, 1);
 				srecord_space_release();
-				return 1;
+				return ret;
 			}
 			catch
 			{
