@@ -943,7 +943,10 @@ namespace VeldeTro
 					}
 					// Water density in the standard unit from the tube temperature. At 20: 1000 −
 					// 0.007·16² = 998.208, plus (−0.004612 + 0.00212) gives ≈ 998.2055.
-					double density = 1000.0 - 0.007 * ((double)this.tube_mean_val - 4.0) * ((double)this.tube_mean_val - 4.0) + (-0.004612 + 0.000106 * (double)this.tube_mean_val);
+					double tubeTemp = (double)this.tube_mean_val;
+					string unit;
+					Units.unitConvertToStandard(tubeTemp, this.temp_unit, out tubeTemp, out unit);
+					double density = 1000.0 - 0.007 * (tubeTemp - 4.0) * (tubeTemp - 4.0) + (-0.004612 + 0.000106 * tubeTemp);
 					Units.unitConvertFromStandard(density, (ushort)this.density_unit, out density);
 					this.tbHighDensity.Text = density.ToString("G7");
 				}
