@@ -28,6 +28,10 @@ namespace VeldeTro
             {
                 // The list position is sent as the function code, so the order of the entries must
                 // match the device's numbering.
+                if (cbxFuncSelector.SelectedIndex < 0)
+                {
+                    return; // nothing selected, so there is no function code to send.
+                }
                 UInt32 config = (uint)cbxFuncSelector.SelectedIndex;
                 Cursor.Current = Cursors.WaitCursor;
                 // Each digital input uses two registers starting at 28426, so input 0 is at 28426
