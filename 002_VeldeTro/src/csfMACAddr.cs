@@ -857,7 +857,7 @@ namespace VeldeTro
             {
                 if (MAC_conf_file != null)
                 {
-                    MAC_conf_file.Unlock(0, Int64.MaxValue);
+                    try { MAC_conf_file.Unlock(0, Int64.MaxValue); } catch { }
                     MAC_conf_file.Close();
                     MAC_conf_file.Dispose();
                 }
@@ -1233,7 +1233,7 @@ namespace VeldeTro
                     {
                         result = ModbusController.SendGetValue(0x6826, (ushort)4, "1", "FLOAT32", "G7", out tmp_str, this);
                         density_low = Utils.ConvertToDouble(tmp_str);
-                        if (density_low != 0 && density_low < 1002)
+                        if (density_low <= 0 || density_low > 10)
                         {
                             density_low = 1.182;
                             original_density_low_ok = false;
