@@ -182,7 +182,7 @@ namespace VeldeTro
 
         public static void progressStop()
         {
-            Instance.Visible = false;
+            if (Instance != null) Instance.Visible = false;
         }
 
         public static void progressIncrement(int increment)
