@@ -639,6 +639,10 @@ namespace VeldeTro
                 {
                     uint Value;
                      err1 = ModbusController.SendGetValue(pulse_invert_addr, out Value);
+                    if (err1 != enComState.ComOK)
+                    {
+                        err = err1;
+                    }
                     // Bit 0 is the inverted output and bit 1 is positive flow only. The same two
                     // bits are rebuilt and written back on OK.
                     InvertPulse.Checked = (Value & 0x1) != 0;
@@ -851,7 +855,7 @@ namespace VeldeTro
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                if (max_pulse_addr != 0)
+                if (max_pulse_addr != 0 && pulse_mode != 0)
                 {
                     // Only pulse modes take the slow-pulse choice: checked stores 0, and unchecked
                     // turns a stored 0 into 100. Frequency modes write back the value read at
@@ -899,7 +903,11 @@ namespace VeldeTro
                     byte[] byteval3 = BitConverter.GetBytes(bits);
                     uint val3 = BitConverter.ToUInt32(byteval3, 0);
 
-                    err = ModbusController.SendSetValue(pulse_invert_addr, val3, true);
+                    enComState errInv = ModbusController.SendSetValue(pulse_invert_addr, val3, true);
+                    if (errInv != enComState.ComOK)
+                    {
+                        err = errInv;
+                    }
                 }
 
 
@@ -909,7 +917,7 @@ namespace VeldeTro
                 // now write the other values
                 if (pulse_mode < 7 || pulse_mode >= 15)
                 {
-                    if (pulse_mode != 0)
+                    if (pulse_mode != 0 && pulse_unit_addr != 0)
                     {
                         // In pulse modes the instrument stores the quantity for a single pulse, so
                         // the pair is reduced to one ratio. For example, 10 kg corresponding to
@@ -923,7 +931,11 @@ namespace VeldeTro
                 else
                 {
                     // frequency mode ref -> ref, unit->frequency
-                    err = ModbusController.SendSetValue(pulse_freq_ref_addr, pulseUnit, true);
+                    enComState errFreq = ModbusController.SendSetValue(pulse_freq_ref_addr, pulseUnit, true);
+                    if (errFreq != enComState.ComOK)
+                    {
+                        err = errFreq;
+                    }
                     err2 = ModbusController.SendSetValue(pulse_unit_addr, pulseRef, true);
                 }
                 if (err != enComState.ComOK || err1 != enComState.ComOK || err2 != enComState.ComOK)
