@@ -1673,8 +1673,9 @@ namespace VeldeTro
                     // endIdx is inclusive. Abort sets cancelled, and the loop stops before the
                     // next record. The rows written so far stay in the file, which the using block
                     // closes.
-                    for (uint i = startIdx; i <= endIdx; ++i)
+                    for (ulong n = 0, count = (ulong)(endIdx - startIdx) + 1; n < count; ++n)
                     {
+                        uint i = startIdx + (uint)n;
                         if (cancelled)
                         {
                             break;
@@ -1854,11 +1855,11 @@ namespace VeldeTro
                                 Units.unitConvertFromStandard(cnv, unit_temp, out cnv);
                                 file1.Write(Settings.csv_delimiter + cnv.ToString("F2", Settings.csv_culture));
                                 // Converted here, but written last in the next statement, after
-                                // s01, s10 and MassFlowKFactor.
+                                // s10, s01 and MassFlowKFactor.
                                 cnv = (double)status.MassFlowCutOffLimit;
                                 Units.unitConvertFromStandard(cnv, unit_massflow, out cnv);
-                                file1.Write(Settings.csv_delimiter + status.s01.ToString("G", Settings.csv_culture)
-                                    + Settings.csv_delimiter + status.s10.ToString("G", Settings.csv_culture)
+                                file1.Write(Settings.csv_delimiter + status.s10.ToString("G", Settings.csv_culture)
+                                    + Settings.csv_delimiter + status.s01.ToString("G", Settings.csv_culture)
                                     + Settings.csv_delimiter + status.MassFlowKFactor.ToString("G", Settings.csv_culture)
                                     + Settings.csv_delimiter + cnv.ToString("G", Settings.csv_culture));
                                 file1.Write(Settings.csv_delimiter + status.TempCorSTD.ToString("G", Settings.csv_culture) + Settings.csv_delimiter + status.dnsConfig.ToString() + Settings.csv_delimiter + status.DenCalcMode.ToString());
