@@ -337,9 +337,10 @@ namespace VeldeTro
                     Close();
                     return;
                 }
-                // Later recalculation starts from this gain, so a device value of 0 is replaced by
-                // the two-point result.
+                // Later recalculation starts from this gain and offset, so a device value of 0 is
+                // replaced by the two-point result.
                 DensityKFactor = calcDensityKFactor;
+                DensityOffset = calcDensityOffset;
                 // reference parameters
                 tbCalcOffsetFreq.Text = refFrequency.ToString("G");
                 tbCalcOffsetDens.Text = DensityOffset.ToString("G");
