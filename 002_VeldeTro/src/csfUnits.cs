@@ -180,7 +180,7 @@ namespace VeldeTro
             {
                 // Convert the LParam to a Point
                 Point point = new Point(
-                    m.LParam.ToInt32());
+                    unchecked((int)m.LParam.ToInt64()));
 
                 // Convert the Point from Screen to Client coordinates.
                 point = this.PointToClient(point);
