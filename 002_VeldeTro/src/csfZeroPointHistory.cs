@@ -102,7 +102,7 @@ namespace VeldeTro
          try
          {
             Int32 i;
-            Boolean res;
+            Boolean res = false;
             Byte bytes_to_transfer;
             Byte[] aTxBuf = new Byte[6 + 6];
 
@@ -157,7 +157,7 @@ namespace VeldeTro
 
             // The reply must hold every data word after the 5 header bytes, for example 5 + 2 * 32
             // = 69 bytes.
-            if (cscBootloader.bRxBuf == null || cscBootloader.bRxBuf.Length < (5 + (bytes_to_transfer * 2)))
+            if (!res || cscBootloader.bRxBuf == null || cscBootloader.bRxBuf.Length < (5 + (bytes_to_transfer * 2)))
                return enComState.ComFail;
 
             // Copies the data words into the layout's byte array. The array must hold at least
@@ -352,7 +352,7 @@ namespace VeldeTro
          // form be dragged by its title area.
          if (m.Msg == 132)
          {// cast the Lparam Pointer to a point
-            Point FakeLocation = new Point(m.LParam.ToInt32());
+            Point FakeLocation = new Point(unchecked((int)m.LParam.ToInt64()));
             FakeLocation = PointToClient(FakeLocation);
 
             if (FakeLocation.Y < 32)
