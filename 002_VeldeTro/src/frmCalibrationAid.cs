@@ -214,7 +214,7 @@ namespace VeldeTro {
 					if (RetVal == enComState.ComOK) {
 						RetVal = ModbusController.SendGetValue(0x6826, 4, "1", "FLOAT32", "G7", out string value_str, this);
 						density_low = Utils.ConvertToDouble(value_str);
-						if ((density_low != 0.0) && (density_low < 1002.0)) {
+						if (density_low <= 0 || density_low > 10) {
 							density_low = 1.182;
 
 							original_density_low_ok = false;
