@@ -859,7 +859,7 @@ namespace VeldeTro
                     // Above 60000 ms the norm is 3600000 and 0..10 is shown. E.g. rate 120000
                     // gives step 0.0333 and 30 points.
                     myWaveformPlot.XAxis.Range = new Range(0, 10);
-                    myUnitX = unit1;
+                    myUnitX = unit2;
                     myWaveformPlot.XAxis.Caption = unitTime + " " + myUnitX;
                     myXTimeNorm = 3600000.0;
                     myDeltaX = (Settings.MeasurementRate) / myXTimeNorm;
@@ -1193,8 +1193,11 @@ namespace VeldeTro
                     grdValues.Rows.Add(new System.Object[] { cfg[2], "", "", cfg[4], cfg[9], cfg[10], myDisplayFormat });
                     // Row text takes the trace color, also when selected, so each row matches its
                     // graph.
-                    grdValues.Rows[i].DefaultCellStyle.ForeColor = myLineColor[i];
-                    grdValues.Rows[i].DefaultCellStyle.SelectionForeColor = myLineColor[i];
+                    if (i < myLineColor.Length)
+                    {
+                        grdValues.Rows[i].DefaultCellStyle.ForeColor = myLineColor[i];
+                        grdValues.Rows[i].DefaultCellStyle.SelectionForeColor = myLineColor[i];
+                    }
                 }
                 // The count can exceed 3. AddPlots caps the number of graphs.
                 return Settings.SelectedChartItems.Count;
