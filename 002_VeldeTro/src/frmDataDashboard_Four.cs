@@ -724,10 +724,13 @@ namespace VeldeTro
 				sendBuf[3] = 0;
 				sendBuf[4] = 0;
 				num = fastRecordSizeRHE16;
+				int records = fastRecordSizeRHE16;
 				if (ModbusController.is_RHE2_Plus) {
 					num = 21;
+					records = fastRecordSizeRHE2_Plus;
 				} else if ((ModbusController.is_RHE2X || ModbusController.is_RHE4X)) {
 					num = 19;
+					records = fastRecordSizeRHE2X;
 				}
 				sendBuf[5] = (byte) (num * 2);
 				// Expected reply length is the 3 header bytes (address, function, byte count), 4
@@ -736,7 +739,7 @@ namespace VeldeTro
 				if (cscBootloader.sendCommand(sendBuf, (3 + (4 * num)) + 2))
 				{
 					string s;
-					for(int k=0;k<num ;k++) {
+					for(int k=0;k<records && fastRecordStruct[k].recordOffset < 4 * num;k++) {
 						s = "????";
 						string dataType, decFormat, strFormat;
 						string modbusMapLine="";
@@ -946,10 +949,10 @@ namespace VeldeTro
 				string dataType, strFormat, decFormat;
 				
 				
-				string tempDelimiter;
+				string tempDelimiter = Settings.csv_delimiter;
 				
-				System.Globalization.CultureInfo tempCulture;
-				System.Globalization.CultureInfo csvCulture;
+				System.Globalization.CultureInfo tempCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Globalization.CultureInfo csvCulture = Settings.csv_culture;
 	
 				try {
 					csvCulture = Settings.csv_culture;
@@ -958,7 +961,7 @@ namespace VeldeTro
 					
 					// A ";" delimiter and de-DE culture are forced for the whole snapshot, so a
 					// decimal comma never clashes with the separator. The original settings are
-					// restored at the finished label.
+					// restored when the snapshot ends.
 					Settings.csv_delimiter = ";";
 					Settings.csv_culture = new System.Globalization.CultureInfo("de-DE", true);
 					System.Threading.Thread.CurrentThread.CurrentCulture = Settings.csv_culture;
@@ -1083,15 +1086,15 @@ namespace VeldeTro
 						csfZeroPointHistory.ZeroPointHistory(sw);
 					}
 					
-					// Reached by falling through and by the goto on a read failure, so the restore
-					// runs on both paths.
+					// Reached by falling through and by the goto on a read failure, so the progress
+					// stop runs on both paths.
 					finished:
 					csfProgressAnimation.progressStop();
+					sw.Close();
+				} finally {
 					Settings.csv_culture = csvCulture;
 					System.Threading.Thread.CurrentThread.CurrentCulture = tempCulture;
 					Settings.csv_delimiter = tempDelimiter;
-					sw.Close();
-				} finally {
 					if (sw != null)  sw.Dispose();
 				}
 			} catch (Exception ex) {
