@@ -147,7 +147,7 @@ namespace VeldeTro
             Language.LanguageGetControlTexts(this);
             frmDataDashboard_UpdateConfig(true);
 
-	        this.Size = new Size((int)(MainWindow.main_subwindow_width/1142.0F), (int)(MainWindow.main_subwindow_height/550.0F));
+	        this.Size = new Size(MainWindow.main_subwindow_width, MainWindow.main_subwindow_height);
 	        MainWindow.MainZoomControl(toolStripMain, frmDataDashboard_Three.orig_form.toolStripMain, (float)this.Width/1142.0F, (float)this.Height/550.0F);
 
             if (frmConnection.useNetwork == 0)
