@@ -1311,7 +1311,7 @@ namespace VeldeTro
             MainWindow.MainFormatToolStrip(toolStripMain);
             Language.LanguageGetControlTexts(this);
 
-            Size = new System.Drawing.Size((int)(MainWindow.main_subwindow_width / 1142f), (int)(MainWindow.main_subwindow_height / 550f));
+            Size = new System.Drawing.Size(MainWindow.main_subwindow_width, MainWindow.main_subwindow_height);
             // Zoom factors are relative to the designer client size of 1142 x 550.
             MainWindow.MainZoomControl(toolStripMain, orig_form.toolStripMain, this.Width / 1142f, this.Height / 550f);
 
