@@ -99,7 +99,7 @@ namespace VeldeTro
 			if ((m.Msg == 0x84) || (m.Msg == 0x0200))
 			{
 				// The low word of LParam is taken as X and the high word as Y.
-				p = new Point(m.LParam.ToInt32());
+				p = new Point(unchecked((int)m.LParam.ToInt64()));
 				p = PointToClient(p);
 				// Setting m.Result and returning skips base.WndProc, so Windows acts on the
 				// returned hit-test code. The right and bottom corner zones are 16 px, the left
