@@ -190,7 +190,7 @@ namespace VeldeTro
             if ((m.Msg == WM_NCHITTEST) || (m.Msg == WM_MOUSEMOVE))
             {
                 //only allow resizing from 10 pix around the border
-                Point pos = new Point(m.LParam.ToInt32());
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = this.PointToClient(pos);
 
                 // The corners are checked before the caption band so the top corners resize
