@@ -65,7 +65,7 @@ namespace VeldeTro
             if (m.Msg == 0x84 || m.Msg == 0x200)
             {
                 // LParam holds screen coordinates, with x in the low word and y in the high word.
-                Point mpos = new Point(m.LParam.ToInt32());
+                Point mpos = new Point(unchecked((int)m.LParam.ToInt64()));
                 mpos = this.PointToClient(mpos);
                 // The right and bottom grips are 16 px wide, but the left and top ones only 10 px.
                 if (mpos.X >= ClientSize.Width - 16)
