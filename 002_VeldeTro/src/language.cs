@@ -418,7 +418,11 @@ namespace VeldeTro
                     // The last id in the file has no following id line, so it is stored here.
                     if (!key.Equals(""))
                     {
-                        if (entry_valid) LanguageDictionay.Add(key, entry);
+                        if (entry_valid)
+                        {
+                            try { LanguageDictionay.Add(key, entry); }
+                            catch (Exception) { nErrors++; nErrorsLine = nLine; }
+                        }
                     }
                     // Only the error count and the last failing line are reported, not each error.
                     if (nErrors != 0) System.Windows.Forms.MessageBox.Show(nErrors.ToString() + " errors found in language text file.\nLast error found in line " + nErrorsLine.ToString(), "Language Initialization");

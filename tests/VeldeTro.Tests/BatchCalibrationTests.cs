@@ -38,7 +38,7 @@ namespace VeldeTro.Tests
         public BatchCalibrationTests()
         {
             Constants.FILE_NORVEFEN_MODBUS_MAP = Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-            main = new MainWindow();
+            main = Harness.NewMainWindow();
             main.Show();
             Pump(500);
             dev = new Device();

@@ -73,7 +73,7 @@ namespace VeldeTro.Tests
                     try
                     {
                         MainWindow.main_instance = null;
-                        main = new MainWindow();
+                        main = Harness.NewMainWindow();
                         main.Show();
                         Application.DoEvents();
                         MainWindow.roleId = 2;

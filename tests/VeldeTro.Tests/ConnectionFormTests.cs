@@ -96,7 +96,7 @@ namespace VeldeTro.Tests
                 settings = settingsFields.Select(f => f.GetValue(null)).ToArray();
                 Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
                 Constants.FILE_SIM_EXE = System.IO.Path.Combine(Harness.ExeDir, "DordeLin.exe");
-                Main = new MainWindow();
+                Main = Harness.NewMainWindow();
                 Assert.Empty(AnswerMessageBoxes(() => { Main.Show(); Pump(500); }));
                 oldRole = MainWindow.roleId;
                 MainWindow.roleId = 2;

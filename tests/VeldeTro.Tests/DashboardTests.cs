@@ -55,7 +55,7 @@ namespace VeldeTro.Tests
             public Session()
             {
                 Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-                Main = new MainWindow();
+                Main = Harness.NewMainWindow();
                 Assert.Empty(AnswerMessageBoxes(() => { Main.Show(); Pump(500); }));
                 oldRole = MainWindow.roleId;
                 MainWindow.roleId = 2;

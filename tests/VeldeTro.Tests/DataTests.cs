@@ -164,7 +164,7 @@ namespace VeldeTro.Tests
                 StartCollector();
                 Directory.CreateDirectory(Dir);
                 Constants.FILE_NORVEFEN_MODBUS_MAP = Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-                Main = new MainWindow();
+                Main = Harness.NewMainWindow();
                 Assert.Empty(Messages(() => Main.Show()));
                 csfLicenseIn.license_options = licenceOptions;
                 Main.MainAdaptToRole();

@@ -139,7 +139,7 @@ namespace VeldeTro.Tests
                     Settings.ReadModbusMap(null);
                     MainWindow.main_instance = null;
                     cscDisplayControl.BackgroundForm = cscDisplayControl.ConfigurationForm = null;
-                    main = new MainWindow();
+                    main = Harness.NewMainWindow();
                     main.Show();
                     Pump(200);
                     MainWindow.roleId = role;

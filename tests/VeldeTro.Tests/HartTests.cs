@@ -61,7 +61,7 @@ namespace VeldeTro.Tests
         static MainWindow StartMainWindow(int role, out int oldRole)
         {
             Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-            var main = new MainWindow();
+            var main = Harness.NewMainWindow();
             Assert.Empty(AnswerMessageBoxes(() => { main.Show(); Pump(500); }));
             oldRole = MainWindow.roleId;
             MainWindow.roleId = role;

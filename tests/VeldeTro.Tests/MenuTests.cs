@@ -50,7 +50,7 @@ namespace VeldeTro.Tests
         static MainWindow Start(Device dev, int role, byte licence, out int oldRole, out byte oldLicence)
         {
             Constants.FILE_NORVEFEN_MODBUS_MAP = System.IO.Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-            var main = new MainWindow();
+            var main = Harness.NewMainWindow();
             main.Show();
             Pump(500);
             // the licence screen on the first start in this home, the connection form after it

@@ -37,7 +37,7 @@ namespace VeldeTro.Tests
             MainWindow.main_instance = null;
             answerer.Tick += Answer;
             answerer.Start();
-            Main = new MainWindow();
+            Main = Harness.NewMainWindow();
             Main.Show();
             Pump();
             if (connect)

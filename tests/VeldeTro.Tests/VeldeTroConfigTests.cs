@@ -68,7 +68,7 @@ namespace VeldeTro.Tests
                 Directory.CreateDirectory(Constants.PATH_WINDOWS_USERDATA);
                 File.WriteAllText(ini, "[SETTINGS]\r\nROLE=2\r\n");
                 Constants.FILE_NORVEFEN_MODBUS_MAP = Path.Combine(Harness.ExeDir, "ModbusMap.csv");
-                main = new MainWindow();
+                main = Harness.NewMainWindow();
                 Assert.Empty(WhileRunning(() => { main.Show(); Pump(500); }));
                 Assert.Equal(2, MainWindow.roleId);
                 Assert.Empty(WhileRunning(() => Assert.Equal(ResultCode.rcSuccess, dev.ConnectNetwork())));
