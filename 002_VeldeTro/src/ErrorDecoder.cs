@@ -56,7 +56,7 @@ namespace VeldeTro
             { 
                 // LParam holds the cursor in screen coordinates, packed as low word X and high
                 // word Y, so it is converted to client coordinates before the test.
-                Point pos = new Point(m.LParam.ToInt32()); 
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64())); 
                 pos = this.PointToClient(pos); 
                 if (pos.Y < 32) 
                 { 

@@ -190,7 +190,7 @@ namespace VeldeTro
 			{
 				// LParam packs the screen position; Point(int) takes x from the low word and y
 				// from the high word.
-				Point p = new Point(m.LParam.ToInt32());
+				Point p = new Point(unchecked((int)m.LParam.ToInt64()));
 				Point cp = PointToClient(p); //convert coordinate system
 
 

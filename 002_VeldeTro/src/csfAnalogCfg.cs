@@ -48,7 +48,7 @@ namespace VeldeTro
             // can be dragged there.
             if (m.Msg == 0x84)
             {  // Trap WM_NCHITTEST
-                Point pos = new Point(m.LParam.ToInt32());
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = this.PointToClient(pos);
                 if (pos.Y < 32)
                 {

@@ -70,7 +70,7 @@ namespace VeldeTro
             {
                 // LParam holds screen coordinates, so they are mapped to client space before the
                 // height test.
-                Point tp = new Point(m.LParam.ToInt32());
+                Point tp = new Point(unchecked((int)m.LParam.ToInt64()));
                 tp = this.PointToClient(tp);
                 if (tp.Y < 32)
                 {

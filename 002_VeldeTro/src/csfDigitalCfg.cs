@@ -70,7 +70,7 @@ namespace VeldeTro
             const int WM_NCHITTEST = 0x84;
             if (m.Msg == WM_NCHITTEST)
             {
-                Point pos = new Point(m.LParam.ToInt32());
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = this.PointToClient(pos);
                 if (pos.Y < 32)
                 {

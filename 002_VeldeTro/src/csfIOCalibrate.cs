@@ -84,7 +84,7 @@ namespace VeldeTro
             // (2). This lets the user drag the window there.
             if (m.Msg == 0x84)
             {
-                Point p = new Point(m.LParam.ToInt32());
+                Point p = new Point(unchecked((int)m.LParam.ToInt64()));
                 p = this.PointToClient(p);
                 if (p.Y < 32)
                 {

@@ -191,7 +191,7 @@ namespace VeldeTro {
             // WM_NCHITTEST: the form has no border, so the top 32 client pixels report HTCAPTION
             // (2). This lets the user drag the window there.
             if(m.Msg == 0x84) {
-                Point p = new Point(m.LParam.ToInt32());
+                Point p = new Point(unchecked((int)m.LParam.ToInt64()));
                 p = this.PointToClient(p);
                 if(p.Y < 32) {
                     m.Result = new IntPtr(2);

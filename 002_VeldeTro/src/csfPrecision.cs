@@ -59,7 +59,7 @@ namespace VeldeTro
             {
                 // LParam packs screen coordinates, x in the low word and y in the high word; the
                 // Point(int) constructor splits them.
-                Point pos = new Point(m.LParam.ToInt32());
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = PointToClient(pos);
                 if (pos.X >= (this.ClientSize.Width - 16))
                 {

@@ -68,7 +68,7 @@ namespace VeldeTro
             if (m.Msg == WM_NCHITTEST)
             {
                 // let the title area drag the borderless form
-                Point pt = new Point(m.LParam.ToInt32());
+                Point pt = new Point(unchecked((int)m.LParam.ToInt64()));
                 // LParam carries screen coordinates, so they are converted before comparing with
                 // the caption height.
                 pt = this.PointToClient(pt);

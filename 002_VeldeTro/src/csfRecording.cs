@@ -608,7 +608,7 @@ namespace VeldeTro
             {
                 // LParam packs screen coordinates with x in the low word, and they are turned into
                 // client coordinates before comparing.
-                Point pos = new Point(m.LParam.ToInt32());
+                Point pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = this.PointToClient(pos);
 
                 if (pos.X >= this.ClientSize.Width - 16 && pos.Y >= this.ClientSize.Height - 16)

@@ -345,7 +345,7 @@ namespace VeldeTro
 			{
 				// LPARAM packs the screen x/y of the cursor; these are converted to client
 				// coordinates before the hit tests.
-				Point clientpoint = new Point(m.LParam.ToInt32());
+				Point clientpoint = new Point(unchecked((int)m.LParam.ToInt64()));
 				clientpoint = PointToClient(clientpoint);
 				//Allow dragging the form from its top area
 				if (clientpoint.Y < 32)

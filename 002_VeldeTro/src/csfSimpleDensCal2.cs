@@ -151,7 +151,7 @@ namespace VeldeTro
             if (m.Msg == WM_NCHITTEST || m.Msg == WM_MOUSEMOVE)
             {
                 // user attempting to grab any spot of the form
-                pos = new Point(m.LParam.ToInt32());
+                pos = new Point(unchecked((int)m.LParam.ToInt64()));
                 pos = this.PointToClient(pos);
                 if (pos.X >= (ClientSize.Width - 16))
                 {

@@ -259,7 +259,7 @@ namespace VeldeTro
 		{
 			if (m.Msg == 0x84)      // WM_NCHITTEST
 			{
-				Point clientpoint = PointToClient(new Point(m.LParam.ToInt32()));
+				Point clientpoint = PointToClient(new Point(unchecked((int)m.LParam.ToInt64())));
 				if (clientpoint.Y < 32)
 				{
 					m.Result = new IntPtr(2); // HTCAPTION

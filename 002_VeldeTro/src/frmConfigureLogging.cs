@@ -97,7 +97,7 @@ namespace VeldeTro
                 case 0x84://WM_NCHITTEST = 0x84  
                     // LParam holds screen coordinates, with x in the low word and y in the high
                     // word.
-                    var cursor = new Point(m.LParam.ToInt32());
+                    var cursor = new Point(unchecked((int)m.LParam.ToInt64()));
                     cursor = PointToClient(cursor);
                     if (cursor.Y < 32 )
                     { m.Result = (IntPtr)2; return; }

@@ -1325,7 +1325,7 @@ namespace VeldeTro
             {
                 // The low and high words of LParam hold the X and Y screen coordinates. They are
                 // turned into client coordinates before the zone checks.
-                Point mPoint = new Point(m.LParam.ToInt32());
+                Point mPoint = new Point(unchecked((int)m.LParam.ToInt64()));
                 mPoint = this.PointToClient(mPoint);
 
                 if (mPoint.X >= ClientSize.Width - 16)

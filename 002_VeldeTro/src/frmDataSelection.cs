@@ -93,7 +93,7 @@ namespace VeldeTro
             // and the 32 px drag strip at the top.
             if (m.Msg == 0x84 || m.Msg == 0x200)
             {
-                Point mpos = new Point(m.LParam.ToInt32());
+                Point mpos = new Point(unchecked((int)m.LParam.ToInt64()));
                 mpos = this.PointToClient(mpos);
                 if (mpos.X >= ClientSize.Width - 16 && mpos.Y >= ClientSize.Height - 16)
                 {
