@@ -974,6 +974,7 @@ namespace VeldeTro
 					{
 						ModbusDriver.Statistic_CRC++;
 						s = "CRC Error";
+						comState = enComState.ComFail;
 					}
 				}
 				else if (comState == enComState.ComFailError)
