@@ -255,7 +255,7 @@ namespace VeldeTro
 
 			Language.LanguageGetControlTexts(this);
 			
-			Size = new System.Drawing.Size((int)((Single )(MainWindow.main_subwindow_width) / orig_form.Width), (int)((Single )(MainWindow.main_subwindow_height) / orig_form.Height));
+			Size = new System.Drawing.Size(MainWindow.main_subwindow_width, MainWindow.main_subwindow_height);
 			
 			// 1142 x 550 is the designed client size, and zoom = current / designed. For example a
 			// width of 1713 gives 1.5.

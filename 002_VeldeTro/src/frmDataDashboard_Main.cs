@@ -623,7 +623,7 @@ namespace VeldeTro
             frmDataDashboard_UpdateConfig();
             Language.LanguageGetControlTexts(this);
 
-            this.Size = new System.Drawing.Size((int)(MainWindow.main_subwindow_width / 1142f), (int)(MainWindow.main_subwindow_height / 550f));
+            this.Size = new System.Drawing.Size(MainWindow.main_subwindow_width, MainWindow.main_subwindow_height);
             MainWindow.MainZoomControl(toolStripMain, orig_form.toolStripMain, this.Width / 1142.0f, this.Height / 550.0f);
 
             if (Settings.MonitoringStarted)

@@ -492,7 +492,7 @@ namespace VeldeTro
             MainWindow.MainFormatToolStrip(toolStripMain);
             Language.LanguageGetControlTexts(this);
 
-            Size = new System.Drawing.Size((int)(MainWindow.main_subwindow_width / 1142f), (int)(MainWindow.main_subwindow_height / 550f));
+            Size = new System.Drawing.Size(MainWindow.main_subwindow_width, MainWindow.main_subwindow_height);
             MainWindow.MainZoomControl(toolStripMain, orig_form.toolStripMain, this.Width / 1142f, this.Height / 550f);
 
             if (Settings.MonitoringStarted)
