@@ -217,6 +217,39 @@ namespace VeldeTro.Tests
             }
         }
 
+        /// <summary>
+        /// A filter file's load (Utils.LoadCSVDirectly) passes over an R/WF line it is not forced to
+        /// write and writes the lines after it; an include nested too deep is refused, and the
+        /// include level is back at 0 afterwards.
+        /// </summary>
+        [Fact]
+        public void FilterFileLoadPassesOverAProtectedLineAndEndsIncludesAtLevel0()
+        {
+            string file = TempFile(), deep = TempFile();
+            File.WriteAllLines(file, new[] { "0x6034;Sensor Serial Number;X;;;1;32;STRING;Device;RHEXX", FilterLine + "2.5;s;;1;4;FLOAT;Setup;RHEXX" });
+            File.WriteAllLines(deep, new[] { "include;" + deep.Replace('/', '\\') });
+            using (var dev = new Device())
+                WithMapAndRole(2, () =>
+                {
+                    Assert.Equal(ResultCode.rcSuccess, dev.ConnectNetwork());
+                    try
+                    {
+                        int found, missing;
+                        Assert.Equal(enComState.ComOK, Utils.LoadCSVDirectly(file, false, out found, out missing));
+                        Assert.Equal(2.5f, Register(0x6C30));
+                        var texts = ConnectionFormTests.AnswerMessageBoxes(() => Utils.LoadCSVDirectly(deep, false, out found, out missing));
+                        Assert.Equal(new[] { "Include level exceeded during configuration merge!" }, texts);
+                        Assert.Equal(0, Utils.include_level);
+                    }
+                    finally
+                    {
+                        dev.Disconnect();
+                        File.Delete(file);
+                        File.Delete(deep);
+                    }
+                });
+        }
+
         /// <summary>save writes the stand-in's setup over the pty; load of a changed file sets its register.</summary>
         [Fact]
         public void CommandLineSaveWritesTheFileAndLoadSetsTheRegisters()
