@@ -293,7 +293,8 @@ namespace VeldeTro.Tests
         /// <summary>
         /// Files of the wrong kind give the codes the activate_* methods turn into their messages:
         /// a firmware file too small for a 4X -7 (invalid file size for the RHE type, firmware not modified), an
-        /// EEPROM file of no S-records -6, an XSVF file with an unknown command -11 (file format
+        /// EEPROM file of no S-records -6, an EEPROM upload into a folder that does not exist -2 (open
+        /// or I/O error on the upload file), an XSVF file with an unknown command -11 (file format
         /// error (-1)) and one cut short -2 (premature end).
         /// </summary>
         [Fact]
@@ -313,6 +314,7 @@ namespace VeldeTro.Tests
 
                     Assert.Equal(-7, Job("Download Firmware", () => cscBootloader.control_download(small)));
                     Assert.Equal(-6, Job("Download EEPROM to RHE", () => cscBootloader.control_eee_download(text)));
+                    Assert.Equal(-2, Job("Upload EEPROM/Setup from RHE", () => cscBootloader.control_eee_upload(Path.Combine(Temp("none"), "up.glo"))));
                     Assert.Equal(-11, Job("CPLD Download", () => cscCPLD.cpld_download(bad)));
                     Assert.Equal(-2, Job("CPLD Download", () => cscCPLD.cpld_download(cut)));
                     System.Threading.Thread.Sleep(200);
