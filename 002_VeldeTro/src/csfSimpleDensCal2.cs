@@ -115,7 +115,7 @@ namespace VeldeTro
             Language.LanguageGetText("textCboDen2Selector", ref pParm);
 
             // extract enum element as strings
-            // Issue:32609 system default splitting uses comma for localization, so split on ';'
+            // system default splitting uses comma for localization, so split on ';'
             enumElements = pParm.Split(';');
 
             cboDen2Usage.Items.Clear();
@@ -286,7 +286,7 @@ namespace VeldeTro
 
                 if (status_local == enComState.OK)
                 {
-                    // C485: Issue67596: When display power cycled twice, density calibration not saved.
+                    // When display power cycled twice, density calibration not saved.
                     // Explanation For power cycle to happen total of three times, 
                     // K factor is not written to Float buffer and it defaults to 0.
                     // Started software the second time, In density calibration window, K factor is 0 and Ref Frequency is 0.

@@ -87,9 +87,9 @@ namespace VeldeTro
             "0x4B02", // 22 Calibrations Status 1
             "0x4B08", // 23 Low flow cut off 
             "0x4B0A", // 24 Low density cut off
-            "0x6924", // 25 Fast Record : Very Advanced Diagnostic values Vi      ///Ticket #1677
-            "0x630A", // 26 Fast Record : Very Advanced Diagnostic values p       ///Ticket #1677
-            "0x480A", // 27 Fast Record : Digital I/O Control                     //#1822 Diagnostic values of DO's         
+            "0x6924", // 25 Fast Record : Very Advanced Diagnostic values Vi
+            "0x630A", // 26 Fast Record : Very Advanced Diagnostic values p
+            "0x480A", // 27 Fast Record : Digital I/O Control                     // Diagnostic values of DO's         
             "0x4C02", // 28 Fast Record : current 2 
             "0x4E04", // 29 Fast Record : DO3 state
             "0x4D04", // 30 Fast Record : DO4 state
@@ -386,7 +386,7 @@ namespace VeldeTro
                         lblCurrentUnit2.Enabled = true;
                         myDashboardAddressList[28] = "0x4C02";
                     }
-                    //#1685 Frequency Output indicator 1
+                    // Frequency Output indicator 1
                     if (((ModbusController.DigOutPresent & 0x01) == 0) || (ModbusController.Pulse1Config == 0))
                     {
                         meterPuls1.Enabled = false;
@@ -402,7 +402,7 @@ namespace VeldeTro
                         lblPulsUnit1.Enabled = true;
                         myDashboardAddressList[10] = "0x4D00";
                     }
-                    //#1685 Frequency Output indicator 2
+                    // Frequency Output indicator 2
                     if (((ModbusController.DigOutPresent & 0x02) == 0) || (ModbusController.Pulse2Config == 0))
                     {
                         meterPuls2.Enabled = false;
@@ -633,25 +633,25 @@ namespace VeldeTro
                 if (alpha < 1.0)
                     alpha = 1.0f;
 
-                //#1685  Indicators for Freq 1 
+                // Indicators for Freq 1 
                 if (((ModbusController.DigOutPresent & 0x01) == 0) || (ModbusController.Pulse1Config == 0))
                 {
                     meterPuls1.Enabled = false;
                     lblPuls1.Enabled = false;
                 }
-                //#1685  Indicators for Freq 2 
+                // Indicators for Freq 2 
                 if (((ModbusController.DigOutPresent & 0x02) == 0) || (ModbusController.Pulse2Config == 0))
                 {
                     meterPuls2.Enabled = false;
                     lblPuls2.Enabled = false;
                 }
-                //#1685  Indicators for FREQ 2 if Frew 1 used for current or Specific Heat issue
+                // Indicators for FREQ 2 if Frew 1 used for current or Specific Heat issue
                 if(((ModbusController.Pulse1Config >= 3) && (ModbusController.Pulse1Config <= 4)) || (ModbusController.Pulse1Config >= 15))
                 {
                     meterPuls2.Enabled = false;
                     lblPuls2.Enabled = false;
                 }
-                //#1685  Indicators for Density Frequency
+                // Indicators for Density Frequency
                 if( (ModbusController.Pulse1Config < 13) || (ModbusController.Pulse1Config > 14) )
                 {
                     meterPuls1.Enabled = false;
@@ -816,17 +816,17 @@ namespace VeldeTro
                                                 "0x4A00",   // Fast Record : Density 
                                                 "0x4504",   // Fast Record : Temperature
                                                 "0x4402",   // Fast Record : Tube Counter up , note: missing in RHE#t5162.136
-                                                "0x4704",   // #849 Current Input
-                                                "0x4706",   // #849 Current Input Uncalibrated
+                                                "0x4704",   // Current Input
+                                                "0x4706",   // Current Input Uncalibrated
 
-                                                "0x4B00",   // #1162 Calibration status 0 
-                                                "0x4B02",   // #1162 Calibration status 1
-                                                "0x4B08",   // #1162 Low Flow Threshold  in % of max flow
-                                                "0x4B0A",   // #1162 Low density threshold 
-                                                "0x6924",   // #1677 Fast Record : Very Advanced Diagnostic values Vi      ///Ticket #1677
-                                                "0x630A",   // #1677 Fast Record : Very Advanced Diagnostic values p       ///Ticket #1677
+                                                "0x4B00",   // Calibration status 0 
+                                                "0x4B02",   // Calibration status 1
+                                                "0x4B08",   // Low Flow Threshold  in % of max flow
+                                                "0x4B0A",   // Low density threshold 
+                                                "0x6924",   // Fast Record : Very Advanced Diagnostic values Vi
+                                                "0x630A",   // Fast Record : Very Advanced Diagnostic values p
 
-                                                "0x480A",   // #1822 Fast Record : Digital I/O Control                     //#1822 Diagnostic values of DO's         
+                                                "0x480A",   // Fast Record : Digital I/O Control                     // Diagnostic values of DO's         
                                                 "0x4C02",   // current 2
                                                 "0x4E04",   // Digital out 3 state
                                                 "0x4D04",   // Digital out 4 state
@@ -1052,7 +1052,7 @@ namespace VeldeTro
                     break;
 
 
-                case 15: // 4E00 Fast Record : Freq Output 2  // copy from index 10 for Diagnosis #1685
+                case 15: // 4E00 Fast Record : Freq Output 2  // copy from index 10 for Diagnosis
 
                     value = Utils.ConvertToDouble(strValue);
                     // Same rule as case 10, using Pulse2Config and freq2_filter_val.
