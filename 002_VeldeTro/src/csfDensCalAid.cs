@@ -943,7 +943,7 @@ namespace VeldeTro
 					}
 					// Water density in the standard unit from the tube temperature. At 20: 1000 −
 					// 0.007·16² = 998.208, plus (−0.004612 + 0.00212) gives ≈ 998.2055.
-					double tubeTemp = (double)this.tube_mean_val;
+					double tubeTemp = this.tube_mean_val;
 					string unit;
 					Units.unitConvertToStandard(tubeTemp, this.temp_unit, out tubeTemp, out unit);
 					double density = 1000.0 - 0.007 * (tubeTemp - 4.0) * (tubeTemp - 4.0) + (-0.004612 + 0.000106 * tubeTemp);
