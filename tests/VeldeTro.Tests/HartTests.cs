@@ -372,7 +372,7 @@ namespace VeldeTro.Tests
                     CloseMainWindow(main, oldRole, DialogResult.No, texts);
                     Settings.ComPortHART = hartPort; Settings.network_usage = usage;
                 }
-                Assert.DoesNotContain("-2A-00-", dev.Output);                          // no reset when answered no
+                Assert.DoesNotMatch(Command42, dev.Output);                            // no reset when answered no
             }
         }
 
