@@ -724,13 +724,10 @@ namespace VeldeTro
 				sendBuf[3] = 0;
 				sendBuf[4] = 0;
 				num = fastRecordSizeRHE16;
-				int records = fastRecordSizeRHE16;
 				if (ModbusController.is_RHE2_Plus) {
 					num = 21;
-					records = fastRecordSizeRHE2_Plus;
 				} else if ((ModbusController.is_RHE2X || ModbusController.is_RHE4X)) {
 					num = 19;
-					records = fastRecordSizeRHE2X;
 				}
 				sendBuf[5] = (byte) (num * 2);
 				// Expected reply length is the 3 header bytes (address, function, byte count), 4
@@ -739,7 +736,7 @@ namespace VeldeTro
 				if (cscBootloader.sendCommand(sendBuf, (3 + (4 * num)) + 2))
 				{
 					string s;
-					for(int k=0;k<records && fastRecordStruct[k].recordOffset < 4 * num;k++) {
+					for(int k=0;k<fastRecordStruct.Length && fastRecordStruct[k].recordOffset < 4 * num;k++) {
 						s = "????";
 						string dataType, decFormat, strFormat;
 						string modbusMapLine="";
