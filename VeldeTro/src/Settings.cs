@@ -440,12 +440,12 @@ namespace VeldeTro
                     string line;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        // A row is kept only when its second field is hex text, so header and
-                        // comment rows are skipped. Every row needs at least two fields. A kept
-                        // row needs at least 20 fields, because field 19 is read. A shorter row
-                        // throws, and loading ends at that row with the entries read so far.
+                        // A row is kept only when it has a second field of hex text, so blank,
+                        // header and comment rows are skipped. A kept row needs at least 20
+                        // fields, because field 19 is read. A shorter row throws, and loading
+                        // ends at that row with the entries read so far.
                         string[] parts = line.Split(';');
-                        if (Utils.IsHexString(parts[1]))
+                        if (parts.Length > 1 && Utils.IsHexString(parts[1]))
                         {
                             // The key is the hex field with "0x" in front. A second row with the
                             // same key makes Add throw, which also ends loading at that row.

@@ -239,6 +239,23 @@ namespace VeldeTro.Tests
             }
         }
 
+        /// <summary>A register map with blank lines (one after every row) loads every register the map holds.</summary>
+        [Fact]
+        public void MapFileWithBlankLinesLoadsEveryRegister()
+        {
+            var cp1252 = System.Text.Encoding.GetEncoding(1252);
+            string map = Path.Combine(Path.GetTempPath(), "veldetro-map-" + Guid.NewGuid().ToString("N") + ".csv");
+            int count = Settings.ModbusMap.Count;
+            try
+            {
+                File.WriteAllText(map, File.ReadAllText(Constants.FILE_NORVEFEN_MODBUS_MAP, cp1252).Replace("\r\n", "\r\n\r\n"), cp1252);
+                Constants.FILE_NORVEFEN_MODBUS_MAP = map;
+                Assert.Empty(Messages(() => Settings.ReadModbusMap(null)));
+                Assert.Equal(count, Settings.ModbusMap.Count);
+            }
+            finally { File.Delete(map); }
+        }
+
         /// <summary>Data › Data View: the chosen items' values appear while measuring; the snapshot writes them to a CSV.</summary>
         [Fact]
         public void DataView_ShowsValuesWhileMeasuringAndSnapshotWritesCsv()
