@@ -557,6 +557,7 @@ namespace VeldeTro
 
 		private static void activate_downloadFirmware(int item, string menu_text)
 		{
+			bool bootloader_started = false;
 			try
 			{
 				_ = Settings.MonitoringStarted;
@@ -591,6 +592,7 @@ namespace VeldeTro
 					// LastDirectory.
 					Settings.LastFirmwareDir = Path.GetDirectoryName(openFileDialog.FileName);
 					disableAllActivities();
+					bootloader_started = true;
 					csfProgressAnimation.progressStart(menu_text, 50000, displayCancelButton: true);
 					if (!cscBootloader.bootloaderConnect())
 					{
@@ -675,11 +677,17 @@ namespace VeldeTro
 			catch (Exception x)
 			{
 				new LorsaTro(x, main_instance);
+				// Leaves bootloader mode and re-enables the windows if they were disabled.
+				if (bootloader_started)
+				{
+					restartAfterBootloader();
+				}
 			}
 		}
 
 		private static void activate_downloadCPLD(int item, string menu_text)
 		{
+			bool bootloader_started = false;
 			try
 			{
 				main_instance.MainWindow_ClearButtons(check_dashboard: false);
@@ -709,6 +717,7 @@ namespace VeldeTro
 				{
 					Settings.LastFirmwareDir = Path.GetDirectoryName(openFileDialog.FileName);
 					disableAllActivities();
+					bootloader_started = true;
 					// CPLD programming gets a larger progress value than firmware (120000 versus
 					// 50000).
 					csfProgressAnimation.progressStart(menu_text, 120000, displayCancelButton: true);
@@ -784,11 +793,17 @@ namespace VeldeTro
 			catch (Exception x)
 			{
 				new LorsaTro(x, main_instance);
+				// Leaves bootloader mode and re-enables the windows if they were disabled.
+				if (bootloader_started)
+				{
+					restartAfterBootloader();
+				}
 			}
 		}
 
 		private static void activate_downloadEEPROM(int item, string menu_text)
 		{
+			bool bootloader_started = false;
 			try
 			{
 				main_instance.MainWindow_ClearButtons(check_dashboard: false);
@@ -818,6 +833,7 @@ namespace VeldeTro
 				{
 					Settings.LastDirectory = Path.GetDirectoryName(openFileDialog.FileName);
 					disableAllActivities();
+					bootloader_started = true;
 					csfProgressAnimation.progressStart("Download EEPROM to RHE", 3000, displayCancelButton: true);
 					if (!cscBootloader.bootloaderConnect())
 					{
@@ -888,11 +904,17 @@ namespace VeldeTro
 			catch (Exception x)
 			{
 				new LorsaTro(x, main_instance);
+				// Leaves bootloader mode and re-enables the windows if they were disabled.
+				if (bootloader_started)
+				{
+					restartAfterBootloader();
+				}
 			}
 		}
 
 		private static void activate_uploadEEPROM(int item, string menu_text)
 		{
+			bool bootloader_started = false;
 			try
 			{
 				main_instance.MainWindow_ClearButtons(check_dashboard: false);
@@ -917,6 +939,7 @@ namespace VeldeTro
 				{
 					Settings.LastDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
 					disableAllActivities();
+					bootloader_started = true;
 					// No progress bar is shown here, only the animation, with a value of 5000.
 					csfProgressAnimation.progressStart("Upload EEPROM/Setup from RHE", 5000, displayCancelButton: false);
 					if (!cscBootloader.bootloaderConnect())
@@ -979,6 +1002,11 @@ namespace VeldeTro
 			catch (Exception x)
 			{
 				new LorsaTro(x, main_instance);
+				// Leaves bootloader mode and re-enables the windows if they were disabled.
+				if (bootloader_started)
+				{
+					restartAfterBootloader();
+				}
 			}
 		}
 	}
